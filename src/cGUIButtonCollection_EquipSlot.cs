@@ -1,0 +1,102 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+
+public class cGUIButtonCollection_EquipSlot 
+{
+	public GameObject mGameObject=null;
+	private Image[] mBuff_Image;
+	private Text[] mBuff_Text;
+	public cGUIButton_InvSlot mInvSlotButton=null;
+	/// <summary>
+	/// The prefab must contain "buff0", "buff1" (each with a "textStat" child) and
+	/// "buttonItemSlot"; slotIndexIn of -1 means no slot index.
+	/// </summary>
+	public cGUIButtonCollection_EquipSlot(GameObject gameObjectIn,cWindow parentWindowIn,int slotIndexIn=-1)
+	{
+		mGameObject=gameObjectIn;
+		mBuff_Image=new Image[2];
+		mBuff_Text=new Text[2];
+		Transform aTransform=null;
+		for(int i=0;i<2;i++)
+		{
+			aTransform=gameObjectIn.transform.Find("buff"+i);
+			mBuff_Image[i]=aTransform.GetComponent<Image>();
+			if(aTransform)
+			{
+				aTransform=aTransform.transform.Find("textStat");
+				mBuff_Text[i]=aTransform.GetComponent<Text>();
+			}
+		}
+		mInvSlotButton=parentWindowIn.button_CreateFromUIImageTransform_AsInvSlot(gameObjectIn.transform.Find("buttonItemSlot"));
+		mInvSlotButton.mIndexInGUISlot=slotIndexIn;
+	}
+		
+	/// <summary>
+	/// Each of the two buff rows is hidden unless the item is live, has buffs, and the row index is
+	/// below mBuffTotal.
+	/// </summary>
+	public void syncToItem(cItem itemIn)
+	{
+		for(int i=0;i<mBuff_Image.Length;i++)
+		{
+			if(itemIn==null)
+			{
+				syncToItem_Sub(i,null);
+			}else{
+				if(!itemIn.mPooled_IsActive)
+				{
+					syncToItem_Sub(i,null);
+				}else{
+					if(itemIn.mItemData.mBuff==null)
+					{
+						syncToItem_Sub(i,null);
+					}else{
+						if(i>=itemIn.mItemData.mBuffTotal)
+						{
+							syncToItem_Sub(i,null);
+						}else{
+							syncToItem_Sub(i,itemIn.mItemData.mBuff[i]);
+						}
+					}
+				}
+			}
+		}
+	}
+	/// <summary>
+	/// Unlike syncToItem, this does not check mBuffTotal, so mBuff must have at least two entries.
+	/// </summary>
+	public void syncToItemData(cItemData itemDataIn)
+	{
+		for(int i=0;i<mBuff_Image.Length;i++)
+		{
+			if(itemDataIn==null)
+			{
+				syncToItem_Sub(i,null);
+			}else{
+				syncToItem_Sub(i,itemDataIn.mBuff[i]);
+			}
+		}
+	}
+	/// <summary>
+	/// Types 3 and 4 hold fractions shown as percentages, e.g. 0.25 becomes "+25%"; types 1 and 2
+	/// are truncated to whole numbers.
+	/// </summary>
+	private void syncToItem_Sub(int buffIndexIn,cBuff buffIn)
+	{
+		if(buffIn==null)
+		{
+			mBuff_Image[buffIndexIn].enabled=false;
+			mBuff_Text[buffIndexIn].enabled=false;
+		}else{
+			mBuff_Image[buffIndexIn].enabled=true;
+			mBuff_Text[buffIndexIn].enabled=true;
+			mBuff_Image[buffIndexIn].sprite=cBuff.getItemBuffSpriteSafe(buffIn.mType);
+			if(buffIn.mType==1){mBuff_Text[buffIndexIn].text=""+(int)(buffIn.mAmount);}
+			else if(buffIn.mType==2){mBuff_Text[buffIndexIn].text=""+(int)(buffIn.mAmount);}
+			else if(buffIn.mType==3){mBuff_Text[buffIndexIn].text="+"+(int)(100f*buffIn.mAmount)+"%";}
+			else if(buffIn.mType==4){mBuff_Text[buffIndexIn].text="+"+(int)(100f*buffIn.mAmount)+"%";}
+			else if(buffIn.mType==5){mBuff_Text[buffIndexIn].text=""+buffIn.mAmount;}
+		}
+	}
+}
