@@ -46,7 +46,7 @@ public class DBEntity
     /// <summary>
     /// setArraySize must have run and cFormulaManager.mInstance must be set before this is called.
     /// </summary>
-    public static void cr(ref cEntityData refIn, cItemDrop[] dropIn, string spriteNameIn, int shadowOffsetX = 0, int shadowOffsetY = 0, float speedMultIn = 1, int levelIn = 1, int baseTypeIn = BASETYPE_GROUNDBASED, int aiTypeIn = cEntityData.AITYPE_MELEE,
+    public static void cr(ref cEntityData refIn, cItemDrop[] dropIn, string spriteNameIn, int shadowOffsetX = 0, int shadowOffsetY = 0, float speedMultIn = 1, int levelIn = 1, int baseTypeIn = BASETYPE_GROUNDBASED, int aiTypeIn = cAIManager.AITYPE_ENEMY_GENERIC,
         cItemData projectileItemDataIn = null, float projectileChanceMultIn = 1, float leapChanceMultIn_0ForNone = 1,
         bool isPlayerIn_NOTUSEDYET = false, cAudioCollection_Entity audioCollectionIn = null, cAction action_OnDeathIn = null, float jumpVelocityMultIn = 1)
     {

@@ -331,8 +331,8 @@ public class DBItemTQ : DBItem {
     public override bool calcDoesStackBasedOnItemBaseType(int itemTypeIn) {
         switch (itemTypeIn) {
 
-            case es.ITEM_TYPE.CONSUMABLE: return true;
-            case es.ITEM_TYPE.ENEMY_PROJECTILE: return true;
+            case DBItem.BASETYPE_CONSUMABLE: return true;
+            case DBItem.BASETYPE_PROJECTILE: return true;
         }
         return false;
     }
@@ -347,92 +347,92 @@ public class DBItemTQ : DBItem {
 
         mAudioCollection_EnemyProjectile = new cAudioCollection_Item(cAudioSFXTQ.sWeaponGeneric, null);
 
-        DBItem.cr(ref rSystemButton_Interact, "icon_hand", es.ITEM_TYPE.SYSTEM, new cAction(100), 0.5f);
-        DBItem.cr(ref rSystemButton_Inventory, "icon_bag", es.ITEM_TYPE.SYSTEM, new cAction(101), 0.5f);
-        DBItem.cr(ref rSystemButton_Settings, "icon_cog", es.ITEM_TYPE.SYSTEM, new cAction(102), 0.5f);
+        DBItem.cr(ref rSystemButton_Interact, "icon_hand", DBItem.BASETYPE_SYSTEMBUTTON, new cAction(100), 0.5f);
+        DBItem.cr(ref rSystemButton_Inventory, "icon_bag", DBItem.BASETYPE_SYSTEMBUTTON, new cAction(101), 0.5f);
+        DBItem.cr(ref rSystemButton_Settings, "icon_cog", DBItem.BASETYPE_SYSTEMBUTTON, new cAction(102), 0.5f);
 
     
 
-        DBItem.cr(ref rCoin, "i_coin", es.ITEM_TYPE.CONSUMABLE, null,0.5f);
+        DBItem.cr(ref rCoin, "i_coin", DBItem.BASETYPE_CONSUMABLE, null,0.5f);
         //POTIONS
 
 
-        DBItem.cr(ref rPotionHP_S, "iPotionHP_S", es.ITEM_TYPE.CONSUMABLE, new cAction(1000), 3, 50);
-        DBItem.cr(ref rPotionHP_M, "iPotionHP_M", es.ITEM_TYPE.CONSUMABLE, new cAction(1001), 5, 250);
-        DBItem.cr(ref rPotionHP_L, "iPotionHP_L", es.ITEM_TYPE.CONSUMABLE, new cAction(1002), 6, 500);
+        DBItem.cr(ref rPotionHP_S, "iPotionHP_S", DBItem.BASETYPE_CONSUMABLE, new cAction(1000), 3, 50);
+        DBItem.cr(ref rPotionHP_M, "iPotionHP_M", DBItem.BASETYPE_CONSUMABLE, new cAction(1001), 5, 250);
+        DBItem.cr(ref rPotionHP_L, "iPotionHP_L", DBItem.BASETYPE_CONSUMABLE, new cAction(1002), 6, 500);
 
 
-        DBItem.cr(ref rPotionMovementSpeed, "iPotionMovementSpeed", es.ITEM_TYPE.CONSUMABLE, null);
-        DBItem.cr(ref rPotionAttack, "iPotionAttack", es.ITEM_TYPE.CONSUMABLE, null);
-        DBItem.cr(ref rPotionSpecialMeter, "iPotionSpecialMeter", es.ITEM_TYPE.CONSUMABLE, new cAction(1003), 200, 20000);
+        DBItem.cr(ref rPotionMovementSpeed, "iPotionMovementSpeed", DBItem.BASETYPE_CONSUMABLE, null);
+        DBItem.cr(ref rPotionAttack, "iPotionAttack", DBItem.BASETYPE_CONSUMABLE, null);
+        DBItem.cr(ref rPotionSpecialMeter, "iPotionSpecialMeter", DBItem.BASETYPE_CONSUMABLE, new cAction(1003), 200, 20000);
 
         //FOOD
 
-        DBItem.cr(ref rFood_Apple, "iFood_Apple", es.ITEM_TYPE.CONSUMABLE, new cAction(1021), 2.5f, 6);
-        DBItem.cr(ref rFood_Orange, "iFood_Orange", es.ITEM_TYPE.CONSUMABLE, new cAction(1022), 2.5f, 12);
-        DBItem.cr(ref rFood_Meat_S, "iFood_Meat_S", es.ITEM_TYPE.CONSUMABLE, new cAction(1023), 3, 40);
-        DBItem.cr(ref rFood_Meat_L, "iFood_Meat_L", es.ITEM_TYPE.CONSUMABLE, new cAction(1024), 3.5f, 50);
-        DBItem.cr(ref rFood_Cheese, "iFood_Cheese", es.ITEM_TYPE.CONSUMABLE, new cAction(1025), 3, 19);
-        DBItem.cr(ref rFood_Carrot, "iFood_Carrot", es.ITEM_TYPE.CONSUMABLE, new cAction(1026), 2.5f, 23);
+        DBItem.cr(ref rFood_Apple, "iFood_Apple", DBItem.BASETYPE_CONSUMABLE, new cAction(1021), 2.5f, 6);
+        DBItem.cr(ref rFood_Orange, "iFood_Orange", DBItem.BASETYPE_CONSUMABLE, new cAction(1022), 2.5f, 12);
+        DBItem.cr(ref rFood_Meat_S, "iFood_Meat_S", DBItem.BASETYPE_CONSUMABLE, new cAction(1023), 3, 40);
+        DBItem.cr(ref rFood_Meat_L, "iFood_Meat_L", DBItem.BASETYPE_CONSUMABLE, new cAction(1024), 3.5f, 50);
+        DBItem.cr(ref rFood_Cheese, "iFood_Cheese", DBItem.BASETYPE_CONSUMABLE, new cAction(1025), 3, 19);
+        DBItem.cr(ref rFood_Carrot, "iFood_Carrot", DBItem.BASETYPE_CONSUMABLE, new cAction(1026), 2.5f, 23);
 
         //EQUIPMENT   //
 
         //ENEMY PROJECTILE DATA //
-        crEnemyProjectile(ref rEnemyProjectile_RatSpit, "iEnemyProjectile_RatSpit", es.PROJECTILE_FLYTYPE.NORMAL);
-        crEnemyProjectile(ref rEnemyProjectile_SpiderWeb, "iEnemyProjectile_SpiderWeb", es.PROJECTILE_FLYTYPE.NORMAL);
-        crEnemyProjectile(ref rEnemyProjectile_BatVenom, "iEnemyProjectile_BatVenom", es.PROJECTILE_FLYTYPE.NORMAL);
-        crEnemyProjectile(ref rEnemyProjectile_LeechGloop, "iEnemyProjectile_LeechGloop", es.PROJECTILE_FLYTYPE.NORMAL);
-        crEnemyProjectile(ref rEnemyProjectile_SnakeVenom, "iEnemyProjectile_SnakeVenom", es.PROJECTILE_FLYTYPE.NORMAL);
-        crEnemyProjectile(ref rEnemyProjectile_SnakeVenomPutrid, "iEnemyProjectile_SnakeVenomPutrid", es.PROJECTILE_FLYTYPE.NORMAL);
-        crEnemyProjectile(ref rEnemyProjectile_BlobGloopG, "iEnemyProjectile_BlobGloopG", es.PROJECTILE_FLYTYPE.NORMAL);
-        crEnemyProjectile(ref rEnemyProjectile_BlobGloopR, "iEnemyProjectile_BlobGloopR", es.PROJECTILE_FLYTYPE.NORMAL);
-        crEnemyProjectile(ref rEnemyProjectile_Bubble, "iEnemyProjectile_Bubble", es.PROJECTILE_FLYTYPE.FAST);
-        crEnemyProjectile(ref rEnemyProjectile_CrabHorn, "iEnemyProjectile_CrabHorn", es.PROJECTILE_FLYTYPE.NORMAL);
-        crEnemyProjectile(ref rEnemyProjectile_GoblinArrow, "iEnemyProjectile_GoblinArrow", es.PROJECTILE_FLYTYPE.NORMAL);
-        crEnemyProjectile(ref rEnemyProjectile_GoblinSword, "iEnemyProjectile_GoblinSword", es.PROJECTILE_FLYTYPE.FAST);
-        crEnemyProjectile(ref rEnemyProjectile_KoboldArrow, "iEnemyProjectile_KoboldArrow", es.PROJECTILE_FLYTYPE.NORMAL);
-        crEnemyProjectile(ref rEnemyProjectile_KoboldSword, "iEnemyProjectile_KoboldSword", es.PROJECTILE_FLYTYPE.NORMAL);
-        crEnemyProjectile(ref rEnemyProjectile_BullAxe, "iEnemyProjectile_BullAxe", es.PROJECTILE_FLYTYPE.FAST);
-        crEnemyProjectile(ref rEnemyProjectile_MushroomGloopR, "iEnemyProjectile_MushroomGloopR", es.PROJECTILE_FLYTYPE.NORMAL);
-        crEnemyProjectile(ref rEnemyProjectile_MushroomGloopG, "iEnemyProjectile_MushroomGloopG", es.PROJECTILE_FLYTYPE.NORMAL);
-        crEnemyProjectile(ref rEnemyProjectile_HarpyFeather, "iEnemyProjectile_HarpyFeather", es.PROJECTILE_FLYTYPE.NORMAL);
-        crEnemyProjectile(ref rEnemyProjectile_BunnyHorn, "iEnemyProjectile_BunnyHorn", es.PROJECTILE_FLYTYPE.NORMAL);
-        crEnemyProjectile(ref rEnemyProjectile_MermaidShell, "iEnemyProjectile_MermaidShell", es.PROJECTILE_FLYTYPE.NORMAL);
-        crEnemyProjectile(ref rEnemyProjectile_Bone, "iEnemyProjectile_Bone", es.PROJECTILE_FLYTYPE.FAST);
-        crEnemyProjectile(ref rEnemyProjectile_BoneArrow, "iEnemyProjectile_BoneArrow", es.PROJECTILE_FLYTYPE.NORMAL);
-        crEnemyProjectile(ref rEnemyProjectile_SkeleSword, "iEnemyProjectile_SkeleSword", es.PROJECTILE_FLYTYPE.FAST);
-        crEnemyProjectile(ref rEnemyProjectile_SkeleFire, "iEnemyProjectile_SkeleFire", es.PROJECTILE_FLYTYPE.NORMAL);
-        crEnemyProjectile(ref rEnemyProjectile_SkeleIce, "iEnemyProjectile_SkeleIce", es.PROJECTILE_FLYTYPE.NORMAL);
-        crEnemyProjectile(ref rEnemyProjectile_SkeleWizard, "iEnemyProjectile_SkeleWizard", es.PROJECTILE_FLYTYPE.FAST);
-        crEnemyProjectile(ref rEnemyProjectile_GhostEcto, "iEnemyProjectile_GhostEcto", es.PROJECTILE_FLYTYPE.NORMAL);
-        crEnemyProjectile(ref rEnemyProjectile_VampireBlood, "iEnemyProjectile_VampireBlood", es.PROJECTILE_FLYTYPE.NORMAL);
-        crEnemyProjectile(ref rEnemyProjectile_Stone, "iEnemyProjectile_Stone", es.PROJECTILE_FLYTYPE.FAST);
-        crEnemyProjectile(ref rEnemyProjectile_StoneL, "iEnemyProjectile_StoneL", es.PROJECTILE_FLYTYPE.FAST);
-        crEnemyProjectile(ref rEnemyProjectile_ArmouredBeastHorn, "iEnemyProjectile_ArmouredBeastHorn", es.PROJECTILE_FLYTYPE.NORMAL);
-        crEnemyProjectile(ref rEnemyProjectile_Tentacle, "iEnemyProjectile_Tentacle", es.PROJECTILE_FLYTYPE.NORMAL);
-        crEnemyProjectile(ref rEnemyProjectile_TentacleSilver, "iEnemyProjectile_TentacleSilver", es.PROJECTILE_FLYTYPE.NORMAL);
-        crEnemyProjectile(ref rEnemyProjectile_CrocGoldFang, "iEnemyProjectile_CrocGoldFang", es.PROJECTILE_FLYTYPE.NORMAL);
-        crEnemyProjectile(ref rEnemyProjectile_BanditArrow, "iEnemyProjectile_BanditArrow", es.PROJECTILE_FLYTYPE.NORMAL);
-        crEnemyProjectile(ref rEnemyProjectile_BanditDagger, "iEnemyProjectile_BanditDagger", es.PROJECTILE_FLYTYPE.FAST);
-        crEnemyProjectile(ref rEnemyProjectile_BanditSpell, "iEnemyProjectile_BanditSpell", es.PROJECTILE_FLYTYPE.NORMAL);
-        crEnemyProjectile(ref rEnemyProjectile_BanditSpellL, "iEnemyProjectile_BanditSpellL", es.PROJECTILE_FLYTYPE.NORMAL);
-        crEnemyProjectile(ref rEnemyProjectile_LichBlood, "iEnemyProjectile_LichBlood", es.PROJECTILE_FLYTYPE.NORMAL);
-        crEnemyProjectile(ref rEnemyProjectile_LichBloodL, "iEnemyProjectile_LichBloodL", es.PROJECTILE_FLYTYPE.NORMAL);
-        crEnemyProjectile(ref rEnemyProjectile_TeddyFluffS, "iEnemyProjectile_TeddyFluffS", es.PROJECTILE_FLYTYPE.NORMAL);
-        crEnemyProjectile(ref rEnemyProjectile_TeddyFluffL, "iEnemyProjectile_TeddyFluffL", es.PROJECTILE_FLYTYPE.NORMAL);
-        crEnemyProjectile(ref rEnemyProjectile_GiantFang, "iEnemyProjectile_GiantFang", es.PROJECTILE_FLYTYPE.NORMAL);
-        crEnemyProjectile(ref rEnemyProjectile_SkullFire, "iEnemyProjectile_SkullFire", es.PROJECTILE_FLYTYPE.NORMAL);
-        crEnemyProjectile(ref rEnemyProjectile_DemonSpell, "iEnemyProjectile_DemonSpell", es.PROJECTILE_FLYTYPE.NORMAL);
-        crEnemyProjectile(ref rEnemyProjectile_DemonSpawnFire, "iEnemyProjectile_DemonSpawnFire", es.PROJECTILE_FLYTYPE.NORMAL);
-        crEnemyProjectile(ref rEnemyProjectile_DemonSpawnIce, "iEnemyProjectile_DemonSpawnIce", es.PROJECTILE_FLYTYPE.NORMAL);
-        crEnemyProjectile(ref rEnemyProjectile_WyvernSpell, "iEnemyProjectile_WyvernSpell", es.PROJECTILE_FLYTYPE.NORMAL);
-        crEnemyProjectile(ref rEnemyProjectile_DragonG, "iEnemyProjectile_DragonG", es.PROJECTILE_FLYTYPE.NORMAL);
-        crEnemyProjectile(ref rEnemyProjectile_DragonR, "iEnemyProjectile_DragonR", es.PROJECTILE_FLYTYPE.NORMAL);
-        crEnemyProjectile(ref rEnemyProjectile_DragonS, "iEnemyProjectile_DragonS", es.PROJECTILE_FLYTYPE.NORMAL);
-        crEnemyProjectile(ref rEnemyProjectile_DragonGold, "iEnemyProjectile_DragonGold", es.PROJECTILE_FLYTYPE.NORMAL);
-        crEnemyProjectile(ref rEnemyProjectile_DragonB, "iEnemyProjectile_DragonB", es.PROJECTILE_FLYTYPE.NORMAL);
-        crEnemyProjectile(ref rEnemyProjectile_ValchistSpell, "iEnemyProjectile_ValchistSpell", es.PROJECTILE_FLYTYPE.NORMAL);
-        crEnemyProjectile(ref rEnemyProjectile_ValchistSpellK, "iEnemyProjectile_ValchistSpellK", es.PROJECTILE_FLYTYPE.NORMAL);
+        crEnemyProjectile(ref rEnemyProjectile_RatSpit, "iEnemyProjectile_RatSpit", DBItem.PROJECTILE_FLYTYPE_STRAIGHT);
+        crEnemyProjectile(ref rEnemyProjectile_SpiderWeb, "iEnemyProjectile_SpiderWeb", DBItem.PROJECTILE_FLYTYPE_STRAIGHT);
+        crEnemyProjectile(ref rEnemyProjectile_BatVenom, "iEnemyProjectile_BatVenom", DBItem.PROJECTILE_FLYTYPE_STRAIGHT);
+        crEnemyProjectile(ref rEnemyProjectile_LeechGloop, "iEnemyProjectile_LeechGloop", DBItem.PROJECTILE_FLYTYPE_STRAIGHT);
+        crEnemyProjectile(ref rEnemyProjectile_SnakeVenom, "iEnemyProjectile_SnakeVenom", DBItem.PROJECTILE_FLYTYPE_STRAIGHT);
+        crEnemyProjectile(ref rEnemyProjectile_SnakeVenomPutrid, "iEnemyProjectile_SnakeVenomPutrid", DBItem.PROJECTILE_FLYTYPE_STRAIGHT);
+        crEnemyProjectile(ref rEnemyProjectile_BlobGloopG, "iEnemyProjectile_BlobGloopG", DBItem.PROJECTILE_FLYTYPE_STRAIGHT);
+        crEnemyProjectile(ref rEnemyProjectile_BlobGloopR, "iEnemyProjectile_BlobGloopR", DBItem.PROJECTILE_FLYTYPE_STRAIGHT);
+        crEnemyProjectile(ref rEnemyProjectile_Bubble, "iEnemyProjectile_Bubble", DBItem.PROJECTILE_FLYTYPE_ROTATE);
+        crEnemyProjectile(ref rEnemyProjectile_CrabHorn, "iEnemyProjectile_CrabHorn", DBItem.PROJECTILE_FLYTYPE_STRAIGHT);
+        crEnemyProjectile(ref rEnemyProjectile_GoblinArrow, "iEnemyProjectile_GoblinArrow", DBItem.PROJECTILE_FLYTYPE_STRAIGHT);
+        crEnemyProjectile(ref rEnemyProjectile_GoblinSword, "iEnemyProjectile_GoblinSword", DBItem.PROJECTILE_FLYTYPE_ROTATE);
+        crEnemyProjectile(ref rEnemyProjectile_KoboldArrow, "iEnemyProjectile_KoboldArrow", DBItem.PROJECTILE_FLYTYPE_STRAIGHT);
+        crEnemyProjectile(ref rEnemyProjectile_KoboldSword, "iEnemyProjectile_KoboldSword", DBItem.PROJECTILE_FLYTYPE_STRAIGHT);
+        crEnemyProjectile(ref rEnemyProjectile_BullAxe, "iEnemyProjectile_BullAxe", DBItem.PROJECTILE_FLYTYPE_ROTATE);
+        crEnemyProjectile(ref rEnemyProjectile_MushroomGloopR, "iEnemyProjectile_MushroomGloopR", DBItem.PROJECTILE_FLYTYPE_STRAIGHT);
+        crEnemyProjectile(ref rEnemyProjectile_MushroomGloopG, "iEnemyProjectile_MushroomGloopG", DBItem.PROJECTILE_FLYTYPE_STRAIGHT);
+        crEnemyProjectile(ref rEnemyProjectile_HarpyFeather, "iEnemyProjectile_HarpyFeather", DBItem.PROJECTILE_FLYTYPE_STRAIGHT);
+        crEnemyProjectile(ref rEnemyProjectile_BunnyHorn, "iEnemyProjectile_BunnyHorn", DBItem.PROJECTILE_FLYTYPE_STRAIGHT);
+        crEnemyProjectile(ref rEnemyProjectile_MermaidShell, "iEnemyProjectile_MermaidShell", DBItem.PROJECTILE_FLYTYPE_STRAIGHT);
+        crEnemyProjectile(ref rEnemyProjectile_Bone, "iEnemyProjectile_Bone", DBItem.PROJECTILE_FLYTYPE_ROTATE);
+        crEnemyProjectile(ref rEnemyProjectile_BoneArrow, "iEnemyProjectile_BoneArrow", DBItem.PROJECTILE_FLYTYPE_STRAIGHT);
+        crEnemyProjectile(ref rEnemyProjectile_SkeleSword, "iEnemyProjectile_SkeleSword", DBItem.PROJECTILE_FLYTYPE_ROTATE);
+        crEnemyProjectile(ref rEnemyProjectile_SkeleFire, "iEnemyProjectile_SkeleFire", DBItem.PROJECTILE_FLYTYPE_STRAIGHT);
+        crEnemyProjectile(ref rEnemyProjectile_SkeleIce, "iEnemyProjectile_SkeleIce", DBItem.PROJECTILE_FLYTYPE_STRAIGHT);
+        crEnemyProjectile(ref rEnemyProjectile_SkeleWizard, "iEnemyProjectile_SkeleWizard", DBItem.PROJECTILE_FLYTYPE_ROTATE);
+        crEnemyProjectile(ref rEnemyProjectile_GhostEcto, "iEnemyProjectile_GhostEcto", DBItem.PROJECTILE_FLYTYPE_STRAIGHT);
+        crEnemyProjectile(ref rEnemyProjectile_VampireBlood, "iEnemyProjectile_VampireBlood", DBItem.PROJECTILE_FLYTYPE_STRAIGHT);
+        crEnemyProjectile(ref rEnemyProjectile_Stone, "iEnemyProjectile_Stone", DBItem.PROJECTILE_FLYTYPE_ROTATE);
+        crEnemyProjectile(ref rEnemyProjectile_StoneL, "iEnemyProjectile_StoneL", DBItem.PROJECTILE_FLYTYPE_ROTATE);
+        crEnemyProjectile(ref rEnemyProjectile_ArmouredBeastHorn, "iEnemyProjectile_ArmouredBeastHorn", DBItem.PROJECTILE_FLYTYPE_STRAIGHT);
+        crEnemyProjectile(ref rEnemyProjectile_Tentacle, "iEnemyProjectile_Tentacle", DBItem.PROJECTILE_FLYTYPE_STRAIGHT);
+        crEnemyProjectile(ref rEnemyProjectile_TentacleSilver, "iEnemyProjectile_TentacleSilver", DBItem.PROJECTILE_FLYTYPE_STRAIGHT);
+        crEnemyProjectile(ref rEnemyProjectile_CrocGoldFang, "iEnemyProjectile_CrocGoldFang", DBItem.PROJECTILE_FLYTYPE_STRAIGHT);
+        crEnemyProjectile(ref rEnemyProjectile_BanditArrow, "iEnemyProjectile_BanditArrow", DBItem.PROJECTILE_FLYTYPE_STRAIGHT);
+        crEnemyProjectile(ref rEnemyProjectile_BanditDagger, "iEnemyProjectile_BanditDagger", DBItem.PROJECTILE_FLYTYPE_ROTATE);
+        crEnemyProjectile(ref rEnemyProjectile_BanditSpell, "iEnemyProjectile_BanditSpell", DBItem.PROJECTILE_FLYTYPE_STRAIGHT);
+        crEnemyProjectile(ref rEnemyProjectile_BanditSpellL, "iEnemyProjectile_BanditSpellL", DBItem.PROJECTILE_FLYTYPE_STRAIGHT);
+        crEnemyProjectile(ref rEnemyProjectile_LichBlood, "iEnemyProjectile_LichBlood", DBItem.PROJECTILE_FLYTYPE_STRAIGHT);
+        crEnemyProjectile(ref rEnemyProjectile_LichBloodL, "iEnemyProjectile_LichBloodL", DBItem.PROJECTILE_FLYTYPE_STRAIGHT);
+        crEnemyProjectile(ref rEnemyProjectile_TeddyFluffS, "iEnemyProjectile_TeddyFluffS", DBItem.PROJECTILE_FLYTYPE_STRAIGHT);
+        crEnemyProjectile(ref rEnemyProjectile_TeddyFluffL, "iEnemyProjectile_TeddyFluffL", DBItem.PROJECTILE_FLYTYPE_STRAIGHT);
+        crEnemyProjectile(ref rEnemyProjectile_GiantFang, "iEnemyProjectile_GiantFang", DBItem.PROJECTILE_FLYTYPE_STRAIGHT);
+        crEnemyProjectile(ref rEnemyProjectile_SkullFire, "iEnemyProjectile_SkullFire", DBItem.PROJECTILE_FLYTYPE_STRAIGHT);
+        crEnemyProjectile(ref rEnemyProjectile_DemonSpell, "iEnemyProjectile_DemonSpell", DBItem.PROJECTILE_FLYTYPE_STRAIGHT);
+        crEnemyProjectile(ref rEnemyProjectile_DemonSpawnFire, "iEnemyProjectile_DemonSpawnFire", DBItem.PROJECTILE_FLYTYPE_STRAIGHT);
+        crEnemyProjectile(ref rEnemyProjectile_DemonSpawnIce, "iEnemyProjectile_DemonSpawnIce", DBItem.PROJECTILE_FLYTYPE_STRAIGHT);
+        crEnemyProjectile(ref rEnemyProjectile_WyvernSpell, "iEnemyProjectile_WyvernSpell", DBItem.PROJECTILE_FLYTYPE_STRAIGHT);
+        crEnemyProjectile(ref rEnemyProjectile_DragonG, "iEnemyProjectile_DragonG", DBItem.PROJECTILE_FLYTYPE_STRAIGHT);
+        crEnemyProjectile(ref rEnemyProjectile_DragonR, "iEnemyProjectile_DragonR", DBItem.PROJECTILE_FLYTYPE_STRAIGHT);
+        crEnemyProjectile(ref rEnemyProjectile_DragonS, "iEnemyProjectile_DragonS", DBItem.PROJECTILE_FLYTYPE_STRAIGHT);
+        crEnemyProjectile(ref rEnemyProjectile_DragonGold, "iEnemyProjectile_DragonGold", DBItem.PROJECTILE_FLYTYPE_STRAIGHT);
+        crEnemyProjectile(ref rEnemyProjectile_DragonB, "iEnemyProjectile_DragonB", DBItem.PROJECTILE_FLYTYPE_STRAIGHT);
+        crEnemyProjectile(ref rEnemyProjectile_ValchistSpell, "iEnemyProjectile_ValchistSpell", DBItem.PROJECTILE_FLYTYPE_STRAIGHT);
+        crEnemyProjectile(ref rEnemyProjectile_ValchistSpellK, "iEnemyProjectile_ValchistSpellK", DBItem.PROJECTILE_FLYTYPE_STRAIGHT);
 
         cSkillData theSkill;
 
@@ -440,183 +440,183 @@ public class DBItemTQ : DBItem {
 
         theSkill = DBSkillTQ.rWarrior;
 
-        crSpecial(ref rEquip_Weapon_WARRIOR_Special, theSkill, "iEquip_Weapon_WARRIOR_Special_0", 10, 0.3f,null,es.PROJECTILE_FLYTYPE.FAST);
+        crSpecial(ref rEquip_Weapon_WARRIOR_Special, theSkill, "iEquip_Weapon_WARRIOR_Special_0", 10, 0.3f,null,DBItem.PROJECTILE_FLYTYPE_ROTATE);
         crWeapArray(ref rEquip_Weapon_WARRIOR_Sword_S, theSkill, "iEquip_Weapon_WARRIOR_Sword_S", 5, 0.35f);
         crWeapArray(ref rEquip_Weapon_WARRIOR_Hammer_S, theSkill, "iEquip_Weapon_WARRIOR_Hammer_S", 10, 0.4f, new cAudioCollection_Item(cAudioSFXTQ.sWarriorHammer, GUI_PageTurn));
-        crWeapArray(ref rEquip_Weapon_WARRIOR_Hatchet_S, theSkill, "iEquip_Weapon_WARRIOR_Hatchet_S", 20, 0.43f,null, es.PROJECTILE_FLYTYPE.FAST);
+        crWeapArray(ref rEquip_Weapon_WARRIOR_Hatchet_S, theSkill, "iEquip_Weapon_WARRIOR_Hatchet_S", 20, 0.43f,null, DBItem.PROJECTILE_FLYTYPE_ROTATE);
 
         crWeapArray(ref rEquip_Weapon_WARRIOR_Sword_M, theSkill, "iEquip_Weapon_WARRIOR_Sword_M", 30, 0.35f);
         crWeapArray(ref rEquip_Weapon_WARRIOR_Hammer_M, theSkill, "iEquip_Weapon_WARRIOR_Hammer_M", 40, 0.42f, new cAudioCollection_Item(cAudioSFXTQ.sWarriorHammer, GUI_PageTurn));
-        crWeapArray(ref rEquip_Weapon_WARRIOR_Hatchet_M, theSkill, "iEquip_Weapon_WARRIOR_Hatchet_M", 50, 0.4f, null, es.PROJECTILE_FLYTYPE.FAST);// 30 - 50
+        crWeapArray(ref rEquip_Weapon_WARRIOR_Hatchet_M, theSkill, "iEquip_Weapon_WARRIOR_Hatchet_M", 50, 0.4f, null, DBItem.PROJECTILE_FLYTYPE_ROTATE);// 30 - 50
 
         crWeapArray(ref rEquip_Weapon_WARRIOR_Sword_L, theSkill, "iEquip_Weapon_WARRIOR_Sword_L", 60, 0.36f);
         crWeapArray(ref rEquip_Weapon_WARRIOR_Hammer_L, theSkill, "iEquip_Weapon_WARRIOR_Hammer_L", 70, 0.45f, new cAudioCollection_Item(cAudioSFXTQ.sWarriorHammer, GUI_PageTurn));
-        crWeapArray(ref rEquip_Weapon_WARRIOR_Hatchet_L, theSkill, "iEquip_Weapon_WARRIOR_Hatchet_L", 80, 0.4f, null, es.PROJECTILE_FLYTYPE.FAST);
+        crWeapArray(ref rEquip_Weapon_WARRIOR_Hatchet_L, theSkill, "iEquip_Weapon_WARRIOR_Hatchet_L", 80, 0.4f, null, DBItem.PROJECTILE_FLYTYPE_ROTATE);
 
         theSkill = DBSkillTQ.rRogue;
 
         crSpecial(ref rEquip_Weapon_ROGUE_Special, theSkill, "iEquip_Weapon_ROGUE_Special_0", 10, 0.3f);
         crWeapArray(ref rEquip_Weapon_ROGUE_Dart_S, theSkill, "iEquip_Weapon_ROGUE_Dart_S", 5, 0.2f, new cAudioCollection_Item(cAudioSFXTQ.sRogueDart, GUI_PageTurn));
         crWeapArray(ref rEquip_Weapon_ROGUE_Dagger_S, theSkill, "iEquip_Weapon_ROGUE_Dagger_S", 10, 0.3f);
-        crWeapArray(ref rEquip_Weapon_ROGUE_DualBlades_S, theSkill, "iEquip_Weapon_ROGUE_DualBlades_S", 20, 0.3f, null, es.PROJECTILE_FLYTYPE.SPIN);
+        crWeapArray(ref rEquip_Weapon_ROGUE_DualBlades_S, theSkill, "iEquip_Weapon_ROGUE_DualBlades_S", 20, 0.3f, null, DBItem.PROJECTILE_FLYTYPE_ROTATE_SLOW);
 
         crWeapArray(ref rEquip_Weapon_ROGUE_Dart_M, theSkill, "iEquip_Weapon_ROGUE_Dart_M", 30, 0.2f, new cAudioCollection_Item(cAudioSFXTQ.sRogueDart, GUI_PageTurn));
         crWeapArray(ref rEquip_Weapon_ROGUE_Dagger_M, theSkill, "iEquip_Weapon_ROGUE_Dagger_M", 40, 0.3f);
-        crWeapArray(ref rEquip_Weapon_ROGUE_DualBlades_M, theSkill, "iEquip_Weapon_ROGUE_DualBlades_M", 50, 0.3f, null, es.PROJECTILE_FLYTYPE.SPIN); // 30 - 50
+        crWeapArray(ref rEquip_Weapon_ROGUE_DualBlades_M, theSkill, "iEquip_Weapon_ROGUE_DualBlades_M", 50, 0.3f, null, DBItem.PROJECTILE_FLYTYPE_ROTATE_SLOW); // 30 - 50
 
         crWeapArray(ref rEquip_Weapon_ROGUE_Dart_L, theSkill, "iEquip_Weapon_ROGUE_Dart_L", 60, 0.2f, new cAudioCollection_Item(cAudioSFXTQ.sRogueDart, GUI_PageTurn));
         crWeapArray(ref rEquip_Weapon_ROGUE_Dagger_L, theSkill, "iEquip_Weapon_ROGUE_Dagger_L", 70, 0.3f);
-        crWeapArray(ref rEquip_Weapon_ROGUE_DualBlades_L, theSkill, "iEquip_Weapon_ROGUE_DualBlades_L", 80, 0.3f, null, es.PROJECTILE_FLYTYPE.SPIN);
+        crWeapArray(ref rEquip_Weapon_ROGUE_DualBlades_L, theSkill, "iEquip_Weapon_ROGUE_DualBlades_L", 80, 0.3f, null, DBItem.PROJECTILE_FLYTYPE_ROTATE_SLOW);
 
         theSkill = DBSkillTQ.rMage;
 
         crSpecial(ref rEquip_Weapon_MAGE_Special, theSkill, "iEquip_Weapon_MAGE_Special_0", 10, 0.3f);
-        crWeapArray(ref rEquip_Weapon_MAGE_MageStaff_S, theSkill, "iEquip_Weapon_MAGE_MageStaff_S", 5, 0.33f, new cAudioCollection_Item(cAudioSFXTQ.sMageStaff, GUI_PageTurn), es.PROJECTILE_FLYTYPE.FAST);
+        crWeapArray(ref rEquip_Weapon_MAGE_MageStaff_S, theSkill, "iEquip_Weapon_MAGE_MageStaff_S", 5, 0.33f, new cAudioCollection_Item(cAudioSFXTQ.sMageStaff, GUI_PageTurn), DBItem.PROJECTILE_FLYTYPE_ROTATE);
         crWeapArray(ref rEquip_Weapon_MAGE_Ice_S, theSkill, "iEquip_Weapon_MAGE_Ice_S", 10, 0.37f, new cAudioCollection_Item(cAudioSFXTQ.sMageIce, GUI_PageTurn));
         crWeapArray(ref rEquip_Weapon_MAGE_Fire_S, theSkill, "iEquip_Weapon_MAGE_Fire_S", 20, 0.28f, new cAudioCollection_Item(cAudioSFXTQ.sMageFire, GUI_PageTurn));
 
-        crWeapArray(ref rEquip_Weapon_MAGE_MageStaff_M, theSkill, "iEquip_Weapon_MAGE_MageStaff_M", 30, 0.34f, new cAudioCollection_Item(cAudioSFXTQ.sMageStaff, GUI_PageTurn), es.PROJECTILE_FLYTYPE.FAST);
+        crWeapArray(ref rEquip_Weapon_MAGE_MageStaff_M, theSkill, "iEquip_Weapon_MAGE_MageStaff_M", 30, 0.34f, new cAudioCollection_Item(cAudioSFXTQ.sMageStaff, GUI_PageTurn), DBItem.PROJECTILE_FLYTYPE_ROTATE);
         crWeapArray(ref rEquip_Weapon_MAGE_Ice_M, theSkill, "iEquip_Weapon_MAGE_Ice_M", 40, 0.34f, new cAudioCollection_Item(cAudioSFXTQ.sMageIce, GUI_PageTurn));
         crWeapArray(ref rEquip_Weapon_MAGE_Fire_M, theSkill, "iEquip_Weapon_MAGE_Fire_M", 50, 0.3f, new cAudioCollection_Item(cAudioSFXTQ.sMageFire, GUI_PageTurn)); // 30 - 50
 
-        crWeapArray(ref rEquip_Weapon_MAGE_MageStaff_L, theSkill, "iEquip_Weapon_MAGE_MageStaff_L", 60, 0.3f, new cAudioCollection_Item(cAudioSFXTQ.sMageStaff, GUI_PageTurn), es.PROJECTILE_FLYTYPE.FAST);
+        crWeapArray(ref rEquip_Weapon_MAGE_MageStaff_L, theSkill, "iEquip_Weapon_MAGE_MageStaff_L", 60, 0.3f, new cAudioCollection_Item(cAudioSFXTQ.sMageStaff, GUI_PageTurn), DBItem.PROJECTILE_FLYTYPE_ROTATE);
         crWeapArray(ref rEquip_Weapon_MAGE_Ice_L, theSkill, "iEquip_Weapon_MAGE_Ice_L", 70, 0.36f, new cAudioCollection_Item(cAudioSFXTQ.sMageIce, GUI_PageTurn));
         crWeapArray(ref rEquip_Weapon_MAGE_Fire_L, theSkill, "iEquip_Weapon_MAGE_Fire_L", 80, 0.26f, new cAudioCollection_Item(cAudioSFXTQ.sMageFire, GUI_PageTurn));
 
 
         theSkill = DBSkillTQ.rBard;
 
-        crSpecial(ref rEquip_Weapon_BARD_Special, theSkill, "iEquip_Weapon_BARD_Special_0", 10, 0.3f,null,es.PROJECTILE_FLYTYPE.FAST);
+        crSpecial(ref rEquip_Weapon_BARD_Special, theSkill, "iEquip_Weapon_BARD_Special_0", 10, 0.3f,null,DBItem.PROJECTILE_FLYTYPE_ROTATE);
         crWeapArray(ref rEquip_Weapon_BARD_Lute_S, theSkill, "iEquip_Weapon_BARD_Lute_S", 5, 0.3f, new cAudioCollection_Item(cAudioSFXTQ.sBardLute, GUI_PageTurn));
-        crWeapArray(ref rEquip_Weapon_BARD_Harp_S, theSkill, "iEquip_Weapon_BARD_Harp_S", 10, 0.26f, new cAudioCollection_Item(cAudioSFXTQ.sBardHarp, GUI_PageTurn), es.PROJECTILE_FLYTYPE.FAST);
-        crWeapArray(ref rEquip_Weapon_BARD_Drum_S, theSkill, "iEquip_Weapon_BARD_Drum_S", 20, 0.4f, new cAudioCollection_Item(cAudioSFXTQ.sBardDrum, GUI_PageTurn), es.PROJECTILE_FLYTYPE.FAST);
+        crWeapArray(ref rEquip_Weapon_BARD_Harp_S, theSkill, "iEquip_Weapon_BARD_Harp_S", 10, 0.26f, new cAudioCollection_Item(cAudioSFXTQ.sBardHarp, GUI_PageTurn), DBItem.PROJECTILE_FLYTYPE_ROTATE);
+        crWeapArray(ref rEquip_Weapon_BARD_Drum_S, theSkill, "iEquip_Weapon_BARD_Drum_S", 20, 0.4f, new cAudioCollection_Item(cAudioSFXTQ.sBardDrum, GUI_PageTurn), DBItem.PROJECTILE_FLYTYPE_ROTATE);
 
         crWeapArray(ref rEquip_Weapon_BARD_Lute_M, theSkill, "iEquip_Weapon_BARD_Lute_M", 30, 0.3f, new cAudioCollection_Item(cAudioSFXTQ.sBardLute, GUI_PageTurn));
-        crWeapArray(ref rEquip_Weapon_BARD_Harp_M, theSkill, "iEquip_Weapon_BARD_Harp_M", 40, 0.24f, new cAudioCollection_Item(cAudioSFXTQ.sBardHarp, GUI_PageTurn), es.PROJECTILE_FLYTYPE.FAST);
-        crWeapArray(ref rEquip_Weapon_BARD_Drum_M, theSkill, "iEquip_Weapon_BARD_Drum_M", 50, 0.4f, new cAudioCollection_Item(cAudioSFXTQ.sBardDrum, GUI_PageTurn), es.PROJECTILE_FLYTYPE.FAST);// 30 - 50
+        crWeapArray(ref rEquip_Weapon_BARD_Harp_M, theSkill, "iEquip_Weapon_BARD_Harp_M", 40, 0.24f, new cAudioCollection_Item(cAudioSFXTQ.sBardHarp, GUI_PageTurn), DBItem.PROJECTILE_FLYTYPE_ROTATE);
+        crWeapArray(ref rEquip_Weapon_BARD_Drum_M, theSkill, "iEquip_Weapon_BARD_Drum_M", 50, 0.4f, new cAudioCollection_Item(cAudioSFXTQ.sBardDrum, GUI_PageTurn), DBItem.PROJECTILE_FLYTYPE_ROTATE);// 30 - 50
 
         crWeapArray(ref rEquip_Weapon_BARD_Lute_L, theSkill, "iEquip_Weapon_BARD_Lute_L", 60, 0.3f, new cAudioCollection_Item(cAudioSFXTQ.sBardLute, GUI_PageTurn));
-        crWeapArray(ref rEquip_Weapon_BARD_Harp_L, theSkill, "iEquip_Weapon_BARD_Harp_L", 70, 0.22f, new cAudioCollection_Item(cAudioSFXTQ.sBardHarp, GUI_PageTurn), es.PROJECTILE_FLYTYPE.FAST);
-        crWeapArray(ref rEquip_Weapon_BARD_Drum_L, theSkill, "iEquip_Weapon_BARD_Drum_L", 80, 0.43f, new cAudioCollection_Item(cAudioSFXTQ.sBardDrum, GUI_PageTurn), es.PROJECTILE_FLYTYPE.FAST);
+        crWeapArray(ref rEquip_Weapon_BARD_Harp_L, theSkill, "iEquip_Weapon_BARD_Harp_L", 70, 0.22f, new cAudioCollection_Item(cAudioSFXTQ.sBardHarp, GUI_PageTurn), DBItem.PROJECTILE_FLYTYPE_ROTATE);
+        crWeapArray(ref rEquip_Weapon_BARD_Drum_L, theSkill, "iEquip_Weapon_BARD_Drum_L", 80, 0.43f, new cAudioCollection_Item(cAudioSFXTQ.sBardDrum, GUI_PageTurn), DBItem.PROJECTILE_FLYTYPE_ROTATE);
 
 
         theSkill = DBSkillTQ.rBlacksmith;
 
-        crSpecial(ref rEquip_Weapon_BLACKSMITH_Special, theSkill, "iEquip_Weapon_BLACKSMITH_Special_0", 10, 0.3f,null,es.PROJECTILE_FLYTYPE.FAST);
+        crSpecial(ref rEquip_Weapon_BLACKSMITH_Special, theSkill, "iEquip_Weapon_BLACKSMITH_Special_0", 10, 0.3f,null,DBItem.PROJECTILE_FLYTYPE_ROTATE);
         crWeapArray(ref rEquip_Weapon_BLACKSMITH_Hammer_S, theSkill, "iEquip_Weapon_BLACKSMITH_Hammer_S", 10, 0.4f, new cAudioCollection_Item(cAudioSFXTQ.sBlacksmithHmmer, GUI_PageTurn));
-        crWeapArray(ref rEquip_Weapon_BLACKSMITH_Ingot_S, theSkill, "iEquip_Weapon_BLACKSMITH_Ingot_S", 10, 0.42f, null, es.PROJECTILE_FLYTYPE.SPIN);
-        crWeapArray(ref rEquip_Weapon_BLACKSMITH_Anvil_S, theSkill, "iEquip_Weapon_BLACKSMITH_Anvil_S", 10, 0.37f,null,es.PROJECTILE_FLYTYPE.FAST);
+        crWeapArray(ref rEquip_Weapon_BLACKSMITH_Ingot_S, theSkill, "iEquip_Weapon_BLACKSMITH_Ingot_S", 10, 0.42f, null, DBItem.PROJECTILE_FLYTYPE_ROTATE_SLOW);
+        crWeapArray(ref rEquip_Weapon_BLACKSMITH_Anvil_S, theSkill, "iEquip_Weapon_BLACKSMITH_Anvil_S", 10, 0.37f,null,DBItem.PROJECTILE_FLYTYPE_ROTATE);
         crWeapArray(ref rEquip_Weapon_BLACKSMITH_Hammer_M, theSkill, "iEquip_Weapon_BLACKSMITH_Hammer_M", 10, 0.4f, new cAudioCollection_Item(cAudioSFXTQ.sBlacksmithHmmer, GUI_PageTurn));
-        crWeapArray(ref rEquip_Weapon_BLACKSMITH_Ingot_M, theSkill, "iEquip_Weapon_BLACKSMITH_Ingot_M", 10, 0.3f, null, es.PROJECTILE_FLYTYPE.SPIN);
-        crWeapArray(ref rEquip_Weapon_BLACKSMITH_Anvil_M, theSkill, "iEquip_Weapon_BLACKSMITH_Anvil_M", 10, 0.5f, null, es.PROJECTILE_FLYTYPE.FAST);
+        crWeapArray(ref rEquip_Weapon_BLACKSMITH_Ingot_M, theSkill, "iEquip_Weapon_BLACKSMITH_Ingot_M", 10, 0.3f, null, DBItem.PROJECTILE_FLYTYPE_ROTATE_SLOW);
+        crWeapArray(ref rEquip_Weapon_BLACKSMITH_Anvil_M, theSkill, "iEquip_Weapon_BLACKSMITH_Anvil_M", 10, 0.5f, null, DBItem.PROJECTILE_FLYTYPE_ROTATE);
         crWeapArray(ref rEquip_Weapon_BLACKSMITH_Hammer_L, theSkill, "iEquip_Weapon_BLACKSMITH_Hammer_L", 10, 0.29f, new cAudioCollection_Item(cAudioSFXTQ.sBlacksmithHmmer, GUI_PageTurn));
-        crWeapArray(ref rEquip_Weapon_BLACKSMITH_Ingot_L, theSkill, "iEquip_Weapon_BLACKSMITH_Ingot_L", 10, 0.33f, null, es.PROJECTILE_FLYTYPE.SPIN);
-        crWeapArray(ref rEquip_Weapon_BLACKSMITH_Anvil_L, theSkill, "iEquip_Weapon_BLACKSMITH_Anvil_L", 10, 0.36f, null, es.PROJECTILE_FLYTYPE.FAST);
+        crWeapArray(ref rEquip_Weapon_BLACKSMITH_Ingot_L, theSkill, "iEquip_Weapon_BLACKSMITH_Ingot_L", 10, 0.33f, null, DBItem.PROJECTILE_FLYTYPE_ROTATE_SLOW);
+        crWeapArray(ref rEquip_Weapon_BLACKSMITH_Anvil_L, theSkill, "iEquip_Weapon_BLACKSMITH_Anvil_L", 10, 0.36f, null, DBItem.PROJECTILE_FLYTYPE_ROTATE);
 
         theSkill = DBSkillTQ.rChef;
 
-        crSpecial(ref rEquip_Weapon_CHEF_Special, theSkill, "iEquip_Weapon_CHEF_Special_0", 10, 0.3f, null, es.PROJECTILE_FLYTYPE.FAST);
-        crWeapArray(ref rEquip_Weapon_CHEF_Spoon_S, theSkill, "iEquip_Weapon_CHEF_Spoon_S", 5, 0.3f, new cAudioCollection_Item(cAudioSFXTQ.sChefSpoon, GUI_PageTurn), es.PROJECTILE_FLYTYPE.SPIN);
+        crSpecial(ref rEquip_Weapon_CHEF_Special, theSkill, "iEquip_Weapon_CHEF_Special_0", 10, 0.3f, null, DBItem.PROJECTILE_FLYTYPE_ROTATE);
+        crWeapArray(ref rEquip_Weapon_CHEF_Spoon_S, theSkill, "iEquip_Weapon_CHEF_Spoon_S", 5, 0.3f, new cAudioCollection_Item(cAudioSFXTQ.sChefSpoon, GUI_PageTurn), DBItem.PROJECTILE_FLYTYPE_ROTATE_SLOW);
         crWeapArray(ref rEquip_Weapon_CHEF_Pan_S, theSkill, "iEquip_Weapon_CHEF_Pan_S", 10, 0.4f, new cAudioCollection_Item(cAudioSFXTQ.sChefPan, GUI_PageTurn));
-        crWeapArray(ref rEquip_Weapon_CHEF_Food_S, theSkill, "iEquip_Weapon_CHEF_Food_S", 20, 0.24f, null, es.PROJECTILE_FLYTYPE.FAST);
+        crWeapArray(ref rEquip_Weapon_CHEF_Food_S, theSkill, "iEquip_Weapon_CHEF_Food_S", 20, 0.24f, null, DBItem.PROJECTILE_FLYTYPE_ROTATE);
 
-        crWeapArray(ref rEquip_Weapon_CHEF_Spoon_M, theSkill, "iEquip_Weapon_CHEF_Spoon_M", 30, 0.3f, new cAudioCollection_Item(cAudioSFXTQ.sChefSpoon, GUI_PageTurn), es.PROJECTILE_FLYTYPE.SPIN);
+        crWeapArray(ref rEquip_Weapon_CHEF_Spoon_M, theSkill, "iEquip_Weapon_CHEF_Spoon_M", 30, 0.3f, new cAudioCollection_Item(cAudioSFXTQ.sChefSpoon, GUI_PageTurn), DBItem.PROJECTILE_FLYTYPE_ROTATE_SLOW);
         crWeapArray(ref rEquip_Weapon_CHEF_Pan_M, theSkill, "iEquip_Weapon_CHEF_Pan_M", 40, 0.42f, new cAudioCollection_Item(cAudioSFXTQ.sChefPan, GUI_PageTurn));
-        crWeapArray(ref rEquip_Weapon_CHEF_Food_M, theSkill, "iEquip_Weapon_CHEF_Food_M", 50, 0.26f, null, es.PROJECTILE_FLYTYPE.FAST);// 30 - 50
+        crWeapArray(ref rEquip_Weapon_CHEF_Food_M, theSkill, "iEquip_Weapon_CHEF_Food_M", 50, 0.26f, null, DBItem.PROJECTILE_FLYTYPE_ROTATE);// 30 - 50
 
-        crWeapArray(ref rEquip_Weapon_CHEF_Spoon_L, theSkill, "iEquip_Weapon_CHEF_Spoon_L", 60, 0.3f, new cAudioCollection_Item(cAudioSFXTQ.sChefSpoon, GUI_PageTurn), es.PROJECTILE_FLYTYPE.SPIN);
+        crWeapArray(ref rEquip_Weapon_CHEF_Spoon_L, theSkill, "iEquip_Weapon_CHEF_Spoon_L", 60, 0.3f, new cAudioCollection_Item(cAudioSFXTQ.sChefSpoon, GUI_PageTurn), DBItem.PROJECTILE_FLYTYPE_ROTATE_SLOW);
         crWeapArray(ref rEquip_Weapon_CHEF_Pan_L, theSkill, "iEquip_Weapon_CHEF_Pan_L", 70, 0.41f, new cAudioCollection_Item(cAudioSFXTQ.sChefPan, GUI_PageTurn));
-        crWeapArray(ref rEquip_Weapon_CHEF_Food_L, theSkill, "iEquip_Weapon_CHEF_Food_L", 80, 0.24f, null, es.PROJECTILE_FLYTYPE.FAST);
+        crWeapArray(ref rEquip_Weapon_CHEF_Food_L, theSkill, "iEquip_Weapon_CHEF_Food_L", 80, 0.24f, null, DBItem.PROJECTILE_FLYTYPE_ROTATE);
 
         theSkill = DBSkillTQ.rNinja;
 
-        crSpecial(ref rEquip_Weapon_NINJA_Special, theSkill, "iEquip_Weapon_NINJA_Special_0", 10, 0.3f,null,es.PROJECTILE_FLYTYPE.FAST);
-        crWeapArray(ref rEquip_Weapon_NINJA_Shuriken_S, theSkill, "iEquip_Weapon_NINJA_Shuriken_S", 5, 0.2f, new cAudioCollection_Item(cAudioSFXTQ.sNinjaShuriken, GUI_PageTurn),es.PROJECTILE_FLYTYPE.SPIN);
+        crSpecial(ref rEquip_Weapon_NINJA_Special, theSkill, "iEquip_Weapon_NINJA_Special_0", 10, 0.3f,null,DBItem.PROJECTILE_FLYTYPE_ROTATE);
+        crWeapArray(ref rEquip_Weapon_NINJA_Shuriken_S, theSkill, "iEquip_Weapon_NINJA_Shuriken_S", 5, 0.2f, new cAudioCollection_Item(cAudioSFXTQ.sNinjaShuriken, GUI_PageTurn),DBItem.PROJECTILE_FLYTYPE_ROTATE_SLOW);
         crWeapArray(ref rEquip_Weapon_NINJA_Kunai_S, theSkill, "iEquip_Weapon_NINJA_Kunai_L", 10, 0.25f, new cAudioCollection_Item(cAudioSFXTQ.sNinjaKunai, GUI_PageTurn));
-        crWeapArray(ref rEquip_Weapon_NINJA_KusariGama_S, theSkill, "iEquip_Weapon_NINJA_KusariGama_S", 20, 0.29f, null, es.PROJECTILE_FLYTYPE.FAST);
+        crWeapArray(ref rEquip_Weapon_NINJA_KusariGama_S, theSkill, "iEquip_Weapon_NINJA_KusariGama_S", 20, 0.29f, null, DBItem.PROJECTILE_FLYTYPE_ROTATE);
 
-        crWeapArray(ref rEquip_Weapon_NINJA_Shuriken_M, theSkill, "iEquip_Weapon_NINJA_Shuriken_M", 30, 0.2f, new cAudioCollection_Item(cAudioSFXTQ.sNinjaShuriken, GUI_PageTurn), es.PROJECTILE_FLYTYPE.SPIN);
+        crWeapArray(ref rEquip_Weapon_NINJA_Shuriken_M, theSkill, "iEquip_Weapon_NINJA_Shuriken_M", 30, 0.2f, new cAudioCollection_Item(cAudioSFXTQ.sNinjaShuriken, GUI_PageTurn), DBItem.PROJECTILE_FLYTYPE_ROTATE_SLOW);
         crWeapArray(ref rEquip_Weapon_NINJA_Kunai_M, theSkill, "iEquip_Weapon_NINJA_Kunai_M", 40, 0.26f, new cAudioCollection_Item(cAudioSFXTQ.sNinjaKunai, GUI_PageTurn));
-        crWeapArray(ref rEquip_Weapon_NINJA_KusariGama_M, theSkill, "iEquip_Weapon_NINJA_KusariGama_M", 50, 0.28f, null, es.PROJECTILE_FLYTYPE.FAST);// 30 - 50
+        crWeapArray(ref rEquip_Weapon_NINJA_KusariGama_M, theSkill, "iEquip_Weapon_NINJA_KusariGama_M", 50, 0.28f, null, DBItem.PROJECTILE_FLYTYPE_ROTATE);// 30 - 50
 
-        crWeapArray(ref rEquip_Weapon_NINJA_Shuriken_L, theSkill, "iEquip_Weapon_NINJA_Shuriken_L", 60, 0.2f, new cAudioCollection_Item(cAudioSFXTQ.sNinjaShuriken, GUI_PageTurn), es.PROJECTILE_FLYTYPE.SPIN);
+        crWeapArray(ref rEquip_Weapon_NINJA_Shuriken_L, theSkill, "iEquip_Weapon_NINJA_Shuriken_L", 60, 0.2f, new cAudioCollection_Item(cAudioSFXTQ.sNinjaShuriken, GUI_PageTurn), DBItem.PROJECTILE_FLYTYPE_ROTATE_SLOW);
         crWeapArray(ref rEquip_Weapon_NINJA_Kunai_L, theSkill, "iEquip_Weapon_NINJA_Kunai_L", 70, 0.25f, new cAudioCollection_Item(cAudioSFXTQ.sNinjaKunai, GUI_PageTurn));
-        crWeapArray(ref rEquip_Weapon_NINJA_KusariGama_L, theSkill, "iEquip_Weapon_NINJA_KusariGama_L", 80, 0.25f, null, es.PROJECTILE_FLYTYPE.FAST);
+        crWeapArray(ref rEquip_Weapon_NINJA_KusariGama_L, theSkill, "iEquip_Weapon_NINJA_KusariGama_L", 80, 0.25f, null, DBItem.PROJECTILE_FLYTYPE_ROTATE);
 
         theSkill = DBSkillTQ.rMetalist;
 
         crSpecial(ref rEquip_Weapon_METALIST_Special, theSkill, "iEquip_Weapon_METALIST_Special_0", 10, 0.3f);
         crWeapArray(ref rEquip_Weapon_METALIST_Strat_S, theSkill, "iEquip_Weapon_METALIST_Strat_S", 5, 0.3f, new cAudioCollection_Item(cAudioSFXTQ.sGuitar, GUI_PageTurn));
-        crWeapArray(ref rEquip_Weapon_METALIST_DjentStick_S, theSkill, "iEquip_Weapon_METALIST_DjentStick_S", 10, 0.26f, new cAudioCollection_Item(cAudioSFXTQ.sGuitarChug, GUI_PageTurn), es.PROJECTILE_FLYTYPE.FAST);
+        crWeapArray(ref rEquip_Weapon_METALIST_DjentStick_S, theSkill, "iEquip_Weapon_METALIST_DjentStick_S", 10, 0.26f, new cAudioCollection_Item(cAudioSFXTQ.sGuitarChug, GUI_PageTurn), DBItem.PROJECTILE_FLYTYPE_ROTATE);
         crWeapArray(ref rEquip_Weapon_METALIST_Djenter_S, theSkill, "iEquip_Weapon_METALIST_Djenter_S", 20, 0.4f, new cAudioCollection_Item(cAudioSFXTQ.sGuitarChug, GUI_PageTurn));
 
         crWeapArray(ref rEquip_Weapon_METALIST_Strat_M, theSkill, "iEquip_Weapon_METALIST_Strat_M", 30, 0.35f, new cAudioCollection_Item(cAudioSFXTQ.sGuitar, GUI_PageTurn));
-        crWeapArray(ref rEquip_Weapon_METALIST_DjentStick_M, theSkill, "iEquip_Weapon_METALIST_DjentStick_M", 40, 0.28f, new cAudioCollection_Item(cAudioSFXTQ.sGuitarChug, GUI_PageTurn), es.PROJECTILE_FLYTYPE.FAST);
+        crWeapArray(ref rEquip_Weapon_METALIST_DjentStick_M, theSkill, "iEquip_Weapon_METALIST_DjentStick_M", 40, 0.28f, new cAudioCollection_Item(cAudioSFXTQ.sGuitarChug, GUI_PageTurn), DBItem.PROJECTILE_FLYTYPE_ROTATE);
         crWeapArray(ref rEquip_Weapon_METALIST_Djenter_M, theSkill, "iEquip_Weapon_METALIST_Djenter_M", 50, 0.34f, new cAudioCollection_Item(cAudioSFXTQ.sGuitarChug, GUI_PageTurn));// 30 - 50
 
         crWeapArray(ref rEquip_Weapon_METALIST_Strat_L, theSkill, "iEquip_Weapon_METALIST_Strat_L", 60, 0.3f, new cAudioCollection_Item(cAudioSFXTQ.sGuitar, GUI_PageTurn));
-        crWeapArray(ref rEquip_Weapon_METALIST_DjentStick_L, theSkill, "iEquip_Weapon_METALIST_DjentStick_L", 70, 0.34f, new cAudioCollection_Item(cAudioSFXTQ.sGuitarChug, GUI_PageTurn), es.PROJECTILE_FLYTYPE.FAST);
+        crWeapArray(ref rEquip_Weapon_METALIST_DjentStick_L, theSkill, "iEquip_Weapon_METALIST_DjentStick_L", 70, 0.34f, new cAudioCollection_Item(cAudioSFXTQ.sGuitarChug, GUI_PageTurn), DBItem.PROJECTILE_FLYTYPE_ROTATE);
         crWeapArray(ref rEquip_Weapon_METALIST_Djenter_L, theSkill, "iEquip_Weapon_METALIST_Djenter_L", 80, 0.26f, new cAudioCollection_Item(cAudioSFXTQ.sGuitarChug, GUI_PageTurn));
 
         theSkill = DBSkillTQ.rMermaid;
 
         crSpecial(ref rEquip_Weapon_MERMAID_Special, theSkill, "iEquip_Weapon_MERMAID_Special_0", 10, 0.3f);
-        crWeapArray(ref rEquip_Weapon_MERMAID_Shell_S, theSkill, "iEquip_Weapon_MERMAID_Shell_S", 5, 0.3f, new cAudioCollection_Item(cAudioSFXTQ.sMermaid, GUI_PageTurn), es.PROJECTILE_FLYTYPE.FAST);
-        crWeapArray(ref rEquip_Weapon_MERMAID_Fish_S, theSkill, "iEquip_Weapon_MERMAID_Fish_S", 10, 0.23f, new cAudioCollection_Item(cAudioSFXTQ.sMermaidShell, GUI_PageTurn), es.PROJECTILE_FLYTYPE.SPIN);
+        crWeapArray(ref rEquip_Weapon_MERMAID_Shell_S, theSkill, "iEquip_Weapon_MERMAID_Shell_S", 5, 0.3f, new cAudioCollection_Item(cAudioSFXTQ.sMermaid, GUI_PageTurn), DBItem.PROJECTILE_FLYTYPE_ROTATE);
+        crWeapArray(ref rEquip_Weapon_MERMAID_Fish_S, theSkill, "iEquip_Weapon_MERMAID_Fish_S", 10, 0.23f, new cAudioCollection_Item(cAudioSFXTQ.sMermaidShell, GUI_PageTurn), DBItem.PROJECTILE_FLYTYPE_ROTATE_SLOW);
         crWeapArray(ref rEquip_Weapon_MERMAID_Trident_S, theSkill, "iEquip_Weapon_MERMAID_Trident_S", 20, 0.2f, new cAudioCollection_Item(cAudioSFXTQ.sMermaid, GUI_PageTurn));
 
-        crWeapArray(ref rEquip_Weapon_MERMAID_Shell_M, theSkill, "iEquip_Weapon_MERMAID_Shell_M", 30, 0.3f, new cAudioCollection_Item(cAudioSFXTQ.sMermaid, GUI_PageTurn), es.PROJECTILE_FLYTYPE.FAST);
-        crWeapArray(ref rEquip_Weapon_MERMAID_Fish_M, theSkill, "iEquip_Weapon_MERMAID_Fish_M", 40, 0.28f, new cAudioCollection_Item(cAudioSFXTQ.sMermaidShell, GUI_PageTurn), es.PROJECTILE_FLYTYPE.SPIN);
+        crWeapArray(ref rEquip_Weapon_MERMAID_Shell_M, theSkill, "iEquip_Weapon_MERMAID_Shell_M", 30, 0.3f, new cAudioCollection_Item(cAudioSFXTQ.sMermaid, GUI_PageTurn), DBItem.PROJECTILE_FLYTYPE_ROTATE);
+        crWeapArray(ref rEquip_Weapon_MERMAID_Fish_M, theSkill, "iEquip_Weapon_MERMAID_Fish_M", 40, 0.28f, new cAudioCollection_Item(cAudioSFXTQ.sMermaidShell, GUI_PageTurn), DBItem.PROJECTILE_FLYTYPE_ROTATE_SLOW);
         crWeapArray(ref rEquip_Weapon_MERMAID_Trident_M, theSkill, "iEquip_Weapon_MERMAID_Trident_M", 50, 0.2f, new cAudioCollection_Item(cAudioSFXTQ.sMermaid, GUI_PageTurn)); // 30 - 50
 
-        crWeapArray(ref rEquip_Weapon_MERMAID_Shell_L, theSkill, "iEquip_Weapon_MERMAID_Shell_L", 60, 0.3f, new cAudioCollection_Item(cAudioSFXTQ.sMermaid, GUI_PageTurn), es.PROJECTILE_FLYTYPE.FAST);
-        crWeapArray(ref rEquip_Weapon_MERMAID_Fish_L, theSkill, "iEquip_Weapon_MERMAID_Fish_L", 70, 0.25f, new cAudioCollection_Item(cAudioSFXTQ.sMermaidShell, GUI_PageTurn),es.PROJECTILE_FLYTYPE.SPIN);
+        crWeapArray(ref rEquip_Weapon_MERMAID_Shell_L, theSkill, "iEquip_Weapon_MERMAID_Shell_L", 60, 0.3f, new cAudioCollection_Item(cAudioSFXTQ.sMermaid, GUI_PageTurn), DBItem.PROJECTILE_FLYTYPE_ROTATE);
+        crWeapArray(ref rEquip_Weapon_MERMAID_Fish_L, theSkill, "iEquip_Weapon_MERMAID_Fish_L", 70, 0.25f, new cAudioCollection_Item(cAudioSFXTQ.sMermaidShell, GUI_PageTurn),DBItem.PROJECTILE_FLYTYPE_ROTATE_SLOW);
         crWeapArray(ref rEquip_Weapon_MERMAID_Trident_L, theSkill, "iEquip_Weapon_MERMAID_Trident_L", 80, 0.2f, new cAudioCollection_Item(cAudioSFXTQ.sMermaid, GUI_PageTurn));
 
         theSkill = DBSkillTQ.rCat;
 
-        crSpecial(ref rEquip_Weapon_CAT_Special, theSkill, "iEquip_Weapon_CAT_Special_0", 10, 0.3f, null, es.PROJECTILE_FLYTYPE.FAST);
-        crWeapArray(ref rEquip_Weapon_CAT_Yarn_S, theSkill, "iEquip_Weapon_CAT_Yarn_S", 5, 0.3f, new cAudioCollection_Item(cAudioSFXTQ.sCat, GUI_PageTurn), es.PROJECTILE_FLYTYPE.SPIN);
-        crWeapArray(ref rEquip_Weapon_CAT_Mouse_S, theSkill, "iEquip_Weapon_CAT_Mouse_S", 10, 0.2f, new cAudioCollection_Item(cAudioSFXTQ.sCat, GUI_PageTurn), es.PROJECTILE_FLYTYPE.FAST);
+        crSpecial(ref rEquip_Weapon_CAT_Special, theSkill, "iEquip_Weapon_CAT_Special_0", 10, 0.3f, null, DBItem.PROJECTILE_FLYTYPE_ROTATE);
+        crWeapArray(ref rEquip_Weapon_CAT_Yarn_S, theSkill, "iEquip_Weapon_CAT_Yarn_S", 5, 0.3f, new cAudioCollection_Item(cAudioSFXTQ.sCat, GUI_PageTurn), DBItem.PROJECTILE_FLYTYPE_ROTATE_SLOW);
+        crWeapArray(ref rEquip_Weapon_CAT_Mouse_S, theSkill, "iEquip_Weapon_CAT_Mouse_S", 10, 0.2f, new cAudioCollection_Item(cAudioSFXTQ.sCat, GUI_PageTurn), DBItem.PROJECTILE_FLYTYPE_ROTATE);
         crWeapArray(ref rEquip_Weapon_CAT_Paw_S, theSkill, "iEquip_Weapon_CAT_Paw_S", 20, 0.35f, new cAudioCollection_Item(cAudioSFXTQ.sCat, GUI_PageTurn));
 
-        crWeapArray(ref rEquip_Weapon_CAT_Yarn_M, theSkill, "iEquip_Weapon_CAT_Yarn_M", 30, 0.3f, new cAudioCollection_Item(cAudioSFXTQ.sCat, GUI_PageTurn), es.PROJECTILE_FLYTYPE.SPIN);
-        crWeapArray(ref rEquip_Weapon_CAT_Mouse_M, theSkill, "iEquip_Weapon_CAT_Mouse_M", 40, 0.2f, new cAudioCollection_Item(cAudioSFXTQ.sCat, GUI_PageTurn), es.PROJECTILE_FLYTYPE.FAST);
+        crWeapArray(ref rEquip_Weapon_CAT_Yarn_M, theSkill, "iEquip_Weapon_CAT_Yarn_M", 30, 0.3f, new cAudioCollection_Item(cAudioSFXTQ.sCat, GUI_PageTurn), DBItem.PROJECTILE_FLYTYPE_ROTATE_SLOW);
+        crWeapArray(ref rEquip_Weapon_CAT_Mouse_M, theSkill, "iEquip_Weapon_CAT_Mouse_M", 40, 0.2f, new cAudioCollection_Item(cAudioSFXTQ.sCat, GUI_PageTurn), DBItem.PROJECTILE_FLYTYPE_ROTATE);
         crWeapArray(ref rEquip_Weapon_CAT_Paw_M, theSkill, "iEquip_Weapon_CAT_Paw_M", 50, 0.36f, new cAudioCollection_Item(cAudioSFXTQ.sCat, GUI_PageTurn)); // 30 - 50
 
-        crWeapArray(ref rEquip_Weapon_CAT_Yarn_L, theSkill, "iEquip_Weapon_CAT_Yarn_L", 60, 0.3f, new cAudioCollection_Item(cAudioSFXTQ.sCat, GUI_PageTurn), es.PROJECTILE_FLYTYPE.SPIN);
-        crWeapArray(ref rEquip_Weapon_CAT_Mouse_L, theSkill, "iEquip_Weapon_CAT_Mouse_L", 70, 0.2f, new cAudioCollection_Item(cAudioSFXTQ.sCat, GUI_PageTurn), es.PROJECTILE_FLYTYPE.FAST);
+        crWeapArray(ref rEquip_Weapon_CAT_Yarn_L, theSkill, "iEquip_Weapon_CAT_Yarn_L", 60, 0.3f, new cAudioCollection_Item(cAudioSFXTQ.sCat, GUI_PageTurn), DBItem.PROJECTILE_FLYTYPE_ROTATE_SLOW);
+        crWeapArray(ref rEquip_Weapon_CAT_Mouse_L, theSkill, "iEquip_Weapon_CAT_Mouse_L", 70, 0.2f, new cAudioCollection_Item(cAudioSFXTQ.sCat, GUI_PageTurn), DBItem.PROJECTILE_FLYTYPE_ROTATE);
         crWeapArray(ref rEquip_Weapon_CAT_Paw_L, theSkill, "iEquip_Weapon_CAT_Paw_L", 80, 0.35f, new cAudioCollection_Item(cAudioSFXTQ.sCat, GUI_PageTurn));
 
         theSkill = DBSkillTQ.rPirate;
 
-        crSpecial(ref rEquip_Weapon_PIRATE_Special, theSkill, "iEquip_Weapon_PIRATE_Special_0", 10, 0.3f,null, es.PROJECTILE_FLYTYPE.FAST);
-        crWeapArray(ref rEquip_Weapon_PIRATE_Hook_S, theSkill, "iEquip_Weapon_PIRATE_Hook_S", 5, 0.28f, new cAudioCollection_Item(cAudioSFXTQ.sPirate, GUI_PageTurn), es.PROJECTILE_FLYTYPE.FAST);
-        crWeapArray(ref rEquip_Weapon_PIRATE_Sword_S, theSkill, "iEquip_Weapon_PIRATE_Sword_S", 10, 0.30f, null, es.PROJECTILE_FLYTYPE.SPIN);
-        crWeapArray(ref rEquip_Weapon_PIRATE_Cannon_S, theSkill, "iEquip_Weapon_PIRATE_Cannon_S", 20, 0.5f, new cAudioCollection_Item(cAudioSFXTQ.sPirateCanon, GUI_PageTurn), es.PROJECTILE_FLYTYPE.FAST);
+        crSpecial(ref rEquip_Weapon_PIRATE_Special, theSkill, "iEquip_Weapon_PIRATE_Special_0", 10, 0.3f,null, DBItem.PROJECTILE_FLYTYPE_ROTATE);
+        crWeapArray(ref rEquip_Weapon_PIRATE_Hook_S, theSkill, "iEquip_Weapon_PIRATE_Hook_S", 5, 0.28f, new cAudioCollection_Item(cAudioSFXTQ.sPirate, GUI_PageTurn), DBItem.PROJECTILE_FLYTYPE_ROTATE);
+        crWeapArray(ref rEquip_Weapon_PIRATE_Sword_S, theSkill, "iEquip_Weapon_PIRATE_Sword_S", 10, 0.30f, null, DBItem.PROJECTILE_FLYTYPE_ROTATE_SLOW);
+        crWeapArray(ref rEquip_Weapon_PIRATE_Cannon_S, theSkill, "iEquip_Weapon_PIRATE_Cannon_S", 20, 0.5f, new cAudioCollection_Item(cAudioSFXTQ.sPirateCanon, GUI_PageTurn), DBItem.PROJECTILE_FLYTYPE_ROTATE);
 
-        crWeapArray(ref rEquip_Weapon_PIRATE_Hook_M, theSkill, "iEquip_Weapon_PIRATE_Hook_M", 30, 0.27f, new cAudioCollection_Item(cAudioSFXTQ.sPirate, GUI_PageTurn), es.PROJECTILE_FLYTYPE.FAST);
-        crWeapArray(ref rEquip_Weapon_PIRATE_Sword_M, theSkill, "iEquip_Weapon_PIRATE_Sword_M", 40, 0.30f, null, es.PROJECTILE_FLYTYPE.SPIN);
-        crWeapArray(ref rEquip_Weapon_PIRATE_Cannon_M, theSkill, "iEquip_Weapon_PIRATE_Cannon_M", 50, 0.46f, new cAudioCollection_Item(cAudioSFXTQ.sPirateCanon, GUI_PageTurn), es.PROJECTILE_FLYTYPE.FAST);// 30 - 50
+        crWeapArray(ref rEquip_Weapon_PIRATE_Hook_M, theSkill, "iEquip_Weapon_PIRATE_Hook_M", 30, 0.27f, new cAudioCollection_Item(cAudioSFXTQ.sPirate, GUI_PageTurn), DBItem.PROJECTILE_FLYTYPE_ROTATE);
+        crWeapArray(ref rEquip_Weapon_PIRATE_Sword_M, theSkill, "iEquip_Weapon_PIRATE_Sword_M", 40, 0.30f, null, DBItem.PROJECTILE_FLYTYPE_ROTATE_SLOW);
+        crWeapArray(ref rEquip_Weapon_PIRATE_Cannon_M, theSkill, "iEquip_Weapon_PIRATE_Cannon_M", 50, 0.46f, new cAudioCollection_Item(cAudioSFXTQ.sPirateCanon, GUI_PageTurn), DBItem.PROJECTILE_FLYTYPE_ROTATE);// 30 - 50
 
-        crWeapArray(ref rEquip_Weapon_PIRATE_Hook_L, theSkill, "iEquip_Weapon_PIRATE_Hook_L", 60, 0.26f, new cAudioCollection_Item(cAudioSFXTQ.sPirate, GUI_PageTurn), es.PROJECTILE_FLYTYPE.FAST);
-        crWeapArray(ref rEquip_Weapon_PIRATE_Sword_L, theSkill, "iEquip_Weapon_PIRATE_Sword_L", 70, 0.30f, null, es.PROJECTILE_FLYTYPE.SPIN);
-        crWeapArray(ref rEquip_Weapon_PIRATE_Cannon_L, theSkill, "iEquip_Weapon_PIRATE_Cannon_L", 80, 0.38f, new cAudioCollection_Item(cAudioSFXTQ.sPirateCanon, GUI_PageTurn), es.PROJECTILE_FLYTYPE.FAST);
+        crWeapArray(ref rEquip_Weapon_PIRATE_Hook_L, theSkill, "iEquip_Weapon_PIRATE_Hook_L", 60, 0.26f, new cAudioCollection_Item(cAudioSFXTQ.sPirate, GUI_PageTurn), DBItem.PROJECTILE_FLYTYPE_ROTATE);
+        crWeapArray(ref rEquip_Weapon_PIRATE_Sword_L, theSkill, "iEquip_Weapon_PIRATE_Sword_L", 70, 0.30f, null, DBItem.PROJECTILE_FLYTYPE_ROTATE_SLOW);
+        crWeapArray(ref rEquip_Weapon_PIRATE_Cannon_L, theSkill, "iEquip_Weapon_PIRATE_Cannon_L", 80, 0.38f, new cAudioCollection_Item(cAudioSFXTQ.sPirateCanon, GUI_PageTurn), DBItem.PROJECTILE_FLYTYPE_ROTATE);
 
         theSkill = DBSkillTQ.rNerd;
 
         crSpecial(ref rEquip_Weapon_NERD_Special, theSkill, "iEquip_Weapon_NERD_Special_0", 10, 0.3f);
         crWeapArray(ref rEquip_Weapon_NERD_Phone_S, theSkill, "iEquip_Weapon_NERD_Phone_S", 5, 0.3f, new cAudioCollection_Item(cAudioSFXTQ.sNerdPhone, GUI_PageTurn));
-        crWeapArray(ref rEquip_Weapon_NERD_Comic_S, theSkill, "iEquip_Weapon_NERD_Comic_S", 10, 0.4f, null, es.PROJECTILE_FLYTYPE.FAST);
-        crWeapArray(ref rEquip_Weapon_NERD_Controller_S, theSkill, "iEquip_Weapon_NERD_Controller_S", 20, 0.3f, new cAudioCollection_Item(cAudioSFXTQ.sNerdController, GUI_PageTurn), es.PROJECTILE_FLYTYPE.FAST);
+        crWeapArray(ref rEquip_Weapon_NERD_Comic_S, theSkill, "iEquip_Weapon_NERD_Comic_S", 10, 0.4f, null, DBItem.PROJECTILE_FLYTYPE_ROTATE);
+        crWeapArray(ref rEquip_Weapon_NERD_Controller_S, theSkill, "iEquip_Weapon_NERD_Controller_S", 20, 0.3f, new cAudioCollection_Item(cAudioSFXTQ.sNerdController, GUI_PageTurn), DBItem.PROJECTILE_FLYTYPE_ROTATE);
 
         crWeapArray(ref rEquip_Weapon_NERD_Phone_M, theSkill, "iEquip_Weapon_NERD_Phone_M", 30, 0.27f, new cAudioCollection_Item(cAudioSFXTQ.sNerdPhone, GUI_PageTurn));
-        crWeapArray(ref rEquip_Weapon_NERD_BodyPillow_M, theSkill, "iEquip_Weapon_NERD_BodyPillow_M", 40, 0.4f, null, es.PROJECTILE_FLYTYPE.FAST);
-        crWeapArray(ref rEquip_Weapon_NERD_Controller_M, theSkill, "iEquip_Weapon_NERD_Controller_M", 50, 0.26f, new cAudioCollection_Item(cAudioSFXTQ.sNerdController, GUI_PageTurn), es.PROJECTILE_FLYTYPE.FAST);// 30 - 50
+        crWeapArray(ref rEquip_Weapon_NERD_BodyPillow_M, theSkill, "iEquip_Weapon_NERD_BodyPillow_M", 40, 0.4f, null, DBItem.PROJECTILE_FLYTYPE_ROTATE);
+        crWeapArray(ref rEquip_Weapon_NERD_Controller_M, theSkill, "iEquip_Weapon_NERD_Controller_M", 50, 0.26f, new cAudioCollection_Item(cAudioSFXTQ.sNerdController, GUI_PageTurn), DBItem.PROJECTILE_FLYTYPE_ROTATE);// 30 - 50
 
         crWeapArray(ref rEquip_Weapon_NERD_Phone_L, theSkill, "iEquip_Weapon_NERD_Phone_L", 60, 0.33f, new cAudioCollection_Item(cAudioSFXTQ.sNerdPhone, GUI_PageTurn));
-        crWeapArray(ref rEquip_Weapon_NERD_Comic_L, theSkill, "iEquip_Weapon_NERD_Comic_L", 70, 0.4f, null, es.PROJECTILE_FLYTYPE.FAST);
-        crWeapArray(ref rEquip_Weapon_NERD_Controller_L, theSkill, "iEquip_Weapon_NERD_Controller_L", 80, 0.27f, new cAudioCollection_Item(cAudioSFXTQ.sNerdController, GUI_PageTurn), es.PROJECTILE_FLYTYPE.FAST);
+        crWeapArray(ref rEquip_Weapon_NERD_Comic_L, theSkill, "iEquip_Weapon_NERD_Comic_L", 70, 0.4f, null, DBItem.PROJECTILE_FLYTYPE_ROTATE);
+        crWeapArray(ref rEquip_Weapon_NERD_Controller_L, theSkill, "iEquip_Weapon_NERD_Controller_L", 80, 0.27f, new cAudioCollection_Item(cAudioSFXTQ.sNerdController, GUI_PageTurn), DBItem.PROJECTILE_FLYTYPE_ROTATE);
 
 
 
@@ -685,7 +685,7 @@ public class DBItemTQ : DBItem {
 
   
     public void crEnemyProjectile(ref cItemData itemDataIn, string spriteNameIn, int projectileFlyType, cAction onUseActionIn = null) {
-        DBItem.cr(ref itemDataIn, spriteNameIn, es.ITEM_TYPE.ENEMY_PROJECTILE, onUseActionIn, 0.5f, 0, mAudioCollection_EnemyProjectile);
+        DBItem.cr(ref itemDataIn, spriteNameIn, DBItem.BASETYPE_PROJECTILE, onUseActionIn, 0.5f, 0, mAudioCollection_EnemyProjectile);
         itemDataIn.mProjectile_FlyType = projectileFlyType;
     }
 
@@ -755,7 +755,7 @@ public class DBItemTQ : DBItem {
     }
 
     public void crEquip(ref cItemData itemDataIn, string spriteNameIn, int rankIn, int equipSlotIn, float attackIn = 0, float defenceIn = 0, float movementSpeedIn = 0, float hpIn = 0, cAction onUseActionIn = null , float cooldownMSIn = 1, cAudioCollection_Item audioCollectionIn = null, int projectileFlyTypeIn = 0, int shopPriceIn = 0) {
-        DBItem.cr(ref itemDataIn, spriteNameIn, es.ITEM_TYPE.EQUIPMENT, onUseActionIn,cooldownMSIn,shopPriceIn, audioCollectionIn != null ? audioCollectionIn : mAudioCollection_Equipment);
+        DBItem.cr(ref itemDataIn, spriteNameIn, DBItem.BASETYPE_EQUIPMENT, onUseActionIn,cooldownMSIn,shopPriceIn, audioCollectionIn != null ? audioCollectionIn : mAudioCollection_Equipment);
         itemDataIn.mRank = rankIn;
         itemDataIn.mEquipmentSlot = equipSlotIn;
         itemDataIn.mDoesStack = false;
@@ -778,23 +778,23 @@ public class DBItemTQ : DBItem {
         weight = 1 + (rankIn / 5f) * 2;
 
         if (attackIn > 0) {
-            itemDataIn.itemBuff_CreateNew().set(es.ITEM_BUFF.ATTACK, attackIn, weight * 1);
+            itemDataIn.itemBuff_CreateNew().set(cBuff.TYPE_ATTACK, attackIn, weight * 1);
         }
 
         if (defenceIn > 0) {
-            itemDataIn.itemBuff_CreateNew().set(es.ITEM_BUFF.DEFENCE, defenceIn, weight * 1);
+            itemDataIn.itemBuff_CreateNew().set(cBuff.TYPE_DEFENCE, defenceIn, weight * 1);
         }
 
         if (movementSpeedIn > 0) {
-            itemDataIn.itemBuff_CreateNew().set(es.ITEM_BUFF.MOVEMENT_SPEED, movementSpeedIn, weight * 1);
+            itemDataIn.itemBuff_CreateNew().set(cBuff.TYPE_MOVEMENT, movementSpeedIn, weight * 1);
         }
 
         if (hpIn > 0) {
-            itemDataIn.itemBuff_CreateNew().set(es.ITEM_BUFF.HP, hpIn, weight * 1);
+            itemDataIn.itemBuff_CreateNew().set(cBuff.TYPE_HPMULT, hpIn, weight * 1);
         }
 
         if (equipSlotIn == 0) { //weapons get cooldown meter
-            itemDataIn.itemBuff_CreateNew().set(es.ITEM_BUFF.COOLDOWN, cooldownMSIn, 1);
+            itemDataIn.itemBuff_CreateNew().set(cBuff.TYPE_COMBATSPEED_DISPLAYPURPOSESONLY, cooldownMSIn, 1);
         }
     }
 

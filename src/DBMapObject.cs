@@ -34,6 +34,9 @@ public class DBMapObject
     public const int BASETYE_FASTTRAVEL = 24;
     public const int BASETYE_TRAP = 25;
     public const int BASETYE_TRAP_PROXIMITY = 26;
+    // No entry of this game uses these two; cMapObject keeps their code paths.
+    public const int BASETYPE_ADVENTUREBOARD = 20;
+    public const int BASETYPE_ARROWPLATE_CREATED = 21;
     public const int MAX_BASETYPES = 27;
 
     public const int VISIBLEBLOCKTYPE_NONE = 0;

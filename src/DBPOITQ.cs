@@ -1,5 +1,4 @@
 using UnityEngine;
-using ElvaTra;
 
 /// <summary>
 /// Point of Intersects Database. Tourist Quest Variant

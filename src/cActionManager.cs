@@ -44,7 +44,7 @@ public class cActionManager
     /// <summary>
     /// Returns false for a null action or index 0, and true for every index handled below.
     /// </summary>
-    public static bool processAction(cAction actionIn, cEntity entityIn, cPlayer playerIn = null)
+    public static bool processAction(cAction actionIn, cEntity entityIn = null, cPlayer playerIn = null)
     {
         if (actionIn == null)
         {

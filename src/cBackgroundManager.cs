@@ -50,7 +50,7 @@ public class cBackgroundManager
             mSpriteRenderer = GameObject.Find("BackgroundSpriteRenderer").GetComponent<SpriteRenderer>();
         }
 
-        mSpriteRenderer.sprite = cUtil.gameObject_LoadSpriteFromResourcesFolder(cGameSettings.ASSET_PATH_TO_SPRITES_BACKGROUNDS + mCurrentBackground.mFileName);
+        mSpriteRenderer.sprite = cUtil.gameObject_LoadSpriteFromResourcesFolder(cGameSettings.PATH_RESOURCE_BACKGROUNDS + mCurrentBackground.mFileName);
         cUtil.sprite_SetScaleToFillScreen(mSpriteRenderer, true);
 
     }

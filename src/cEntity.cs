@@ -170,7 +170,7 @@ public class cEntity : MonoBehaviour
     public Transform getSortingGroupTransform_ToBeUsedAsParent() { return mSortingGroup.transform; }//used to make text childable
 
     //-------------------------------- utility -----------------------------
-    public bool isOK(bool includeDeath)
+    public bool isOK(bool includeDeath = true)
     {
         //validation
         if (!mIsActive) { return false; }

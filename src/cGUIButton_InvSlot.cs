@@ -154,7 +154,7 @@ public class cGUIButton_InvSlot : cGUIButton
 		}
 	}
 
-	public void setFromItem(cItem i,cPlayerData playerDataIn)
+	public void setFromItem(cItem i,cPlayerData playerDataIn = null)
 	{
 		if(i == null)
 		{

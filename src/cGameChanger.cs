@@ -940,7 +940,7 @@ public class cGameChanger
         }
         return 4;
     }
-    static public void itemMap_SpawnOntoGround(cMapPosition mapPositionIn, cItemData itemDataIn, long quantityIn, bool makeFallFromHeightInRandomDir, bool markAsJustBeenDropped, bool notifyMapPresenterNow)
+    static public void itemMap_SpawnOntoGround(cMapPosition mapPositionIn, cItemData itemDataIn, long quantityIn, bool makeFallFromHeightInRandomDir = true, bool markAsJustBeenDropped = false, bool notifyMapPresenterNow = false)
     {
         if (itemDataIn == null)
         {

@@ -76,7 +76,7 @@ public class cMapObject : MonoBehaviour
 		// on reuse of the same data would compound the scale flips and position jitter.
 		if (mMapObjectData != placeholderIn.mMapObjectData)
 		{
-			if (placeholderIn.mMapObjectData.mBaseType == DBMapObject.MAP_OBJECT_BASETYPE_TREE)
+			if (placeholderIn.mMapObjectData.mBaseType == DBMapObject.BASETYPE_TREE)
 			{
 				mMapObjectData = mLinkedPlaceholder.mMapObjectData;
 				tree_Randomise();
@@ -128,7 +128,7 @@ public class cMapObject : MonoBehaviour
 		//
 		// LOS
 		//
-		if (mMapObjectData.mVisibleBlockType != DBMapObject.MAP_OBJECT_VISIBLEBLOCK_0_NONE)
+		if (mMapObjectData.mVisibleBlockType != DBMapObject.VISIBLEBLOCKTYPE_NONE)
 		{
 			cLOSManager.bake_HandleMapObject_Changed_Or_ComeIntoScope(this);
 		}
@@ -178,8 +178,8 @@ public class cMapObject : MonoBehaviour
 		// same row.
 		mSortingGroup.sortingOrder = cUtil.calcSortingOrderFromMapPosition(mMapPosition.mY + (mMapObjectData.mIsFloorItem ? -1 : 0));
 
-		if (mMapObjectData.mBaseType == DBMapObject.MAP_OBJECT_BASETYPE_ITEMGENERATOR ||
-			mMapObjectData.mBaseType == DBMapObject.MAP_OBJECT_BASETYPE_SPIKEHOLE)
+		if (mMapObjectData.mBaseType == DBMapObject.BASETYPE_SPIKES ||
+			mMapObjectData.mBaseType == DBMapObject.BASETYPE_SPIKES_SWITCHABLE)
 		{
 			if (mSpriteRenderer_Secondary == null)
 			{
@@ -341,7 +341,7 @@ public class cMapObject : MonoBehaviour
 		//
 		// Door
 		//
-		if (mMapObjectData.mBaseType == DBMapObject.MAP_OBJECT_BASETYPE_AUTODOOR)
+		if (mMapObjectData.mBaseType == DBMapObject.BASETYPE_AUTODOOR)
 		{
 			// Only characters (cEntity) open doors. Other colliders are ignored.
 			if (c.gameObject.GetComponent<cEntity>())
@@ -356,8 +356,8 @@ public class cMapObject : MonoBehaviour
 		//
 		// Spikehole
 		//
-		if (mMapObjectData.mBaseType == DBMapObject.MAP_OBJECT_BASETYPE_ITEMGENERATOR ||
-			mMapObjectData.mBaseType == DBMapObject.MAP_OBJECT_BASETYPE_SPIKEHOLE)
+		if (mMapObjectData.mBaseType == DBMapObject.BASETYPE_SPIKES ||
+			mMapObjectData.mBaseType == DBMapObject.BASETYPE_SPIKES_SWITCHABLE)
 		{
 			if (c.gameObject.GetComponent<cEntity>())
 			{
@@ -368,7 +368,7 @@ public class cMapObject : MonoBehaviour
 		//
 		// BladedPendulum
 		//
-		if (mMapObjectData.mBaseType == DBMapObject.MAP_OBJECT_BASETYPE_BLADEDPENDULUM)
+		if (mMapObjectData.mBaseType == DBMapObject.BASETYPE_ROTATINGSPINNERS)
 		{
 			return;
 		}
@@ -384,7 +384,7 @@ public class cMapObject : MonoBehaviour
 		//
 		// Door
 		//
-		if (mMapObjectData.mBaseType == DBMapObject.MAP_OBJECT_BASETYPE_AUTODOOR)
+		if (mMapObjectData.mBaseType == DBMapObject.BASETYPE_AUTODOOR)
 		{
 			if (c.gameObject.GetComponent<cEntity>())
 			{
@@ -417,7 +417,7 @@ public class cMapObject : MonoBehaviour
 		//
 		// Door
 		//
-		if (mMapObjectData.mBaseType == DBMapObject.MAP_OBJECT_BASETYPE_AUTODOOR)
+		if (mMapObjectData.mBaseType == DBMapObject.BASETYPE_AUTODOOR)
 		{
 			// A closed door blocks and plays the hit sound. An open door lets projectiles pass.
 			if (mLinkedPlaceholder.mCurrentState != cMapObjectPlaceholder.STATE_AUTODOOR_OPEN)
@@ -430,8 +430,8 @@ public class cMapObject : MonoBehaviour
 		//
 		// Pot
 		//
-		if (mMapObjectData.mBaseType == DBMapObject.MAP_OBJECT_BASETYPE_POT_NORMAL ||
-			mMapObjectData.mBaseType == DBMapObject.MAP_OBJECT_BASETYPE_POT_LARGE)
+		if (mMapObjectData.mBaseType == DBMapObject.BASETYPE_BREAKABLE ||
+			mMapObjectData.mBaseType == DBMapObject.BASETYPE_BREAKABLESTRONG)
 		{
 			if (mSpineHelper != null)
 			{
@@ -466,7 +466,7 @@ public class cMapObject : MonoBehaviour
 		//
 		// Pass-through types
 		//
-		if (mMapObjectData.mBaseType == DBMapObject.MAP_OBJECT_BASETYPE_ADVENTUREBOARD ||
+		if (mMapObjectData.mBaseType == DBMapObject.BASETYPE_ADVENTUREBOARD ||
 			mMapObjectData.mBaseType == 4 ||
 			mMapObjectData.mBaseType == 7)
 		{
@@ -477,7 +477,7 @@ public class cMapObject : MonoBehaviour
 		// Switch
 		//
 		// Keep Switch as last. HitSwitch check depends on this (exclusion of switch).
-		if (mMapObjectData.mBaseType == DBMapObject.MAP_OBJECT_BASETYPE_SWITCH)
+		if (mMapObjectData.mBaseType == DBMapObject.BASETYPE_SWITCH)
 		{
 			cAudioSFX.playFromDistance(mMapObjectData.mAudioCollection.mUse, mMapPosition, 1);
 			// Switches only toggle for player-sourced projectiles, but the sound plays for any
@@ -492,7 +492,7 @@ public class cMapObject : MonoBehaviour
 		// Switch Hit
 		//
 		// Keep SwitchHit as last. 
-		if (mMapObjectData.mBaseType == DBMapObject.MAP_OBJECT_BASETYPE_SWITCH_HIT)
+		if (mMapObjectData.mBaseType == DBMapObject.BASETYPE_ROTATINGSWITCH)
 		{
 			cAudioSFX.playFromDistance(mMapObjectData.mAudioCollection.mHit, mMapPosition, 1);
 			if (pIn.mSourceEntity_PlayerOnly != null)
@@ -505,7 +505,7 @@ public class cMapObject : MonoBehaviour
 		// Treasure
 		//
 		// Keep Treasure as last. Inventory check depends on this (open and close only).
-		if (mMapObjectData.mBaseType == DBMapObject.MAP_OBJECT_BASETYPE_TREASURE)
+		if (mMapObjectData.mBaseType == DBMapObject.BASETYPE_CHEST)
 		{
 			cAudioSFX.playFromDistance(mMapObjectData.mAudioCollection.mHit, mMapPosition, 1);
 			if (mSpineHelper != null)
@@ -531,7 +531,7 @@ public class cMapObject : MonoBehaviour
 	/// </summary>
 	public void state_SyncFromJustComeIntoScope(bool skipToEndOfAnimationIn)
 	{
-		if (mMapObjectData.mBaseType == DBMapObject.MAP_OBJECT_BASETYPE_AUTODOOR)
+		if (mMapObjectData.mBaseType == DBMapObject.BASETYPE_AUTODOOR)
 		{
 			if (door_IsLocked())
 			{
@@ -545,7 +545,7 @@ public class cMapObject : MonoBehaviour
 				door_PlayUnlocked(true);
 			}
 		}
-		else if (mMapObjectData.mBaseType == DBMapObject.MAP_OBJECT_BASETYPE_SWITCH)
+		else if (mMapObjectData.mBaseType == DBMapObject.BASETYPE_SWITCH)
 		{
 			cSwitchData tData = DBSwitch.getSafe(mLinkedPlaceholder.mFlagInt);
 			if (tData == null)
@@ -554,7 +554,7 @@ public class cMapObject : MonoBehaviour
 			}
 			mSpineHelper.play(tData.mState > 0 ? "open" : "close", false, 0, true, skipToEndOfAnimationIn);
 		}
-		else if (mMapObjectData.mBaseType == DBMapObject.MAP_OBJECT_BASETYPE_BLOCKEDPASSAGE)
+		else if (mMapObjectData.mBaseType == DBMapObject.BASETYPE_GATE)
 		{
 			cSwitchData tData = DBSwitch.getSafe(mLinkedPlaceholder.mFlagInt);
 			if (tData == null)
@@ -563,7 +563,7 @@ public class cMapObject : MonoBehaviour
 			}
 			mSpineHelper.play(tData.mState > 0 ? "open" : "close", false, 0, true, skipToEndOfAnimationIn);
 		}
-		else if (mMapObjectData.mBaseType == DBMapObject.MAP_OBJECT_BASETYPE_TREASURE)
+		else if (mMapObjectData.mBaseType == DBMapObject.BASETYPE_CHEST)
 		{
 			cTreasureData tData = DBTreasure.getSafe(mLinkedPlaceholder.mFlagInt);
 			if (tData == null)
@@ -573,7 +573,7 @@ public class cMapObject : MonoBehaviour
 			mSpineHelper.play(tData.mHasBeenClaimed ? "open" : "close", false, 0, true, skipToEndOfAnimationIn);
 			mLinkedPlaceholder.mCurrentState = tData.mHasBeenClaimed ? cMapObjectPlaceholder.STATE_CHEST_OPEN : cMapObjectPlaceholder.STATE_ALIVE;
 		}
-		else if (mMapObjectData.mBaseType == DBMapObject.MAP_OBJECT_BASETYPE_ARROWPRESSUREPLATE)
+		else if (mMapObjectData.mBaseType == DBMapObject.BASETYPE_ROTATINGSHOOT)
 		{
 			if (mSpineHelper != null)
 			{
@@ -587,7 +587,7 @@ public class cMapObject : MonoBehaviour
 				cGameSpecificFunctions.mapObject_RotatingShoot_SetArrowShooterGameObject(this);
 			}
 		}
-		else if (mMapObjectData.mBaseType == DBMapObject.MAP_OBJECT_BASETYPE_ARROWPLATE_CREATED)
+		else if (mMapObjectData.mBaseType == DBMapObject.BASETYPE_ARROWPLATE_CREATED)
 		{
 			if (mSpineHelper != null)
 			{
@@ -595,7 +595,7 @@ public class cMapObject : MonoBehaviour
 				mSpineHelper.play(mMapObjectData.mMiscDirection < 0 ? "rotateCCW" : "rotateCW", true, 0, true, false, true, cUtil.getPositiveFloat(mMapObjectData.mMiscDirection));
 			}
 		}
-		else if (mMapObjectData.mBaseType == DBMapObject.MAP_OBJECT_BASETYPE_SWITCH_HIT)
+		else if (mMapObjectData.mBaseType == DBMapObject.BASETYPE_ROTATINGSWITCH)
 		{
 			if (mSpineHelper != null)
 			{
@@ -609,15 +609,15 @@ public class cMapObject : MonoBehaviour
 				}
 			}
 		}
-		else if (mMapObjectData.mBaseType == DBMapObject.MAP_OBJECT_BASETYPE_POT_NORMAL ||
-				 mMapObjectData.mBaseType == DBMapObject.MAP_OBJECT_BASETYPE_POT_LARGE)
+		else if (mMapObjectData.mBaseType == DBMapObject.BASETYPE_BREAKABLE ||
+				 mMapObjectData.mBaseType == DBMapObject.BASETYPE_BREAKABLESTRONG)
 		{
 			if (mSpineHelper != null)
 			{
 				mSpineHelper.resetToInitialState();
 			}
 		}
-		else if (mMapObjectData.mBaseType == DBMapObject.MAP_OBJECT_BASETYPE_ITEMGENERATOR)
+		else if (mMapObjectData.mBaseType == DBMapObject.BASETYPE_SPIKES)
 		{
 			// item gen bottom goAwayComeOut, item gen top goAwayComeOut
 			mSpineHelper.play(cUtil.getUniversalTimeTOGGLE_1000ms() ? "comeOut" : "goAway", false, 0, true, skipToEndOfAnimationIn);
@@ -625,7 +625,7 @@ public class cMapObject : MonoBehaviour
 			// every item generator is in phase.
 			mCollider.enabled = cUtil.getUniversalTimeTOGGLE_1000ms();
 		}
-		else if (mMapObjectData.mBaseType == DBMapObject.MAP_OBJECT_BASETYPE_SPIKEHOLE)
+		else if (mMapObjectData.mBaseType == DBMapObject.BASETYPE_SPIKES_SWITCHABLE)
 		{
 			cSwitchData tData = DBSwitch.getSafe(mLinkedPlaceholder.mFlagInt);
 			if (tData == null)
@@ -636,7 +636,7 @@ public class cMapObject : MonoBehaviour
 			// A switch state above 0 plays "goAway" yet enables the collider.
 			mCollider.enabled = tData.mState > 0;
 		}
-		else if (mMapObjectData.mBaseType == DBMapObject.MAP_OBJECT_BASETYPE_ARROWSHOOTER)
+		else if (mMapObjectData.mBaseType == DBMapObject.BASETYPE_SHOOT)
 		{
 			switch(mLinkedPlaceholder.mFlagInt)
 			{
@@ -667,28 +667,28 @@ public class cMapObject : MonoBehaviour
 	/// </summary>
 	public void state_SyncToSwitchChanged_AlreadyCheckedSwitchMatches(cSwitchData s)
 	{
-		if (mMapObjectData.mBaseType == DBMapObject.MAP_OBJECT_BASETYPE_SWITCH)
+		if (mMapObjectData.mBaseType == DBMapObject.BASETYPE_SWITCH)
 		{
 			if (mSpineHelper != null)
 			{
 				mSpineHelper.play(s.mState > 0 ? "open" : "close", false, 0, true, false);
 			}
 		}
-		else if (mMapObjectData.mBaseType == DBMapObject.MAP_OBJECT_BASETYPE_BLOCKEDPASSAGE)
+		else if (mMapObjectData.mBaseType == DBMapObject.BASETYPE_GATE)
 		{
 			if (mSpineHelper != null)
 			{
 				mSpineHelper.play(s.mState > 0 ? "open" : "close", false, 0, true, false);
 			}
 		}
-		else if (mMapObjectData.mBaseType == DBMapObject.MAP_OBJECT_BASETYPE_SPIKEHOLE)
+		else if (mMapObjectData.mBaseType == DBMapObject.BASETYPE_SPIKES_SWITCHABLE)
 		{
 			if (mSpineHelper != null)
 			{
 				mSpineHelper.play(s.mState > 0 ? "goAway" : "comeOut", false, 0, true, false);
 			}
 		}
-		else if (mMapObjectData.mBaseType == DBMapObject.MAP_OBJECT_BASETYPE_SWITCH_HIT)
+		else if (mMapObjectData.mBaseType == DBMapObject.BASETYPE_ROTATINGSWITCH)
 		{
 			if (mSpineHelper != null)
 			{
@@ -699,7 +699,7 @@ public class cMapObject : MonoBehaviour
 
 	public void state_SyncToTreasureChanged_AlreadyCheckedTreasureMatches(cTreasureData t)
 	{
-		if (mMapObjectData.mBaseType == DBMapObject.MAP_OBJECT_BASETYPE_TREASURE)
+		if (mMapObjectData.mBaseType == DBMapObject.BASETYPE_CHEST)
 		{
 			mSpineHelper.play(t.mHasBeenClaimed ? "open" : "close", false, 0, true, false);
 			mLinkedPlaceholder.mCurrentState = t.mHasBeenClaimed ? cMapObjectPlaceholder.STATE_CHEST_OPEN : cMapObjectPlaceholder.STATE_ALIVE;
@@ -840,7 +840,7 @@ public class cMapObject : MonoBehaviour
 			return;
 		}
 
-		if (mMapObjectData.mBaseType == DBMapObject.MAP_OBJECT_BASETYPE_ITEMGENERATOR)
+		if (mMapObjectData.mBaseType == DBMapObject.BASETYPE_SPIKES)
 		{
 			// The item generator switches animation only on frames where the shared 1000 ms timer
 			// ticks.

@@ -66,7 +66,7 @@ public class cMapObjectData
 
 	public bool potentiallyHasPOIDiscoveryInfo()
 	{
-		if (mBaseType == DBMapObject.MAP_OBJECT_BASETYPE_ADVENTUREBOARD)
+		if (mBaseType == DBMapObject.BASETYPE_ADVENTUREBOARD)
 		{
 			return true;
 		}

@@ -46,7 +46,7 @@ public class cPlayerData
         // MP starts at zero for a new player, overriding the field initializer of 1000.
         mStatMP = 0;
 
-        mEquipSlot = new cEquipSlot[cGameSettings.PLAYER_EQUIP_TOTALSLOTS];
+        mEquipSlot = new cEquipSlot[cGameSettings.EQUIP_MAXSLOTS];
         for (int t = 0; t < mEquipSlot.Length; t++) { mEquipSlot[t] = new cEquipSlot(t); }
 
         // One cSkill per skill database entry, in the same order, so mSkill can be indexed by a
@@ -98,7 +98,7 @@ public class cPlayerData
         mEquipBuffTotal_Defence = 0;
         mEquipBuffTotal_MovementSpeed = 1;
         mEquipBuffTotal_HPMult = 1;
-        for (int i = 0; i < cGameSettings.PLAYER_EQUIP_TOTALSLOTS; i++)
+        for (int i = 0; i < cGameSettings.EQUIP_MAXSLOTS; i++)
         {
             if (mEquipSlot[i].mItem == null || mEquipSlot[i].mItem.mItemData == null) { continue; }
             //Check the buffs of the item itself
@@ -130,11 +130,11 @@ public class cPlayerData
             case cBuff.TYPE_DEFENCE:
                 mEquipBuffTotal_Defence += buffIn.mAmount;
                 break;
-            case cBuff.TYPE_MOVEMENTSPEED:
+            case cBuff.TYPE_MOVEMENT:
                 mEquipBuffTotal_MovementSpeed += buffIn.mAmount;
                 break;
 
-            case cBuff.TYPE_HP_ADDTOMAXANDCURRENT:
+            case cBuff.TYPE_HPMULT:
                 // HP buffs add to a multiplier: two +0.25 buffs give 1.5.
                 mEquipBuffTotal_HPMult += buffIn.mAmount;
                 break;

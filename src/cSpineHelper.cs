@@ -79,7 +79,7 @@ public class cSpineHelper {
         }
     }
 
-    public void resetToInitialState( int trackIn, float mixTimeIn = 0f ) {
+    public void resetToInitialState( int trackIn = 0, float mixTimeIn = 0f ) {
         if ( mSkeleton_Animation != null ) {
             mSkeleton_Animation.AnimationState.SetEmptyAnimation( trackIn, mixTimeIn );
         } else {

@@ -143,7 +143,7 @@ public class cWindow_MainMenu_GameSaveSlots : cWindow
     {
         for(int i0=0; i0<mContainer_Buttons.mTotal; i0++)
         {
-            mContainer_Buttons.get(i0).alphaChanger_Set(targetIn, speedMultIn);
+            ((cGUIButton)mContainer_Buttons.get(i0)).alphaChanger_Set(targetIn, speedMultIn);
         }
     }
 
@@ -215,14 +215,14 @@ public class cWindow_MainMenu_GameSaveSlots : cWindow
         mButton_Back.joypad_CreateExtension(0.8f, 0.6f)
         .setU(  p0,             p1,                     p2,             p3          )
         .setD(  p0,             p1,                     p2,             p3          )
-        .setL(  mButton_EnterGame,      mButton_ExitGame,       p2,             p3,             p0,     p1  )
-        .setR(  mButton_EnterGame,      mButton_ExitGame,       p2,             p3,             p0,     p1  );
+        .setL(  new cGUIButton[] { mButton_EnterGame,      mButton_ExitGame,       p2,             p3,             p0,     p1 }  )
+        .setR(  new cGUIButton[] { mButton_EnterGame,      mButton_ExitGame,       p2,             p3,             p0,     p1 }  );
 
         mButton_ExitGame.joypad_CreateExtension(0.8f, 0.6f)
         .setU(  p2,             p3,                     p0,             p1          )
         .setD(  p0,             p1,                     p2,             p3          )
-        .setL(  mButton_Back,           p2,                     p3,             p0,         p1  )
-        .setR(  mButton_Back,           p2,                     p3,             p0,         p1  );
+        .setL(  new cGUIButton[] { mButton_Back,           p2,                     p3,             p0,         p1 }  )
+        .setR(  new cGUIButton[] { mButton_Back,           p2,                     p3,             p0,         p1 }  );
 
         mButton_DeleteSave.joypad_CreateExtension(0.7f, 0.6f)
         .setL(  p2,             p3,                     p0,             p1          )
@@ -519,7 +519,7 @@ public class cWindow_MainMenu_GameSaveSlots : cWindow
         // Buttons are updated in every state so their alpha and movement changes keep running.
         for(int i0=0; i0<mContainer_Buttons.mTotal; i0++)
         {
-            mContainer_Buttons.get(i0).updateManual();
+            ((cGUIButton)mContainer_Buttons.get(i0)).updateManual();
         }
     }
 

@@ -30,7 +30,7 @@ public class cWindow_Options : cWindow
         // overwrite it. The window starts hidden until activated.
         mSpecificClassInstance = this;
         gameObject.SetActive(false);
-        mWindowType = eWindowType.Options;
+        mWindowType = WINDOWTYPE_CRITICAL;
     }
 
     public override void fullyInit()
@@ -64,8 +64,8 @@ public class cWindow_Options : cWindow
         // have "left/anim" and "right/anim" under it or Find returns null and this line throws.
         mButton_Toggle_MovementSpeed    = button_CreateFromUIImageTransform_AsToggle(lTrans, null, lTrans.Find("left").Find("anim"), lTrans.Find("right").Find("anim"));
 
-        mButton_Slider_Music = button_CreateFromUIImageTransform_AsSlider(transform.Find("buttonSlider_Music"), (int)eSliderBarType.Music);
-        mButton_Slider_SFX   = button_CreateFromUIImageTransform_AsSlider(transform.Find("buttonSlider_SFX")  , (int)eSliderBarType.SFX);
+        mButton_Slider_Music = button_CreateFromUIImageTransform_AsSlider(transform.Find("buttonSlider_Music"), cGUIButton_Slider.LINKEDVALUETPYE_MUSICVOL);
+        mButton_Slider_SFX   = button_CreateFromUIImageTransform_AsSlider(transform.Find("buttonSlider_SFX")  , cGUIButton_Slider.LINKEDVALUETPYE_SFXVOL);
 
         // Floating thumbsticks only matter when touch replaces mouse input; battery saver only on
         // mobile.
@@ -149,7 +149,7 @@ public class cWindow_Options : cWindow
             // if the player answers no.
             cConfigManager.saveConfig();
 
-            mLinkedPlayer.mWindow_Message.request_YESNO(clickInfoIn.mSourcePlayer, cGameSettings.LANGUAGE_GUI_MESSAGE_LEAVEGAME, bIn.mImage.sprite, new cAction(cAction.cGameEvent.ExitToMenu), null);
+            mLinkedPlayer.mWindow_Message.request_YESNO(clickInfoIn.mSourcePlayer, cGameSettings.LANGUAGE_GUI_MESSAGE_LEAVEGAME, bIn.mImage.sprite, new cAction(cActionManager.ACTION_SYSTEMBUTTON_EXITGAME), null);
 
             return true;
         }
@@ -181,7 +181,7 @@ public class cWindow_Options : cWindow
             setActive(false);
             cConfigManager.saveConfig();
 
-            mLinkedPlayer.mWindow_Message.request_YESNO(clickInfoIn.mSourcePlayer, cGameSettings.LANGUAGE_GUI_MESSAGE_FORCEKILL, bIn.mImage.sprite, new cAction(cAction.cGameEvent.DeathSpawn), null);
+            mLinkedPlayer.mWindow_Message.request_YESNO(clickInfoIn.mSourcePlayer, cGameSettings.LANGUAGE_GUI_MESSAGE_FORCEKILL, bIn.mImage.sprite, new cAction(cActionManager.ACTION_SYSTEMBUTTON_FORCEKILLPLAYER), null);
             return true;
         }
         else if (bIn == mButton_Toggle_CameraShake)

@@ -27,7 +27,7 @@ public class cWindow_PlayerStats : cWindow
     {
         mSpecificClassInstance = this;
         gameObject.SetActive(false);
-        mWindowType = eWindowType.PlayerStats;
+        mWindowType = WINDOWTYPE_PASSIVE;
     }
 
     public override void fullyInit()
@@ -37,9 +37,9 @@ public class cWindow_PlayerStats : cWindow
 
         windowPosition_Set();
 
-        mButton_Interact  = button_CreateFromUIImageTransform(transform.Find("buttonInteract" ), new cAction(cAction.cGameEvent.EntityInteract));
-        mButton_Inventory = button_CreateFromUIImageTransform(transform.Find("buttonInventory"), new cAction(cAction.cGameEvent.WindowStatusToggle));
-        mButton_Settings  = button_CreateFromUIImageTransform(transform.Find("buttonSettings" ), new cAction(cAction.cGameEvent.WindowOptionsToggle));
+        mButton_Interact  = button_CreateFromUIImageTransform(transform.Find("buttonInteract" ), new cAction(cActionManager.ACTION_SYSTEMBUTTON_INTERACT));
+        mButton_Inventory = button_CreateFromUIImageTransform(transform.Find("buttonInventory"), new cAction(cActionManager.ACTION_SYSTEMBUTTON_INVENTORY));
+        mButton_Settings  = button_CreateFromUIImageTransform(transform.Find("buttonSettings" ), new cAction(cActionManager.ACTION_SYSTEMBUTTON_SETTINGS));
 
         Transform lTrans;
         lTrans = transform.Find("hp");

@@ -13,7 +13,7 @@ public class cWindow_SaveAnimation : cWindow
     {
         mSpecificClassInstance = this;
         gameObject.SetActive(false);
-        mWindowType = eWindowType.PlayerStats;
+        mWindowType = WINDOWTYPE_PASSIVE;
     }
 
     public override void fullyInit()

@@ -22,7 +22,7 @@ public class cWindow_Shop : cWindow
     {
         mSpecificClassInstance = this;
         gameObject.SetActive(false);
-        mWindowType = eWindowType.Shop;
+        mWindowType = WINDOWTYPE_NONCRITICAL;
     }
 
     public override void fullyInit()

@@ -1,0 +1,42 @@
+// Stand-in for UnityEngine.UI: images, texts, raw images, sliders and shadows keep what the game
+// sets on them; nothing draws.
+namespace UnityEngine.UI
+{
+    public class Graphic : Behaviour
+    {
+        public Color color = Color.white;
+        public Material material;
+        public bool raycastTarget = true;
+        public RectTransform rectTransform { get { return (RectTransform)transform; } }
+    }
+
+    public class MaskableGraphic : Graphic { }
+
+    public class Image : MaskableGraphic
+    {
+        public Sprite sprite;
+        public float fillAmount = 1f;
+    }
+
+    public class RawImage : MaskableGraphic
+    {
+        public Texture texture;
+        public Rect uvRect = new Rect(0, 0, 1, 1);
+    }
+
+    public class Text : MaskableGraphic
+    {
+        public string text = string.Empty;
+        public int fontSize = 14;
+    }
+
+    public class Slider : Behaviour
+    {
+        public float value;
+    }
+
+    public class Shadow : Behaviour
+    {
+        public Color effectColor;
+    }
+}

@@ -1,0 +1,43 @@
+// Stand-in for UnityEngine's AudioSource and AudioClip: no sound can be heard here, so the source
+// keeps what it plays (clip, volume, loop) and writes each play and stop to standard output.
+namespace UnityEngine
+{
+    public class AudioClip : Object
+    {
+        public float length { get { return 0f; } }
+    }
+
+    public class AudioSource : Behaviour
+    {
+        public AudioClip clip;
+        public float volume = 1f;
+        public float pitch = 1f;
+        public bool loop;
+        public bool mute;
+        public bool playOnAwake;
+        private bool mPlaying;
+
+        public bool isPlaying { get { return mPlaying && (loop || clip == null || clip.length > 0f); } }
+
+        public void Play()
+        {
+            mPlaying = clip != null;
+            if (clip != null) Debug.Log("[audio] " + gameObject.name + " plays " + clip.name + " volume " + volume.ToString("F2") + (loop ? " looped" : string.Empty));
+        }
+        public void PlayOneShot(AudioClip c, float volumeScale = 1f)
+        {
+            if (c != null) Debug.Log("[audio] " + gameObject.name + " plays once " + c.name + " volume " + (volume * volumeScale).ToString("F2"));
+        }
+        public void Stop()
+        {
+            if (mPlaying && clip != null) Debug.Log("[audio] " + gameObject.name + " stops " + clip.name);
+            mPlaying = false;
+        }
+        public void Pause() { mPlaying = false; }
+    }
+}
+
+// Namespaces that the game only imports.
+namespace UnityEngine.Audio { public class AudioMixer : Object { } }
+namespace UnityEngine.Playables { public class PlayableDirector : Behaviour { } }
+namespace UnityEngine.EventSystems { public class EventSystem : Behaviour { } }

@@ -1,0 +1,85 @@
+using System.IO;
+using Xunit;
+
+/// <summary>Rules that the jobs rest on: the file readers and parsers, the EXP curve and the data container.</summary>
+public class RuleTests
+{
+    [Fact]
+    public void ResourceLinesAreReadInOrderUntilTheEnd()
+    {
+        string folder = Path.Combine(Path.GetTempPath(), "rules-" + Path.GetRandomFileName());
+        Directory.CreateDirectory(Path.Combine(folder, "Maps"));
+        File.WriteAllText(Path.Combine(folder, "Maps", "x.txt"), "first\nsecond");
+        UnityEngine.Engine.ResourcesFolder = folder;
+
+        Assert.True(cFile.openFile_Read_FromResourceFolder("Maps/x"));
+        Assert.True(cFile.read_GetLineAsCurrent());
+        Assert.Equal("first", cFile.mWorkingString);
+        Assert.Equal("second", cFile.read_GetLine());
+        Assert.Null(cFile.read_GetLine());
+        Assert.False(cFile.openFile_Read_FromResourceFolder("Maps/missing"));
+    }
+
+    [Fact]
+    public void XmlHelpersReadValuesAndTagContent()
+    {
+        string line = "<entity hp=\"5\" name=\"rat\"><lvl>7</lvl>";
+        Assert.Equal("rat", cFile.xml_GetValue(ref line, "name"));
+        Assert.Equal(5, cFile.xml_GetValueInt(ref line, "hp"));
+        Assert.Equal(0, cFile.xml_GetValueInt(ref line, "mp"));
+        Assert.Equal(7, cFile.xml_GetTagContentInt(ref line, "<lvl"));
+        Assert.Equal(string.Empty, cFile.xml_GetTagContent(ref line, "<none"));
+        Assert.True(cFile.xml_DoesElementExist(ref line, "lvl"));
+        Assert.False(cFile.xml_DoesElementExist(ref line, "<entity"));
+    }
+
+    [Fact]
+    public void ParseHelpersTakeFieldsOffTheFrontUpToTheSeparator()
+    {
+        string s = "12ï3000000000ï1ïwordïtail";
+        Assert.Equal(12, cUtil.parseSubInt(ref s));
+        Assert.Equal(3000000000L, cUtil.parseSubLong(ref s));
+        Assert.True(cUtil.parseSubBool(ref s));
+        Assert.Equal("word", cUtil.parseSub(ref s));
+        // No separator left: the field stays and a default comes back.
+        Assert.Equal(0, cUtil.parseSubInt(ref s));
+        Assert.Equal("tail", s);
+        string word = "trueïxï";
+        Assert.True(cUtil.parseSubBool_SLOWSPECIALCASE_MIGHTBESAVEDASWORD(ref word));
+    }
+
+    [Fact]
+    public void ExpToNextLevelGrowsWithTheSquareOfTheLevel()
+    {
+        var formulas = new cFormulaManagerTQ();
+        // Only the level counts; the databases a full player needs are not loaded here.
+        var player = (cPlayerData)System.Runtime.CompilerServices.RuntimeHelpers.GetUninitializedObject(typeof(cPlayerData));
+        player.mLevel = 0;
+        Assert.Equal(50f, formulas.calcEXPTNL(player));
+        player.mLevel = 3;
+        Assert.Equal(500f, formulas.calcEXPTNL(player));
+    }
+
+    [Fact]
+    public void DataContainerFillsHolesGrowsAndShrinks()
+    {
+        var c = new cDataContainer(2);
+        cData a = new cData(), b = new cData(), d = new cData();
+        c.add(a); c.add(b);
+        c.add(d, 1);
+        Assert.Equal(3, c.mTotal);
+        Assert.Equal(2, d.mIndexInContainer);
+
+        c.deleteAtIndex(0);
+        Assert.Null(c.getSafe(0));
+        var e = new cData();
+        c.add(e);
+        Assert.Same(e, c.get(0));
+
+        c.deleteAtIndex(0, true);
+        Assert.Same(b, c.get(0));
+        Assert.Equal(0, b.mIndexInContainer);
+        Assert.Equal(2, c.mTotal);
+        Assert.Null(c.getSafe(2));
+    }
+}
