@@ -20,7 +20,7 @@ namespace UnityEngine.UI
 
     public class RawImage : MaskableGraphic
     {
-        public Texture texture;
+        public Texture texture = new Texture2D();
         public Rect uvRect = new Rect(0, 0, 1, 1);
     }
 

@@ -65,6 +65,13 @@ namespace UnityEngine
             foreach (GameObject go in sObjects.ToArray()) if (!go.mDestroyed && go.transform.mParent == null) yield return go;
         }
 
+        /// <summary>The first live object of that name, active or not; null when there is none (nothing is made up).</summary>
+        public static GameObject FindLive(string nameIn)
+        {
+            foreach (GameObject go in sObjects) if (!go.mDestroyed && go.name == nameIn) return go;
+            return null;
+        }
+
         /// <summary>Builds a prefab: objects made inside are kept out of the scene and wake only as copies.</summary>
         public static GameObject BuildPrefab(Func<GameObject> builder)
         {
@@ -136,15 +143,16 @@ namespace UnityEngine
             if (o.mDestroyed) return;
             if (o is GameObject go)
             {
-                foreach (Transform child in go.transform.mChildren.ToArray()) destroyNow(child.gameObject);
-                foreach (Component c in go.mComponents.ToArray()) destroyNow(c);
-                if (go.transform.mParent != null) go.transform.mParent.mChildren.Remove(go.transform);
                 go.mDestroyed = true;
+                foreach (Transform child in go.transform.mChildren.ToArray()) destroyNow(child.gameObject);
+                foreach (Component c in go.mComponents.ToArray()) if (!(c is Transform)) destroyNow(c);
+                go.transform.mDestroyed = true;
+                if (go.transform.mParent != null) go.transform.mParent.mChildren.Remove(go.transform);
                 sObjects.Remove(go);
             }
             else if (o is Transform t)
             {
-                destroyNow(t.gameObject);
+                if (!t.gameObject.mDestroyed) destroyNow(t.gameObject);
             }
             else if (o is Component c)
             {

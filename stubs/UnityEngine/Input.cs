@@ -75,6 +75,12 @@ namespace UnityEngine
             sButtonsBefore.Clear(); sButtonsBefore.UnionWith(Buttons);
             sKeysBefore.Clear(); sKeysBefore.UnionWith(Keys);
             for (int i = 0; i < 3; i++) sMouseBefore[i] = MouseButtons[i];
+            // A finger that went down or moved this frame stands still until it moves again.
+            for (int i = 0; i < Touches.Count; i++)
+            {
+                Touch t = Touches[i];
+                if (t.phase == TouchPhase.Began || t.phase == TouchPhase.Moved) { t.phase = TouchPhase.Stationary; t.deltaPosition = Vector2.zero; Touches[i] = t; }
+            }
         }
     }
 }

@@ -1,0 +1,109 @@
+// The input commands a run reads from standard input, one a line:
+//   wait N                  run N frames
+//   axis NAME VALUE [N]     hold an axis (Horizontal, Vertical, Joypad_0_DPadX, ...) for N frames (default 1)
+//   button NAME [N]         hold a button (KB_Inventory, KB_Interact, Cross, ...) for N frames (default 1)
+//   key KEYCODE [N]         hold a key (Alpha1, F3, ...) for N frames (default 1)
+//   mouse X Y               move the mouse to screen pixel X, Y
+//   click [BUTTON] [N]      hold a mouse button (0 left, 1 right) for N frames (default 1)
+//   touch ID X Y [N]        a finger down at X, Y (moved there if already down) for N frames (default 1)
+//   release ID              lift a finger (one frame)
+//   joypad NAME             a joypad of that name is connected
+//   print NAME              print the named object's active flag and position (as the editor's hierarchy shows it)
+//   # ...                   a comment
+// A held input is released when its frames are over.
+using System;
+using System.Globalization;
+using System.IO;
+using UnityEngine;
+
+public class InputScript
+{
+    private readonly TextReader mReader;
+
+    public InputScript(TextReader reader) { mReader = reader; }
+
+    private static float num(string s) { return float.Parse(s, CultureInfo.InvariantCulture); }
+    private static int count(string[] p, int index) { return p.Length > index ? int.Parse(p[index]) : 1; }
+
+    /// <summary>Reads and carries out one command; false at the end of the input.</summary>
+    public bool Next()
+    {
+        string line = mReader.ReadLine();
+        if (line == null) return false;
+        line = line.Trim();
+        if (line.Length == 0 || line.StartsWith("#")) return true;
+        string[] p = line.Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
+        switch (p[0])
+        {
+            case "wait":
+                Program.Run(count(p, 1));
+                break;
+            case "axis":
+                Input.Axes[p[1]] = num(p[2]);
+                Program.Run(count(p, 3));
+                Input.Axes.Remove(p[1]);
+                break;
+            case "button":
+                Input.Buttons.Add(p[1]);
+                Program.Run(count(p, 2));
+                Input.Buttons.Remove(p[1]);
+                break;
+            case "key":
+                var key = (KeyCode)Enum.Parse(typeof(KeyCode), p[1], true);
+                Input.Keys.Add(key);
+                Program.Run(count(p, 2));
+                Input.Keys.Remove(key);
+                break;
+            case "mouse":
+                Input.mousePosition = new Vector3(num(p[1]), num(p[2]), 0);
+                break;
+            case "click":
+                int b = p.Length > 1 ? int.Parse(p[1]) : 0;
+                Input.MouseButtons[b] = true;
+                Program.Run(count(p, 2));
+                Input.MouseButtons[b] = false;
+                break;
+            case "touch":
+                touch(int.Parse(p[1]), new Vector2(num(p[2]), num(p[3])));
+                Program.Run(count(p, 4));
+                break;
+            case "release":
+                int id = int.Parse(p[1]);
+                int at = Input.Touches.FindIndex(t => t.fingerId == id);
+                if (at >= 0)
+                {
+                    Touch t = Input.Touches[at];
+                    t.phase = TouchPhase.Ended;
+                    t.deltaPosition = Vector2.zero;
+                    Input.Touches[at] = t;
+                    Program.Run(1);
+                    Input.Touches.RemoveAll(x => x.fingerId == id);
+                }
+                break;
+            case "print":
+                string name = line.Substring(6).Trim();
+                GameObject go = Engine.FindLive(name);
+                Debug.Log("[print] frame " + Engine.FrameCount + " " + name + (go == null ? " missing" : (go.activeInHierarchy ? " active" : " inactive") + " at " + go.transform.position));
+                break;
+            case "joypad":
+                Input.JoystickNames = new[] { string.Join(" ", p, 1, p.Length - 1) };
+                break;
+            default:
+                Console.Error.WriteLine("unknown input command: " + line);
+                break;
+        }
+        return true;
+    }
+
+    private static void touch(int id, Vector2 position)
+    {
+        int at = Input.Touches.FindIndex(t => t.fingerId == id);
+        if (at < 0)
+        {
+            Input.Touches.Add(new Touch { fingerId = id, position = position, phase = TouchPhase.Began });
+            return;
+        }
+        Touch old = Input.Touches[at];
+        Input.Touches[at] = new Touch { fingerId = id, position = position, deltaPosition = position - old.position, phase = position == old.position ? TouchPhase.Stationary : TouchPhase.Moved };
+    }
+}

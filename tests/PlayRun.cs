@@ -1,0 +1,51 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+
+/// <summary>Runs the start program as a user does: its own process and save folder, an input script on standard input.</summary>
+public sealed class PlayRun
+{
+    public string SaveFolder { get; }
+    public string Output { get; private set; } = string.Empty;
+    public int ExitCode { get; private set; }
+
+    public PlayRun()
+    {
+        SaveFolder = Path.Combine(Path.GetTempPath(), "play-" + Path.GetRandomFileName());
+        Directory.CreateDirectory(SaveFolder);
+    }
+
+    private static string playDll()
+    {
+        var net = new DirectoryInfo(AppContext.BaseDirectory.TrimEnd('/'));
+        string config = net.Parent.Name;
+        string root = net.Parent.Parent.Parent.Parent.FullName;
+        return Path.Combine(root, "play", "bin", config, net.Name, "Play.dll");
+    }
+
+    /// <summary>Runs the script and keeps what the game printed.</summary>
+    public PlayRun Run(string script, params string[] options)
+    {
+        var info = new ProcessStartInfo("dotnet") { RedirectStandardInput = true, RedirectStandardOutput = true, RedirectStandardError = true, UseShellExecute = false };
+        info.ArgumentList.Add(playDll());
+        info.ArgumentList.Add("--save");
+        info.ArgumentList.Add(SaveFolder);
+        foreach (string o in options) info.ArgumentList.Add(o);
+        using (Process p = Process.Start(info))
+        {
+            var error = p.StandardError.ReadToEndAsync();
+            p.StandardInput.Write(script);
+            p.StandardInput.Close();
+            Output = p.StandardOutput.ReadToEnd();
+            p.WaitForExit();
+            ExitCode = p.ExitCode;
+            Output += error.Result;
+        }
+        return this;
+    }
+
+    public string Save(int slot) { string f = Path.Combine(SaveFolder, "SaveData", "game_" + slot + ".txt"); return File.Exists(f) ? File.ReadAllText(f) : null; }
+
+    /// <summary>From the main menu's first frame: any key, slot 0 by the joypad, then enter the game.</summary>
+    public const string NEWGAME = "wait 460\nbutton Joypad_0_Cross\nwait 30\nbutton Joypad_0_Cross\nwait 30\nbutton Joypad_0_Cross\nwait 500\n";
+}
