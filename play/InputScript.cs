@@ -1,6 +1,6 @@
 // The input commands a run reads from standard input, one a line:
 //   wait N                  run N frames
-//   axis NAME VALUE [N]     hold an axis (Horizontal, Vertical, Joypad_0_DPadX, ...) for N frames (default 1)
+//   axis NAME VALUE [NAME VALUE ...] [N]   hold axes (Horizontal, Vertical, Joypad_0_DPadX, ...) for N frames (default 1)
 //   button NAME [N]         hold a button (KB_Inventory, KB_Interact, Cross, ...) for N frames (default 1)
 //   key KEYCODE [N]         hold a key (Alpha1, F3, ...) for N frames (default 1)
 //   mouse X Y               move the mouse to screen pixel X, Y
@@ -8,7 +8,7 @@
 //   touch ID X Y [N]        a finger down at X, Y (moved there if already down) for N frames (default 1)
 //   release ID              lift a finger (one frame)
 //   joypad NAME             a joypad of that name is connected
-//   print NAME              print the named object's active flag and position (as the editor's hierarchy shows it)
+//   print NAME              print the first object of that name (active flag, position) how many of that name are active, and what it shows
 //   # ...                   a comment
 // A held input is released when its frames are over.
 using System;
@@ -39,9 +39,10 @@ public class InputScript
                 Program.Run(count(p, 1));
                 break;
             case "axis":
-                Input.Axes[p[1]] = num(p[2]);
-                Program.Run(count(p, 3));
-                Input.Axes.Remove(p[1]);
+                int pairs = (p.Length - 1) / 2;
+                for (int i = 0; i < pairs; i++) Input.Axes[p[1 + 2 * i]] = num(p[2 + 2 * i]);
+                Program.Run(count(p, 1 + 2 * pairs));
+                for (int i = 0; i < pairs; i++) Input.Axes.Remove(p[1 + 2 * i]);
                 break;
             case "button":
                 Input.Buttons.Add(p[1]);
@@ -83,7 +84,7 @@ public class InputScript
             case "print":
                 string name = line.Substring(6).Trim();
                 GameObject go = Engine.FindLive(name);
-                Debug.Log("[print] frame " + Engine.FrameCount + " " + name + (go == null ? " missing" : (go.activeInHierarchy ? " active" : " inactive") + " at " + go.transform.position));
+                Debug.Log("[print] frame " + Engine.FrameCount + " " + name + (go == null ? " missing" : (go.activeInHierarchy ? " active" : " inactive") + " at " + go.transform.position + " scale " + go.transform.localScale + ", " + Engine.CountActive(name) + " active" + (go == null ? string.Empty : "; " + Engine.Describe(go))));
                 break;
             case "joypad":
                 Input.JoystickNames = new[] { string.Join(" ", p, 1, p.Length - 1) };

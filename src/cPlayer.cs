@@ -81,10 +81,6 @@ public class cPlayer
         mPlayerIndexInContainer = playerIndexIn;
 
         mPhysics_BitShiftedLayerMaskForCollision = cGameSettings.LAYERMASK_ENTITYCOLLISION_GROUND;
-        // Probe reach is just over half a tile (0.51). Example: with a tile width of 1.0 the ray
-        // reaches 0.51, so a wall in the next tile is found before the body enters it.
-        mPhysics_RaycastDistanceX = cGameSettings.UNITY_TILEW * 0.51f;
-        mPhysics_RaycastDistanceY = cGameSettings.UNITY_TILEH * 0.51f;
 
         mDragAndDropManager = new cDragAndDropManager(this);
     }
@@ -95,6 +91,12 @@ public class cPlayer
     /// </summary>
     public void initFromEnterGame()
     {
+        // Probe reach is just over half a tile (0.51). Example: with a tile width of 1.0 the ray
+        // reaches 0.51, so a wall in the next tile is found before the body enters it. The tile
+        // size is known once cMapPresenter.init has run, which is before the game enters.
+        mPhysics_RaycastDistanceX = cGameSettings.UNITY_TILEW * 0.51f;
+        mPhysics_RaycastDistanceY = cGameSettings.UNITY_TILEH * 0.51f;
+
         mWindow_Inventory   = (cWindow_Inventory) cWindow_Inventory.mSpecificClassInstance.setPlayer_AndAddToPlayerWindowContrainer(this);
         mWindow_Equipment   = (cWindow_Equipment) cWindow_Equipment.mSpecificClassInstance.setPlayer_AndAddToPlayerWindowContrainer(this);
         mWindow_PlayerStats = (cWindow_PlayerStats) cWindow_PlayerStats.mSpecificClassInstance.setPlayer_AndAddToPlayerWindowContrainer(this);

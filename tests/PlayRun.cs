@@ -46,6 +46,14 @@ public sealed class PlayRun
 
     public string Save(int slot) { string f = Path.Combine(SaveFolder, "SaveData", "game_" + slot + ".txt"); return File.Exists(f) ? File.ReadAllText(f) : null; }
 
+    /// <summary>One field of a save: its line and the field's place on it (line 0: 8 x, 9 y, 10 map, 14 HP, 15 level, 16 EXP).</summary>
+    public string Field(int slot, int line, int index) { return Save(slot).TrimStart('\uFEFF').Split('\n')[line].Split('ï')[index]; }
+    public float Number(int slot, int line, int index) { return float.Parse(Field(slot, line, index), System.Globalization.CultureInfo.InvariantCulture); }
+
     /// <summary>From the main menu's first frame: any key, slot 0 by the joypad, then enter the game.</summary>
     public const string NEWGAME = "wait 460\nbutton Joypad_0_Cross\nwait 30\nbutton Joypad_0_Cross\nwait 30\nbutton Joypad_0_Cross\nwait 500\n";
+    public const string QUICKSAVE = "button KB_QuickSave\nwait 5\n";
+
+    /// <summary>A new game, the input, then a quicksave.</summary>
+    public static PlayRun InGame(string input) { return new PlayRun().Run(NEWGAME + input + "\n" + QUICKSAVE); }
 }

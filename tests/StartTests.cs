@@ -24,8 +24,9 @@ public class StartTests
     {
         var run = new PlayRun().Run(PlayRun.NEWGAME + "print entityPlayer(Clone)\nprint Main Camera\nprint Window_PlayerStats\nprint Window_Hotbar\nprint Window_Minimap\nprint Window_Thumbpads\n");
         Assert.Contains("cAppState_Game - init_StartAndLoadNowEverythingIsReady()", run.Output);
-        Assert.Contains("entityPlayer(Clone) active at (9.50, -180.50, 0.00)", run.Output);
-        Assert.Contains("Main Camera active at (9.50, -180.50, -10.00)", run.Output);
+        // A tile is 0.12 units: (9.5, 180.5) on the map is (1.14, -21.66) in the world.
+        Assert.Contains("entityPlayer(Clone) active at (1.14, -21.66, 0.00)", run.Output);
+        Assert.Contains("Main Camera active at (1.14, -21.66, -10.00)", run.Output);
         foreach (string window in new[] { "Window_PlayerStats", "Window_Hotbar", "Window_Minimap", "Window_Thumbpads" })
         {
             Assert.Contains(window + " active", run.Output);

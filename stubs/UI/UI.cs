@@ -14,7 +14,8 @@ namespace UnityEngine.UI
 
     public class Image : MaskableGraphic
     {
-        public Sprite sprite;
+        /// <summary>The scene's art: a blank sprite.</summary>
+        public Sprite sprite = new Sprite();
         public float fillAmount = 1f;
     }
 

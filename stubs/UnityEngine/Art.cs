@@ -5,8 +5,8 @@ namespace UnityEngine
 {
     public class Texture : Object
     {
-        public int width { get { return (int)Engine.BLANK_SIZE; } }
-        public int height { get { return (int)Engine.BLANK_SIZE; } }
+        public int width { get { return 12; } }
+        public int height { get { return 12; } }
     }
     public class Texture2D : Texture { }
     public class Material : Object

@@ -11,8 +11,8 @@ namespace UnityEngine
 {
     public static class Engine
     {
-        /// <summary>The one size of every blank sprite, collider and UI rect.</summary>
-        public const float BLANK_SIZE = 1f;
+        /// <summary>The one size of every blank sprite, collider and UI rect: 12 pixels at 100 pixels a unit, a tile of the game's art.</summary>
+        public const float BLANK_SIZE = 0.12f;
 
         /// <summary>Scene name → builder of the objects that the scene holds.</summary>
         public static readonly Dictionary<string, Action> SceneTable = new Dictionary<string, Action>();
@@ -65,11 +65,46 @@ namespace UnityEngine
             foreach (GameObject go in sObjects.ToArray()) if (!go.mDestroyed && go.transform.mParent == null) yield return go;
         }
 
-        /// <summary>The first live object of that name, active or not; null when there is none (nothing is made up).</summary>
+        /// <summary>The first live object of that name, an active one first; null when there is none (nothing is made up).</summary>
         public static GameObject FindLive(string nameIn)
         {
-            foreach (GameObject go in sObjects) if (!go.mDestroyed && go.name == nameIn) return go;
-            return null;
+            GameObject first = null;
+            foreach (GameObject go in sObjects)
+            {
+                if (go.mDestroyed || go.name != nameIn) continue;
+                if (go.activeInHierarchy) return go;
+                if (first == null) first = go;
+            }
+            return first;
+        }
+
+        /// <summary>What an object shows: the state its engine components keep (texts, sprites, animations).</summary>
+        public static string Describe(GameObject go)
+        {
+            var parts = new List<string>();
+            foreach (Component c in go.mComponents)
+            {
+                if (c is UI.Text t) parts.Add("text=\"" + t.text + "\"");
+                else if (c is TMPro.TMP_Text tmp) parts.Add("text=\"" + tmp.text + "\"");
+                else if (c is UI.Image i) parts.Add("image=" + (i.sprite == null ? "none" : i.sprite.name) + (i.enabled ? string.Empty : " (hidden)") + " fill=" + i.fillAmount.ToString("F2") + " alpha=" + i.color.a.ToString("F2"));
+                else if (c is UI.RawImage r) parts.Add("uv=(" + r.uvRect.x.ToString("F3") + ", " + r.uvRect.y.ToString("F3") + ")");
+                else if (c is SpriteRenderer sr) parts.Add("sprite=" + (sr.sprite == null ? "none" : sr.sprite.name) + (sr.flipX ? " flipped" : string.Empty));
+                else if (c is Animator a) parts.Add("animator=" + a.mCurrentState);
+                else if (c is Spine.Unity.SkeletonAnimation sa && sa.AnimationState != null)
+                {
+                    Spine.TrackEntry e0 = sa.AnimationState.GetCurrent(0), e1 = sa.AnimationState.GetCurrent(1);
+                    parts.Add("spine=" + (e0 == null ? "none" : e0.Animation.Name) + (e1 == null ? string.Empty : "/" + e1.Animation.Name));
+                }
+                else if (c is Collider2D col) parts.Add("collider " + (col.enabled ? "on" : "off"));
+            }
+            return string.Join(", ", parts);
+        }
+
+        public static int CountActive(string nameIn)
+        {
+            int n = 0;
+            foreach (GameObject go in sObjects) if (!go.mDestroyed && go.name == nameIn && go.activeInHierarchy) n++;
+            return n;
         }
 
         /// <summary>Builds a prefab: objects made inside are kept out of the scene and wake only as copies.</summary>
