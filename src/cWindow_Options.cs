@@ -138,6 +138,13 @@ public class cWindow_Options : cWindow
         mButton_Slider_SFX.setValue(cGameSettings.AUDIO_VOLUMEMULT_SFX);
     }
 
+    //for backbuttons
+    public override void button_HandleCancelOrBackRequest(cClickInfo clickInfoIn)
+    {
+        setActive(false);
+        sfx_PlayGenericBack();
+    }
+
     //Action with the connected player
     public override bool button_HandleClick(cGUIButton bIn, cClickInfo clickInfoIn)
     {

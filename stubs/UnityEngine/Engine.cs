@@ -86,7 +86,7 @@ namespace UnityEngine
             {
                 if (c is UI.Text t) parts.Add("text=\"" + t.text + "\"");
                 else if (c is TMPro.TMP_Text tmp) parts.Add("text=\"" + tmp.text + "\"");
-                else if (c is UI.Image i) parts.Add("image=" + (i.sprite == null ? "none" : i.sprite.name) + (i.enabled ? string.Empty : " (hidden)") + " fill=" + i.fillAmount.ToString("F2") + " alpha=" + i.color.a.ToString("F2"));
+                else if (c is UI.Image i) parts.Add("image=" + (i.sprite == null ? "none" : i.sprite.name) + (i.enabled ? string.Empty : " (hidden)") + " fill=" + i.fillAmount.ToString("F2") + " color=" + i.color.r.ToString("F1") + " alpha=" + i.color.a.ToString("F2"));
                 else if (c is UI.RawImage r) parts.Add("uv=(" + r.uvRect.x.ToString("F3") + ", " + r.uvRect.y.ToString("F3") + ")");
                 else if (c is SpriteRenderer sr) parts.Add("sprite=" + (sr.sprite == null ? "none" : sr.sprite.name) + (sr.flipX ? " flipped" : string.Empty));
                 else if (c is Animator a) parts.Add("animator=" + a.mCurrentState);
