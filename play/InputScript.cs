@@ -4,11 +4,14 @@
 //   button NAME [N]         hold a button (KB_Inventory, KB_Interact, Cross, ...) for N frames (default 1)
 //   key KEYCODE [N]         hold a key (Alpha1, F3, ...) for N frames (default 1)
 //   mouse X Y               move the mouse to screen pixel X, Y
+//   point NAME[#K]          move the mouse onto the named object on screen (#K: the K-th active one of that name)
 //   click [BUTTON] [N]      hold a mouse button (0 left, 1 right) for N frames (default 1)
+//   mousedown [BUTTON]      press a mouse button and keep it held (one frame runs)
+//   mouseup [BUTTON]        release a held mouse button (one frame runs)
 //   touch ID X Y [N]        a finger down at X, Y (moved there if already down) for N frames (default 1)
 //   release ID              lift a finger (one frame)
 //   joypad NAME             a joypad of that name is connected
-//   print NAME              print the first object of that name (active flag, position) how many of that name are active, and what it shows
+//   print NAME[#K]          print the first object of that name (active flag, position) how many of that name are active, and what it shows
 //   # ...                   a comment
 // A held input is released when its frames are over.
 using System;
@@ -58,11 +61,20 @@ public class InputScript
             case "mouse":
                 Input.mousePosition = new Vector3(num(p[1]), num(p[2]), 0);
                 break;
+            case "point":
+                GameObject target = Engine.FindLive(line.Substring(6).Trim());
+                if (target != null) Input.mousePosition = target.transform.position;
+                break;
             case "click":
                 int b = p.Length > 1 ? int.Parse(p[1]) : 0;
                 Input.MouseButtons[b] = true;
                 Program.Run(count(p, 2));
                 Input.MouseButtons[b] = false;
+                break;
+            case "mousedown":
+            case "mouseup":
+                Input.MouseButtons[p.Length > 1 ? int.Parse(p[1]) : 0] = p[0] == "mousedown";
+                Program.Run(1);
                 break;
             case "touch":
                 touch(int.Parse(p[1]), new Vector2(num(p[2]), num(p[3])));

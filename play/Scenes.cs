@@ -24,8 +24,8 @@ public static class Scenes
             Transform windows = common();
             audio();
             Make("AppState_MainMenu", null, typeof(cAppState_MainMenuTQ));
-            Make("Window_MainMenu_GameSaveSlots", windows, typeof(cWindow_MainMenu_GameSaveSlots));
-            Make("Window_Message", windows, typeof(cWindow_Message));
+            window("Window_MainMenu_GameSaveSlots", windows, typeof(cWindow_MainMenu_GameSaveSlots), 0.5f, 0.5f);
+            window("Window_Message", windows, typeof(cWindow_Message), 0.5f, 0.5f);
         };
         Engine.SceneTable[GAME] = () =>
         {
@@ -34,25 +34,30 @@ public static class Scenes
             Make("AppState_Game", null, typeof(cAppState_GameTQ));
             Make("MapPresenter", null, typeof(cMapPresenter));
             Make("LightingManager2D", null, typeof(LightingManager2D));
-            GameObject inventory = Make("Window_Inventory", windows, typeof(cWindow_Inventory));
+            GameObject inventory = window("Window_Inventory", windows, typeof(cWindow_Inventory), 0.75f, 0.5f);
             inventory.GetComponent<cWindow_Inventory>().mGameObject_TemplateInventoryButton = slot(inventory.transform, "buttonInventorySlot");
-            GameObject stats = Make("Window_PlayerStats", windows, typeof(cWindow_PlayerStats));
+            at(inventory.transform, "buttonClose", 150, 150);
+            at(inventory.transform, "buttonPagePrev", -100, -150);
+            at(inventory.transform, "buttonPageNext", 100, -150);
+            GameObject stats = window("Window_PlayerStats", windows, typeof(cWindow_PlayerStats), 0.1f, 0.1f);
             foreach (string bar in new[] { "hp", "mp", "sp", "exp" }) Make(bar, stats.transform, typeof(cGUIProgressBar), typeof(Image));
-            GameObject equipment = Make("Window_Equipment", windows, typeof(cWindow_Equipment));
+            GameObject equipment = window("Window_Equipment", windows, typeof(cWindow_Equipment), 0.25f, 0.5f);
             Make("progressBar", Make("skill", equipment.transform).transform, typeof(cGUIProgressBar), typeof(Image));
-            for (int i = 0; i < cGameSettings.EQUIP_MAXSLOTS; i++) slot(equipment.transform, "equipSlot" + i);
-            Make("Window_Hotbar", windows, typeof(cWindow_Hotbar));
-            Make("Window_Shop", windows, typeof(cWindow_Shop));
-            Make("Window_ShopConfirm", windows, typeof(cWindow_ShopConfirm));
-            Make("Window_Message", windows, typeof(cWindow_Message));
-            Make("Window_SmartBox", windows, typeof(cWindow_SmartBox));
-            Make("Window_Thumbpads", windows, typeof(cWindow_Thumbpads));
-            Make("Window_Minimap", windows, typeof(cWindow_Minimap));
-            Make("Window_Fullmap", windows, typeof(cWindow_Fullmap));
-            Make("Window_Options", windows, typeof(cWindow_Options));
-            Make("Window_Corners_Blood", windows, typeof(cWindow_Corners_Blood));
-            Make("Window_SaveAnimation", windows, typeof(cWindow_SaveAnimation));
-            Make("Window_Dialogue", windows, typeof(cWindow_Dialogue));
+            for (int i = 0; i < cGameSettings.EQUIP_MAXSLOTS; i++) slot(equipment.transform, "equipSlot" + i).transform.localPosition = new Vector3(0, -20 * i, 0);
+            at(equipment.transform, "buttonClose", 150, 150);
+            GameObject hotbar = window("Window_Hotbar", windows, typeof(cWindow_Hotbar), 0.5f, 0.9f);
+            for (int i = 0; i < 10; i++) slot(hotbar.transform, "slot" + i);
+            window("Window_Shop", windows, typeof(cWindow_Shop), 0.25f, 0.5f);
+            window("Window_ShopConfirm", windows, typeof(cWindow_ShopConfirm), 0.5f, 0.5f);
+            window("Window_Message", windows, typeof(cWindow_Message), 0.5f, 0.5f);
+            window("Window_SmartBox", windows, typeof(cWindow_SmartBox), 0.5f, 0.2f);
+            window("Window_Thumbpads", windows, typeof(cWindow_Thumbpads), 0.5f, 0.5f);
+            window("Window_Minimap", windows, typeof(cWindow_Minimap), 0.9f, 0.1f);
+            window("Window_Fullmap", windows, typeof(cWindow_Fullmap), 0.5f, 0.5f);
+            window("Window_Options", windows, typeof(cWindow_Options), 0.5f, 0.5f);
+            window("Window_Corners_Blood", windows, typeof(cWindow_Corners_Blood), 0.5f, 0.5f);
+            window("Window_SaveAnimation", windows, typeof(cWindow_SaveAnimation), 0.9f, 0.9f);
+            window("Window_Dialogue", windows, typeof(cWindow_Dialogue), 0.5f, 0.8f);
         };
     }
 
@@ -78,12 +83,30 @@ public static class Scenes
         Make("AudioAmbience", null, typeof(cAudioAmbienceManagerTQ));
     }
 
+    /// <summary>A blank child where the scene lays it out, in canvas units from its parent.</summary>
+    private static GameObject at(Transform parent, string name, float x, float y)
+    {
+        GameObject go = Make(name, parent);
+        go.transform.localPosition = new Vector3(x, y, 0);
+        return go;
+    }
+
     /// <summary>An inventory slot: its image, quantity text and cooldown display.</summary>
     private static GameObject slot(Transform parent, string name)
     {
         GameObject s = Make(name, parent, typeof(Image));
         Make("imageCooldown", s.transform, typeof(Image), typeof(cGUIItemCooldown));
         return s;
+    }
+
+    /// <summary>A window where the scene lays it out: its anchor on the screen (0 left/top, 1 right/bottom).</summary>
+    private static GameObject window(string name, Transform windows, Type type, float anchorX, float anchorY)
+    {
+        GameObject go = Make(name, windows, type);
+        cWindow w = (cWindow)go.GetComponent(type);
+        w.mPositionAnchorX = anchorX;
+        w.mPositionAnchorY = anchorY;
+        return go;
     }
 
     /// <summary>An object with these components, in this order; anything else it is asked for comes blank.</summary>

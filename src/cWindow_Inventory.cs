@@ -255,6 +255,8 @@ public class cWindow_Inventory : cWindow
 
 		if (mText_Page)
 			mText_Page.text	= "" + (mPage_Current + 1) + "/" + mPage_Max;
+		if (mText_Currency)
+			mText_Currency.text	= "" + mCurrentSyncedInventory.mCurrencyCount;
 	}
 
 

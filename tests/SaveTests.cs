@@ -54,7 +54,7 @@ public class SaveTests
     public void DeletingAsksFirstAndYesMovesTheSaveAside()
     {
         var run = new PlayRun().Run(CHOOSE_SLOT0);
-        const string delete = "mouse 1268 720\nclick\nwait 5\nprint Window_Message\n";
+        const string delete = "point deleteSave\nclick\nwait 5\nprint Window_Message\n";
         run.Run(CHOOSE_SLOT0 + delete + "axis Joypad_0_DPadX 1\nwait 5\nbutton Joypad_0_Cross\nwait 20\nprint Window_Message\n");
         Assert.Contains("Window_Message active", run.Output);
         Assert.NotNull(run.Save(0));

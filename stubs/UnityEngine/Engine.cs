@@ -65,15 +65,18 @@ namespace UnityEngine
             foreach (GameObject go in sObjects.ToArray()) if (!go.mDestroyed && go.transform.mParent == null) yield return go;
         }
 
-        /// <summary>The first live object of that name, an active one first; null when there is none (nothing is made up).</summary>
+        /// <summary>The live object of that name, an active one first; NAME#K is the K-th active one (from 0). Null when there is none: nothing is made up.</summary>
         public static GameObject FindLive(string nameIn)
         {
+            int k = -1, hash = nameIn.LastIndexOf('#');
+            if (hash > 0 && int.TryParse(nameIn.Substring(hash + 1), out k)) nameIn = nameIn.Substring(0, hash);
             GameObject first = null;
             foreach (GameObject go in sObjects)
             {
                 if (go.mDestroyed || go.name != nameIn) continue;
-                if (go.activeInHierarchy) return go;
-                if (first == null) first = go;
+                if (go.activeInHierarchy && k <= 0) return go;
+                if (go.activeInHierarchy) k--;
+                else if (first == null && k < 0) first = go;
             }
             return first;
         }
@@ -102,6 +105,7 @@ namespace UnityEngine
 
         public static int CountActive(string nameIn)
         {
+            if (nameIn.LastIndexOf('#') > 0) nameIn = nameIn.Substring(0, nameIn.LastIndexOf('#'));
             int n = 0;
             foreach (GameObject go in sObjects) if (!go.mDestroyed && go.name == nameIn && go.activeInHierarchy) n++;
             return n;

@@ -61,7 +61,7 @@ namespace UnityEngine
             GameObject copy = copyTree(source, map);
             foreach (var pair in map)
             {
-                if (pair.Key is Component from) copyFields(from, (Component)pair.Value, map);
+                if (pair.Key is Component from && !(from is Transform)) copyFields(from, (Component)pair.Value, map);
             }
             copy.name = source.name + "(Clone)";
             if (parent != null) copy.transform.SetParent(parent, false);
