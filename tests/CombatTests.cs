@@ -1,0 +1,78 @@
+using System.Globalization;
+using System.IO;
+using System.Text.RegularExpressions;
+using Xunit;
+
+/// <summary>Issue "Combat". A rat (a chasing melee enemy) waits out of sight right of the start;
+/// three tiles down and twelve right it notices the player and comes up beside it, on its right.</summary>
+public class CombatTests
+{
+    private const string TO_RAT = "axis Vertical -1 37\naxis Horizontal 1 150\n";
+    private const string SHOOT_RAT = TO_RAT + "mouse 1000 360\nclick 0 180\n";
+
+    private static float[] projectileY(PlayRun run)
+    {
+        MatchCollection m = Regex.Matches(run.Output, @"projectile\(Clone\) active at \(-?[0-9.]+, (-?[0-9.]+),");
+        var y = new float[m.Count];
+        for (int i = 0; i < m.Count; i++) y[i] = float.Parse(m[i].Groups[1].Value, CultureInfo.InvariantCulture);
+        return y;
+    }
+
+    [Fact]
+    public void ClickingAwayFromTheCentreShootsThatWayAndInvertedAimTurnsItRound()
+    {
+        const string shootUp = "mouse 640 700\nclick 0 3\nprint projectile(Clone)\nwait 3\nprint projectile(Clone)\n";
+        float[] up = projectileY(PlayRun.InGame(shootUp));
+        Assert.True(up[1] > up[0]);
+
+        var inverted = new PlayRun();
+        File.WriteAllText(Path.Combine(inverted.SaveFolder, "config.txt"), "v5ï1ï1ï1ï1ï1ï1ï0ï1ï\n");
+        float[] down = projectileY(inverted.Run(PlayRun.NEWGAME + shootUp));
+        Assert.True(down[1] < down[0]);
+    }
+
+    [Fact]
+    public void AHitLowersTheEnemysHpWithFloatingTextAndAnHpBar()
+    {
+        var run = PlayRun.InGame(TO_RAT + "mouse 1000 360\nclick 0 20\nprint mapHPBar(Clone)\nprint mapText(Clone)\nprint entity(Clone)");
+        Assert.Contains("mapHPBar(Clone) active", run.Output);
+        Assert.Matches("mapText\\(Clone\\) active[^\n]*text=\"-[0-9]+\"", run.Output);
+        Assert.DoesNotContain("animator=entity_Death", run.Output);
+    }
+
+    [Fact]
+    public void KillingTheEnemyGivesExpAndItsDrops()
+    {
+        var run = PlayRun.InGame(SHOOT_RAT + "print entity(Clone)\nwait 100");
+        Assert.Contains("animator=entity_Death", run.Output);
+        Assert.True(run.Number(0, 0, 16) > 0);
+        // What it dropped was picked up beside it: a coin and two pieces of meat (item 12).
+        Assert.Contains("3ï41ï", run.Save(0).Split('\n')[1]);
+        Assert.Contains("12ï2ï", run.Save(0).Split('\n')[1]);
+    }
+
+    [Fact]
+    public void TheEnemyComesAndItsHitsHurtThePlayer()
+    {
+        var run = PlayRun.InGame(TO_RAT + "wait 100\nprint Window_Corners_Blood");
+        Assert.True(run.Number(0, 0, 14) < 100f);
+        Assert.Contains("Window_Corners_Blood active", run.Output);
+    }
+
+    [Fact]
+    public void AKilledPlayerRespawnsAtTheSpawnPointWithFullHpAndTheGameIsSaved()
+    {
+        var run = PlayRun.InGame(TO_RAT + "wait 600");
+        Assert.Contains("plays Audio/Music/TQ-Death_Short", run.Output);
+        Assert.Equal("9.5", run.Field(0, 0, 8));
+        Assert.Equal("180.5", run.Field(0, 0, 9));
+        Assert.Equal(100f, run.Number(0, 0, 14));
+    }
+
+    [Fact]
+    public void ClickingWhileTheInventoryIsOpenFiresNothing()
+    {
+        var run = PlayRun.InGame("button KB_Inventory\nwait 3\nmouse 640 700\nclick 0 30\nprint projectile(Clone)\nbutton KB_Inventory\nwait 3");
+        Assert.Contains("projectile(Clone) missing", run.Output);
+    }
+}
