@@ -24,8 +24,8 @@ public class ItemTests
         var back = PlayRun.InGame(dropSpecial + "axis Horizontal 1 20\naxis Horizontal -1 20\nwait 10");
         Assert.Contains("9ï3ï", inventory(back));
 
-        // Three tiles down and right to the far wall, out of sight; then back towards it.
-        const string away = "axis Vertical -1 37\naxis Horizontal 1 400\n", toward = "axis Horizontal -1 330\nprint mapItem(Clone)\n";
+        // Three tiles down, left to the wall and down to the bottom, out of sight; then back up towards it.
+        const string away = "axis Vertical -1 37\naxis Horizontal -1 400\naxis Vertical -1 400\n", toward = "axis Vertical 1 200\nprint mapItem(Clone)\n";
         var seen = PlayRun.InGame(dropSpecial + away + toward);
         Assert.Contains("mapItem(Clone) active", seen.Output);
         var expired = PlayRun.InGame(dropSpecial + away + "wait 6300\n" + toward);
