@@ -3,12 +3,13 @@ using System.IO;
 using System.Text.RegularExpressions;
 using Xunit;
 
-/// <summary>Issue "Combat". A rat (a chasing melee enemy) waits out of sight right of the start;
-/// three tiles down and twelve right it notices the player and comes up beside it, on its right.</summary>
+/// <summary>Issue "Combat". A rat (a chasing melee enemy) waits out of sight down-right of the start;
+/// three tiles down and twelve right it notices the player and comes up beside it, down on its right.</summary>
 public class CombatTests
 {
-    private const string TO_RAT = "axis Vertical -1 37\naxis Horizontal 1 150\n";
-    private const string SHOOT_RAT = TO_RAT + "mouse 1000 360\nclick 0 180\n";
+    private const string TO_RAT = "axis Vertical -1 37\naxis Horizontal 1 150\nwait 200\n";
+    private const string AIM_RAT = "mouse 940 180\n";
+    private const string SHOOT_RAT = TO_RAT + AIM_RAT + "click 0 180\n";
 
     private static float[] projectileY(PlayRun run)
     {
@@ -34,7 +35,7 @@ public class CombatTests
     [Fact]
     public void AHitLowersTheEnemysHpWithFloatingTextAndAnHpBar()
     {
-        var run = PlayRun.InGame(TO_RAT + "mouse 1000 360\nclick 0 20\nprint mapHPBar(Clone)\nprint mapText(Clone)\nprint entity(Clone)");
+        var run = PlayRun.InGame(TO_RAT + AIM_RAT + "click 0 20\nprint mapHPBar(Clone)\nprint mapText(Clone)\nprint entity(Clone)");
         Assert.Contains("mapHPBar(Clone) active", run.Output);
         Assert.Matches("mapText\\(Clone\\) active[^\n]*text=\"-[0-9]+\"", run.Output);
         Assert.DoesNotContain("animator=entity_Death", run.Output);
