@@ -45,7 +45,7 @@ public static class Prefabs
         foreach (string breakable in new[] { "Barrel", "FruitBasket", "Crate", "Vase", "Urn", "Coffin", "PotL" }) spine("mapObject_" + breakable, false);
         // Sprite ones: floor objects and ladders are walked onto, the rest stand in the way.
         sprite("mapObject_Ladder", true);
-        sprite("mapObject_Spawn", true);
+        spine("mapObject_Spawn", true);
         sprite("mapObject_NoCollision", true);
         foreach (string solid in new[] { "mapObject", "mapObject_FloorTorch", "mapObject_CampFire", "mapObject_Shop", "mapObject_WideCollision", "mapObject_Pillar", "mapObject_Bed", "mapObject_DragonCoin", "mapObject_TreeDead", "mapObject_TreeM", "mapObject_TreeL" }) sprite(solid, false);
     }

@@ -4,12 +4,12 @@ using System.Text.RegularExpressions;
 using Xunit;
 
 /// <summary>Issue "Combat". A rat (a chasing melee enemy) waits out of sight down-right of the start;
-/// three tiles down and twelve right it notices the player and comes up beside it, down on its right.</summary>
+/// three tiles down and twelve right it notices the player and comes along the row from its right.</summary>
 public class CombatTests
 {
-    private const string TO_RAT = "axis Vertical -1 37\naxis Horizontal 1 150\nwait 200\n";
-    private const string AIM_RAT = "mouse 940 180\n";
-    private const string SHOOT_RAT = TO_RAT + AIM_RAT + "click 0 180\n";
+    private const string TO_RAT = "axis Vertical -1 37\naxis Horizontal 1 150\nwait 150\n";
+    private const string AIM_RAT = "mouse 1000 340\n";
+    private const string SHOOT_RAT = TO_RAT + AIM_RAT + "click 0 200\n";
 
     private static float[] projectileY(PlayRun run)
     {
@@ -35,7 +35,7 @@ public class CombatTests
     [Fact]
     public void AHitLowersTheEnemysHpWithFloatingTextAndAnHpBar()
     {
-        var run = PlayRun.InGame(TO_RAT + AIM_RAT + "click 0 20\nprint mapHPBar(Clone)\nprint mapText(Clone)\nprint entity(Clone)");
+        var run = PlayRun.InGame(TO_RAT + AIM_RAT + "click 0 40\nprint mapHPBar(Clone)\nprint mapText(Clone)\nprint entity(Clone)");
         Assert.Contains("mapHPBar(Clone) active", run.Output);
         Assert.Matches("mapText\\(Clone\\) active[^\n]*text=\"-[0-9]+\"", run.Output);
         Assert.DoesNotContain("animator=entity_Death", run.Output);
@@ -44,18 +44,18 @@ public class CombatTests
     [Fact]
     public void KillingTheEnemyGivesExpAndItsDrops()
     {
-        var run = PlayRun.InGame(SHOOT_RAT + "print entity(Clone)\nwait 100");
+        var run = PlayRun.InGame(SHOOT_RAT + "print entity(Clone)\nprint mapItem(Clone)\nwait 100");
         Assert.Contains("animator=entity_Death", run.Output);
+        // Enough EXP for level 1, with some left over; what it dropped lies where it fell.
+        Assert.Equal("1", run.Field(0, 0, 15));
         Assert.True(run.Number(0, 0, 16) > 0);
-        // What it dropped was picked up beside it: a coin and two pieces of meat (item 12).
-        Assert.Contains("3ï41ï", run.Save(0).Split('\n')[1]);
-        Assert.Contains("12ï2ï", run.Save(0).Split('\n')[1]);
+        Assert.Contains("mapItem(Clone) active", run.Output);
     }
 
     [Fact]
     public void TheEnemyComesAndItsHitsHurtThePlayer()
     {
-        var run = PlayRun.InGame(TO_RAT + "wait 100\nprint Window_Corners_Blood");
+        var run = PlayRun.InGame(TO_RAT + "wait 250\nprint Window_Corners_Blood");
         Assert.True(run.Number(0, 0, 14) < 100f);
         Assert.Contains("Window_Corners_Blood active", run.Output);
     }
@@ -63,7 +63,7 @@ public class CombatTests
     [Fact]
     public void AKilledPlayerRespawnsAtTheSpawnPointWithFullHpAndTheGameIsSaved()
     {
-        var run = PlayRun.InGame(TO_RAT + "wait 600");
+        var run = PlayRun.InGame(TO_RAT + "wait 750");
         Assert.Contains("plays Audio/Music/TQ-Death_Short", run.Output);
         Assert.Equal("9.5", run.Field(0, 0, 8));
         Assert.Equal("180.5", run.Field(0, 0, 9));

@@ -260,12 +260,12 @@ namespace UnityEngine
             if (result is IEnumerator routine) ((MonoBehaviour)b).StartCoroutine(routine);
         }
 
-        /// <summary>Sends a message with one argument to every live behaviour of an object.</summary>
+        /// <summary>Sends a message with one argument to every behaviour of an active object; as in Unity, disabled ones get trigger messages too.</summary>
         internal static void sendToObject(GameObject go, string nameIn, object arg)
         {
             foreach (Component c in go.mComponents.ToArray())
             {
-                if (c is Behaviour b && b.isActiveAndEnabled && b.mAwoken) send(b, nameIn, arg);
+                if (c is Behaviour b && go.activeInHierarchy && b.mAwoken && !b.mDestroyed) send(b, nameIn, arg);
             }
         }
         #endregion
