@@ -47,8 +47,25 @@ public static class Scenes
             at(equipment.transform, "buttonClose", 150, 150);
             GameObject hotbar = window("Window_Hotbar", windows, typeof(cWindow_Hotbar), 0.5f, 0.9f);
             for (int i = 0; i < 10; i++) slot(hotbar.transform, "slot" + i);
-            window("Window_Shop", windows, typeof(cWindow_Shop), 0.25f, 0.5f);
-            window("Window_ShopConfirm", windows, typeof(cWindow_ShopConfirm), 0.5f, 0.5f);
+            GameObject shop = window("Window_Shop", windows, typeof(cWindow_Shop), 0.25f, 0.5f);
+            at(shop.transform, "buttonClose", 150, 150);
+            for (int i = 0; i < 5; i++)
+            {
+                GameObject shopSlot = at(shop.transform, "shopSlot" + i, 0, -30 * i);
+                slot(shopSlot.transform, "buttonItemSlot");
+                at(shopSlot.transform, "buttonBuy", 40, 0);
+            }
+            GameObject confirm = window("Window_ShopConfirm", windows, typeof(cWindow_ShopConfirm), 0.5f, 0.5f);
+            at(confirm.transform, "buttonClose", 150, 150);
+            at(confirm.transform, "buttonSubmit", 100, -100);
+            slot(confirm.transform, "buttonItemSlot").transform.localPosition = new Vector3(0, 50, 0);
+            int step = 0;
+            foreach (int amount in new[] { 1, 10, 100 })
+            {
+                step++;
+                at(confirm.transform, "modMinus" + amount, -30 * step, 0);
+                at(confirm.transform, "modPlus" + amount, 30 * step, 0);
+            }
             window("Window_Message", windows, typeof(cWindow_Message), 0.5f, 0.5f);
             window("Window_SmartBox", windows, typeof(cWindow_SmartBox), 0.5f, 0.2f);
             window("Window_Thumbpads", windows, typeof(cWindow_Thumbpads), 0.5f, 0.5f);

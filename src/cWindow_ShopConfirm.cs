@@ -282,9 +282,12 @@ public class cWindow_ShopConfirm : cWindow
 
 			if (mConfirmType == cWindow_ShopConfirm.CONFIRMTYPE_BUY)
 			{
-				// The submitted quantity was clamped only against the max computed in setData_Buy,
-				// not re-checked here.
-				cGameChanger.shop_Request_Confirm_Buy(mRequestedEntity, mRequestedItem, mRequestedQuantity, mRequestedTargetSlotIndex);
+				// The quantity is checked against the max computed in setData_Buy, since with a max
+				// of 0 the clamp still leaves 1: a shopper short of coins buys nothing.
+				if (mRequestedQuantity <= mCurrentMaxQuantity)
+				{
+					cGameChanger.shop_Request_Confirm_Buy(mRequestedEntity, mRequestedItem, mRequestedQuantity, mRequestedTargetSlotIndex);
+				}
 			}
 			else if (mConfirmType == cWindow_ShopConfirm.CONFIRMTYPE_SELL)
 			{
