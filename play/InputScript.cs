@@ -1,7 +1,8 @@
 // The input commands a run reads from standard input, one a line:
 //   wait N                  run N frames
 //   axis NAME VALUE [NAME VALUE ...] [N]   hold axes (Horizontal, Vertical, Joypad_0_DPadX, ...) for N frames (default 1)
-//   button NAME [N]         hold a button (KB_Inventory, KB_Interact, Cross, ...) for N frames (default 1)
+//   button NAME [NAME ...] [N]   hold buttons (KB_Inventory, KB_Interact, Cross, ...) together for N frames (default 1)
+//   hold NAME / lift NAME   keep a button held over the next commands / release it (no frame runs)
 //   key KEYCODE [N]         hold a key (Alpha1, F3, ...) for N frames (default 1)
 //   mouse X Y               move the mouse to screen pixel X, Y
 //   point NAME[#K]          move the mouse onto the named object on screen (#K: the K-th active one of that name)
@@ -9,6 +10,7 @@
 //   mousedown [BUTTON]      press a mouse button and keep it held (one frame runs)
 //   mouseup [BUTTON]        release a held mouse button (one frame runs)
 //   touch ID X Y [N]        a finger down at X, Y (moved there if already down) for N frames (default 1)
+//   touch ID @NAME[#K] [N]  the same, onto the named object on screen
 //   release ID              lift a finger (one frame)
 //   joypad NAME             a joypad of that name is connected
 //   print NAME[#K]          print the first object of that name (active flag, position) how many of that name are active, and what it shows
@@ -48,8 +50,15 @@ public class InputScript
                 for (int i = 0; i < pairs; i++) Input.Axes.Remove(p[1 + 2 * i]);
                 break;
             case "button":
+                int names = int.TryParse(p[p.Length - 1], out int frames) && p.Length > 2 ? p.Length - 2 : p.Length - 1;
+                for (int i = 1; i <= names; i++) Input.Buttons.Add(p[i]);
+                Program.Run(names == p.Length - 1 ? 1 : frames);
+                for (int i = 1; i <= names; i++) Input.Buttons.Remove(p[i]);
+                break;
+            case "hold":
                 Input.Buttons.Add(p[1]);
-                Program.Run(count(p, 2));
+                break;
+            case "lift":
                 Input.Buttons.Remove(p[1]);
                 break;
             case "key":
@@ -77,6 +86,13 @@ public class InputScript
                 Program.Run(1);
                 break;
             case "touch":
+                if (p[2].StartsWith("@"))
+                {
+                    GameObject onto = Engine.FindLive(p[2].Substring(1));
+                    if (onto != null) touch(int.Parse(p[1]), onto.transform.position);
+                    Program.Run(count(p, 3));
+                    break;
+                }
                 touch(int.Parse(p[1]), new Vector2(num(p[2]), num(p[3])));
                 Program.Run(count(p, 4));
                 break;

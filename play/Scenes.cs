@@ -24,7 +24,10 @@ public static class Scenes
             Transform windows = common();
             audio();
             Make("AppState_MainMenu", null, typeof(cAppState_MainMenuTQ));
-            window("Window_MainMenu_GameSaveSlots", windows, typeof(cWindow_MainMenu_GameSaveSlots), 0.5f, 0.5f);
+            GameObject slots = window("Window_MainMenu_GameSaveSlots", windows, typeof(cWindow_MainMenu_GameSaveSlots), 0.5f, 0.5f);
+            for (int i = 0; i < 4; i++) at(slots.transform, "buttonSlot" + i, i % 2 == 0 ? -100 : 100, i < 2 ? 50 : -50);
+            at(slots.transform, "enterGame", 0, -150);
+            at(slots.transform, "exitGame", -200, -200);
             window("Window_Message", windows, typeof(cWindow_Message), 0.5f, 0.5f);
         };
         Engine.SceneTable[GAME] = () =>
@@ -41,6 +44,9 @@ public static class Scenes
             at(inventory.transform, "buttonPageNext", 100, -150);
             GameObject stats = window("Window_PlayerStats", windows, typeof(cWindow_PlayerStats), 0.1f, 0.1f);
             foreach (string bar in new[] { "hp", "mp", "sp", "exp" }) Make(bar, stats.transform, typeof(cGUIProgressBar), typeof(Image));
+            at(stats.transform, "buttonInteract", 0, -60);
+            at(stats.transform, "buttonInventory", 60, -60);
+            at(stats.transform, "buttonSettings", 120, -60);
             GameObject equipment = window("Window_Equipment", windows, typeof(cWindow_Equipment), 0.25f, 0.5f);
             Make("progressBar", Make("skill", equipment.transform).transform, typeof(cGUIProgressBar), typeof(Image));
             for (int i = 0; i < cGameSettings.EQUIP_MAXSLOTS; i++) slot(equipment.transform, "equipSlot" + i).transform.localPosition = new Vector3(0, -20 * i, 0);

@@ -1,5 +1,6 @@
 // Stand-in for UnityEngine.Input: a state that the start program sets each frame (axes and buttons
 // by name, keys, the mouse, touches, joypad names); the Down/Up calls follow from the frame before.
+// As on a phone, the first finger also stands for the mouse.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -42,7 +43,18 @@ namespace UnityEngine
         private static readonly HashSet<KeyCode> sKeysBefore = new HashSet<KeyCode>();
         private static readonly bool[] sMouseBefore = new bool[3];
 
-        public static Vector3 mousePosition;
+        private static Vector3 sMousePosition;
+        private static bool sTouchingBefore;
+
+        /// <summary>As on a phone, the first finger also moves the mouse and holds its left button.</summary>
+        public static bool simulateMouseWithTouches = true;
+        public static Vector3 mousePosition
+        {
+            get { return simulateMouseWithTouches && Touches.Count > 0 ? (Vector3)Touches[0].position : sMousePosition; }
+            set { sMousePosition = value; }
+        }
+        private static bool mouse(int button) { return MouseButtons[button] || (button == 0 && simulateMouseWithTouches && Touches.Count > 0); }
+        private static bool mouseBefore(int button) { return sMouseBefore[button] || (button == 0 && simulateMouseWithTouches && sTouchingBefore); }
 
         public static float GetAxis(string axisName) { return Axes.TryGetValue(axisName, out float v) ? v : 0f; }
         public static float GetAxisRaw(string axisName) { return GetAxis(axisName); }
@@ -52,9 +64,9 @@ namespace UnityEngine
         public static bool GetKey(KeyCode key) { return Keys.Contains(key); }
         public static bool GetKeyDown(KeyCode key) { return Keys.Contains(key) && !sKeysBefore.Contains(key); }
         public static bool GetKeyUp(KeyCode key) { return !Keys.Contains(key) && sKeysBefore.Contains(key); }
-        public static bool GetMouseButton(int button) { return MouseButtons[button]; }
-        public static bool GetMouseButtonDown(int button) { return MouseButtons[button] && !sMouseBefore[button]; }
-        public static bool GetMouseButtonUp(int button) { return !MouseButtons[button] && sMouseBefore[button]; }
+        public static bool GetMouseButton(int button) { return mouse(button); }
+        public static bool GetMouseButtonDown(int button) { return mouse(button) && !mouseBefore(button); }
+        public static bool GetMouseButtonUp(int button) { return !mouse(button) && mouseBefore(button); }
         public static int touchCount { get { return Touches.Count; } }
         public static Touch GetTouch(int index) { return Touches[index]; }
         public static string[] GetJoystickNames() { return JoystickNames; }
@@ -65,7 +77,7 @@ namespace UnityEngine
             {
                 foreach (KeyCode k in Keys) if (!sKeysBefore.Contains(k)) return true;
                 foreach (string b in Buttons) if (!sButtonsBefore.Contains(b)) return true;
-                for (int i = 0; i < 3; i++) if (MouseButtons[i] && !sMouseBefore[i]) return true;
+                for (int i = 0; i < 3; i++) if (GetMouseButtonDown(i)) return true;
                 return false;
             }
         }
@@ -75,6 +87,7 @@ namespace UnityEngine
             sButtonsBefore.Clear(); sButtonsBefore.UnionWith(Buttons);
             sKeysBefore.Clear(); sKeysBefore.UnionWith(Keys);
             for (int i = 0; i < 3; i++) sMouseBefore[i] = MouseButtons[i];
+            sTouchingBefore = Touches.Count > 0;
             // A finger that went down or moved this frame stands still until it moves again.
             for (int i = 0; i < Touches.Count; i++)
             {
