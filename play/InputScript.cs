@@ -6,6 +6,7 @@
 //   key KEYCODE [N]         hold a key (Alpha1, F3, ...) for N frames (default 1)
 //   mouse X Y               move the mouse to screen pixel X, Y
 //   point NAME[#K]          move the mouse onto the named object on screen (#K: the K-th active one of that name)
+//   aim NAME[#K]            move the mouse onto where the named object of the world shows on screen
 //   click [BUTTON] [N]      hold a mouse button (0 left, 1 right) for N frames (default 1)
 //   mousedown [BUTTON]      press a mouse button and keep it held (one frame runs)
 //   mouseup [BUTTON]        release a held mouse button (one frame runs)
@@ -73,6 +74,11 @@ public class InputScript
             case "point":
                 GameObject target = Engine.FindLive(line.Substring(6).Trim());
                 if (target != null) Input.mousePosition = target.transform.position;
+                break;
+            case "aim":
+                GameObject aimed = Engine.FindLive(line.Substring(4).Trim());
+                GameObject eye = Engine.FindLive("Main Camera");
+                if (aimed != null && eye != null) Input.mousePosition = eye.GetComponent<Camera>().WorldToScreenPoint(aimed.transform.position);
                 break;
             case "click":
                 int b = p.Length > 1 ? int.Parse(p[1]) : 0;

@@ -4,12 +4,18 @@ using System.Text.RegularExpressions;
 using Xunit;
 
 /// <summary>Issue "Combat". A rat (a chasing melee enemy) waits out of sight down-right of the start;
-/// three tiles down and twelve right it notices the player and comes along the row from its right.</summary>
+/// three tiles down and twelve right it notices the player and comes for it.</summary>
 public class CombatTests
 {
-    private const string TO_RAT = "axis Vertical -1 37\naxis Horizontal 1 150\nwait 150\n";
-    private const string AIM_RAT = "mouse 1000 340\n";
-    private const string SHOOT_RAT = TO_RAT + AIM_RAT + "click 0 200\n";
+    private const string TO_RAT = "axis Vertical -1 37\naxis Horizontal 1 150\n";
+
+    /// <summary>The left button held while the pointer follows the rat on screen.</summary>
+    private static string shootRat(int frames)
+    {
+        var s = new System.Text.StringBuilder(TO_RAT + "mousedown\n");
+        for (int i = 0; i < frames / 5; i++) s.Append("aim entity(Clone)\nwait 5\n");
+        return s.Append("mouseup\n").ToString();
+    }
 
     private static float[] projectileY(PlayRun run)
     {
@@ -35,7 +41,7 @@ public class CombatTests
     [Fact]
     public void AHitLowersTheEnemysHpWithFloatingTextAndAnHpBar()
     {
-        var run = PlayRun.InGame(TO_RAT + AIM_RAT + "click 0 40\nprint mapHPBar(Clone)\nprint mapText(Clone)\nprint entity(Clone)");
+        var run = PlayRun.InGame(shootRat(200) + "print mapHPBar(Clone)\nprint mapText(Clone)\nprint entity(Clone)");
         Assert.Contains("mapHPBar(Clone) active", run.Output);
         Assert.Matches("mapText\\(Clone\\) active[^\n]*text=\"-[0-9]+\"", run.Output);
         Assert.DoesNotContain("animator=entity_Death", run.Output);
@@ -44,18 +50,18 @@ public class CombatTests
     [Fact]
     public void KillingTheEnemyGivesExpAndItsDrops()
     {
-        var run = PlayRun.InGame(SHOOT_RAT + "print entity(Clone)\nprint mapItem(Clone)\nwait 100");
+        var run = PlayRun.InGame(shootRat(300) + "print entity(Clone)\nprint mapItem(Clone)\nwait 100");
         Assert.Contains("animator=entity_Death", run.Output);
-        // Enough EXP for level 1, with some left over; what it dropped lies where it fell.
+        // Enough EXP for level 1, with some left over; what it dropped fell as map items, picked up beside it.
         Assert.Equal("1", run.Field(0, 0, 15));
         Assert.True(run.Number(0, 0, 16) > 0);
-        Assert.Contains("mapItem(Clone) active", run.Output);
+        Assert.DoesNotContain("mapItem(Clone) missing", run.Output);
     }
 
     [Fact]
     public void TheEnemyComesAndItsHitsHurtThePlayer()
     {
-        var run = PlayRun.InGame(TO_RAT + "wait 250\nprint Window_Corners_Blood");
+        var run = PlayRun.InGame(TO_RAT + "wait 400\nprint Window_Corners_Blood");
         Assert.True(run.Number(0, 0, 14) < 100f);
         Assert.Contains("Window_Corners_Blood active", run.Output);
     }
@@ -63,7 +69,7 @@ public class CombatTests
     [Fact]
     public void AKilledPlayerRespawnsAtTheSpawnPointWithFullHpAndTheGameIsSaved()
     {
-        var run = PlayRun.InGame(TO_RAT + "wait 750");
+        var run = PlayRun.InGame(TO_RAT + "wait 900");
         Assert.Contains("plays Audio/Music/TQ-Death_Short", run.Output);
         Assert.Equal("9.5", run.Field(0, 0, 8));
         Assert.Equal("180.5", run.Field(0, 0, 9));

@@ -1,10 +1,11 @@
 // Stand-in for UnityEngine's AudioSource and AudioClip: no sound can be heard here, so the source
-// keeps what it plays (clip, volume, loop) and writes each play and stop to standard output.
+// is the speaker: it keeps what it plays (clip, volume, loop) and writes each play and stop to
+// standard output. A blank clip lasts one second, so tracks end and chain as real ones do.
 namespace UnityEngine
 {
     public class AudioClip : Object
     {
-        public float length { get { return 0f; } }
+        public float length { get { return 1f; } }
     }
 
     public class AudioSource : Behaviour
@@ -16,12 +17,14 @@ namespace UnityEngine
         public bool mute;
         public bool playOnAwake;
         private bool mPlaying;
+        private float mStartedAt;
 
-        public bool isPlaying { get { return mPlaying && (loop || clip == null || clip.length > 0f); } }
+        public bool isPlaying { get { return mPlaying && clip != null && (loop || Time.time - mStartedAt < clip.length); } }
 
         public void Play()
         {
             mPlaying = clip != null;
+            mStartedAt = Time.time;
             if (clip != null) Debug.Log("[audio] " + gameObject.name + " plays " + clip.name + " volume " + volume.ToString("F2") + (loop ? " looped" : string.Empty));
         }
         public void PlayOneShot(AudioClip c, float volumeScale = 1f)
@@ -30,7 +33,7 @@ namespace UnityEngine
         }
         public void Stop()
         {
-            if (mPlaying && clip != null) Debug.Log("[audio] " + gameObject.name + " stops " + clip.name);
+            if (isPlaying) Debug.Log("[audio] " + gameObject.name + " stops " + clip.name);
             mPlaying = false;
         }
         public void Pause() { mPlaying = false; }

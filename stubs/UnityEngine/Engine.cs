@@ -99,6 +99,7 @@ namespace UnityEngine
                     parts.Add("spine=" + (e0 == null ? "none" : e0.Animation.Name) + (e1 == null ? string.Empty : "/" + e1.Animation.Name));
                 }
                 else if (c is Collider2D col) parts.Add("collider " + (col.enabled ? "on" : "off"));
+                else if (c is AudioSource au) parts.Add("audio=" + (au.clip == null ? "none" : au.clip.name) + " volume=" + au.volume.ToString("F2") + (au.isPlaying ? " playing" : " stopped") + (au.loop ? " looped" : string.Empty));
             }
             return string.Join(", ", parts);
         }
