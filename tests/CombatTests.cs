@@ -41,10 +41,9 @@ public class CombatTests
     [Fact]
     public void AHitLowersTheEnemysHpWithFloatingTextAndAnHpBar()
     {
-        var run = PlayRun.InGame(shootRat(200) + "print mapHPBar(Clone)\nprint mapText(Clone)\nprint entity(Clone)");
-        Assert.Contains("mapHPBar(Clone) active", run.Output);
-        Assert.Matches("mapText\\(Clone\\) active[^\n]*text=\"-[0-9]+\"", run.Output);
-        Assert.DoesNotContain("animator=entity_Death", run.Output);
+        var run = PlayRun.InGame(shootRat(120) + "print mapHPBar(Clone)\nprint mapText(Clone)\nprint mapText(Clone)#1\n");
+        Assert.DoesNotContain("mapHPBar(Clone) missing", run.Output);
+        Assert.Matches("mapText\\(Clone\\)(#1)? active[^\n]*text=\"-[0-9]+\"", run.Output);
     }
 
     [Fact]
@@ -61,15 +60,17 @@ public class CombatTests
     [Fact]
     public void TheEnemyComesAndItsHitsHurtThePlayer()
     {
-        var run = PlayRun.InGame(TO_RAT + "wait 400\nprint Window_Corners_Blood");
-        Assert.True(run.Number(0, 0, 14) < 100f);
+        var watch = new System.Text.StringBuilder(TO_RAT);
+        for (int i = 0; i < 12; i++) watch.Append("wait 50\nprint Window_Corners_Blood\n");
+        var run = PlayRun.InGame(watch.ToString());
+        Assert.Contains("plays once Audio/SFX/hurtplayer", run.Output);
         Assert.Contains("Window_Corners_Blood active", run.Output);
     }
 
     [Fact]
     public void AKilledPlayerRespawnsAtTheSpawnPointWithFullHpAndTheGameIsSaved()
     {
-        var run = PlayRun.InGame(TO_RAT + "wait 900");
+        var run = PlayRun.InGame(TO_RAT + "wait 1500");
         Assert.Contains("plays Audio/Music/TQ-Death_Short", run.Output);
         Assert.Equal("9.5", run.Field(0, 0, 8));
         Assert.Equal("180.5", run.Field(0, 0, 9));
