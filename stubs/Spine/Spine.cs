@@ -87,7 +87,6 @@ namespace Spine
         }
 
         public void ClearTrack(int trackIndex) { track(trackIndex).Clear(); }
-        public void ClearTracks() { mTracks.Clear(); }
 
         /// <summary>A finished entry that is not looped gives way to the next one queued.</summary>
         public void Update(float delta)
@@ -99,8 +98,6 @@ namespace Spine
                 if (list.Count > 1 && !list[0].Loop && list[0].IsComplete) list.RemoveAt(0);
             }
         }
-
-        internal void raise(TrackEntry entry, Event e) { Event?.Invoke(entry, e); }
     }
 
     public class Skin
@@ -111,12 +108,7 @@ namespace Spine
     public class Skeleton
     {
         public Skin Skin;
-        public float A = 1f, R = 1f, G = 1f, B = 1f;
-        public bool FlipX;
-        public float ScaleX = 1f, ScaleY = 1f;
         public void SetSkin(string skinName) { Skin = new Skin { Name = skinName }; }
-        public void SetToSetupPose() { }
-        public void SetSlotsToSetupPose() { }
     }
 }
 

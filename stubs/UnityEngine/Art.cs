@@ -57,7 +57,6 @@ namespace UnityEngine
         public float orthographicSize = 5f;
         public float aspect { get { return (float)Screen.width / Screen.height; } }
         public Color backgroundColor;
-        public static Camera main;
 
         /// <summary>Orthographic: the camera's view of orthographicSize * 2 units high fills the screen.</summary>
         public Vector3 WorldToScreenPoint(Vector3 p)
@@ -74,13 +73,6 @@ namespace UnityEngine
         public float speed = 1f;
         public string mCurrentState = string.Empty;
         public void Play(string stateName) { mCurrentState = stateName; }
-        public void Play(string stateName, int layer, float normalizedTime) { mCurrentState = stateName; }
-    }
-
-    public class Animation : Behaviour
-    {
-        public string mCurrentClip = string.Empty;
-        public bool Play(string clipName) { mCurrentClip = clipName; return true; }
     }
 }
 

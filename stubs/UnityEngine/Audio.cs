@@ -12,10 +12,7 @@ namespace UnityEngine
     {
         public AudioClip clip;
         public float volume = 1f;
-        public float pitch = 1f;
         public bool loop;
-        public bool mute;
-        public bool playOnAwake;
         private bool mPlaying;
         private float mStartedAt;
 
@@ -36,7 +33,6 @@ namespace UnityEngine
             if (isPlaying) Debug.Log("[audio] " + gameObject.name + " stops " + clip.name);
             mPlaying = false;
         }
-        public void Pause() { mPlaying = false; }
     }
 }
 

@@ -17,12 +17,6 @@ namespace UnityEngine
 
         public T GetComponent<T>() { return mGameObject.GetComponent<T>(); }
         public Component GetComponent(Type type) { return mGameObject.GetComponent(type); }
-        public T GetComponentInChildren<T>() { return mGameObject.GetComponentInChildren<T>(); }
-        public T GetComponentInChildren<T>(bool includeInactive) { return mGameObject.GetComponentInChildren<T>(includeInactive); }
-        public T[] GetComponentsInChildren<T>() { return mGameObject.GetComponentsInChildren<T>(); }
-        public T[] GetComponentsInChildren<T>(bool includeInactive) { return mGameObject.GetComponentsInChildren<T>(includeInactive); }
-        public T[] GetComponents<T>() { return mGameObject.GetComponents<T>(); }
-        public bool CompareTag(string tagIn) { return mGameObject.tag == tagIn; }
     }
 
     public class Behaviour : Component
@@ -61,7 +55,6 @@ namespace UnityEngine
             foreach (Coroutine c in mCoroutines) if (c.mStack.Count > 0 && c.mStack.ToArray()[c.mStack.Count - 1] == routine) c.mDone = true;
         }
         public void StopAllCoroutines() { foreach (Coroutine c in mCoroutines) c.mDone = true; }
-        public static void print(object message) { Debug.Log(message); }
     }
 
     public class YieldInstruction { }

@@ -47,8 +47,6 @@ namespace UnityEngine
             Engine.activeChanged(this, wasActive);
         }
 
-        public bool CompareTag(string tagIn) { return tag == tagIn; }
-
         public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }
         public Component AddComponent(Type type)
         {
@@ -68,40 +66,6 @@ namespace UnityEngine
             }
             if (mIsPlaceholder && Engine.isBlankable(type)) return AddComponent(Engine.concreteType(type));
             return null;
-        }
-
-        public T GetComponentInChildren<T>() { return GetComponentInChildren<T>(false); }
-        public T GetComponentInChildren<T>(bool includeInactive)
-        {
-            foreach (Component c in mComponents) if (c is T t && !c.mDestroyed) return t;
-            foreach (Transform child in mTransform.mChildren)
-            {
-                if (!includeInactive && !child.gameObject.activeInHierarchy) continue;
-                T found = child.gameObject.GetComponentInChildren<T>(includeInactive);
-                if (found != null) return found;
-            }
-            return default(T);
-        }
-
-        public T[] GetComponentsInChildren<T>() { return GetComponentsInChildren<T>(false); }
-        public T[] GetComponentsInChildren<T>(bool includeInactive)
-        {
-            var list = new List<T>();
-            collect(list, includeInactive);
-            return list.ToArray();
-        }
-        private void collect<T>(List<T> list, bool includeInactive)
-        {
-            if (!includeInactive && !activeInHierarchy) return;
-            foreach (Component c in mComponents) if (c is T t && !c.mDestroyed) list.Add(t);
-            foreach (Transform child in mTransform.mChildren) child.gameObject.collect(list, includeInactive);
-        }
-
-        public T[] GetComponents<T>()
-        {
-            var list = new List<T>();
-            foreach (Component c in mComponents) if (c is T t && !c.mDestroyed) list.Add(t);
-            return list.ToArray();
         }
 
         /// <summary>Finds an active object by name or path; one that no scene holds is made blank and kept.</summary>

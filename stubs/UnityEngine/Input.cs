@@ -57,13 +57,10 @@ namespace UnityEngine
         private static bool mouseBefore(int button) { return sMouseBefore[button] || (button == 0 && simulateMouseWithTouches && sTouchingBefore); }
 
         public static float GetAxis(string axisName) { return Axes.TryGetValue(axisName, out float v) ? v : 0f; }
-        public static float GetAxisRaw(string axisName) { return GetAxis(axisName); }
         public static bool GetButton(string buttonName) { return Buttons.Contains(buttonName); }
         public static bool GetButtonDown(string buttonName) { return Buttons.Contains(buttonName) && !sButtonsBefore.Contains(buttonName); }
         public static bool GetButtonUp(string buttonName) { return !Buttons.Contains(buttonName) && sButtonsBefore.Contains(buttonName); }
-        public static bool GetKey(KeyCode key) { return Keys.Contains(key); }
         public static bool GetKeyDown(KeyCode key) { return Keys.Contains(key) && !sKeysBefore.Contains(key); }
-        public static bool GetKeyUp(KeyCode key) { return !Keys.Contains(key) && sKeysBefore.Contains(key); }
         public static bool GetMouseButton(int button) { return mouse(button); }
         public static bool GetMouseButtonDown(int button) { return mouse(button) && !mouseBefore(button); }
         public static bool GetMouseButtonUp(int button) { return !mouse(button) && mouseBefore(button); }

@@ -27,7 +27,6 @@ namespace UnityEngine
         public override string ToString() { return name; }
 
         public static void Destroy(Object o) { Engine.destroy(o, false); }
-        public static void Destroy(Object o, float delay) { Engine.destroy(o, false); }
         public static void DestroyImmediate(Object o) { Engine.destroy(o, true); }
         public static void DontDestroyOnLoad(Object o)
         {
@@ -37,20 +36,6 @@ namespace UnityEngine
 
         public static T Instantiate<T>(T original) where T : Object { return (T)cloneObject(original, null); }
         public static T Instantiate<T>(T original, Transform parent) where T : Object { return (T)cloneObject(original, parent); }
-        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
-        {
-            T clone = (T)cloneObject(original, null);
-            GameObject go = clone is Component c ? c.gameObject : clone as GameObject;
-            if (go != null) { go.transform.position = position; go.transform.rotation = rotation; }
-            return clone;
-        }
-        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation, Transform parent) where T : Object
-        {
-            T clone = (T)cloneObject(original, parent);
-            GameObject go = clone is Component c ? c.gameObject : clone as GameObject;
-            if (go != null) { go.transform.position = position; go.transform.rotation = rotation; }
-            return clone;
-        }
 
         private static Object cloneObject(Object original, Transform parent)
         {

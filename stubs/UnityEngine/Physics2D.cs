@@ -10,7 +10,6 @@ namespace UnityEngine
     public class Collider2D : Behaviour
     {
         public bool isTrigger;
-        public Vector2 offset;
 
         internal virtual Vector2 localSize { get { return new Vector2(Engine.BLANK_SIZE, Engine.BLANK_SIZE); } }
 
@@ -20,7 +19,7 @@ namespace UnityEngine
             {
                 Vector3 s = transform.lossyScale;
                 Vector2 size = localSize;
-                return new Bounds(transform.position + new Vector3(offset.x * s.x, offset.y * s.y, 0), new Vector3(Math.Abs(size.x * s.x), Math.Abs(size.y * s.y), 0));
+                return new Bounds(transform.position, new Vector3(Math.Abs(size.x * s.x), Math.Abs(size.y * s.y), 0));
             }
         }
 
@@ -44,15 +43,8 @@ namespace UnityEngine
         internal override Vector2 localSize { get { return size; } }
     }
 
-    public class CircleCollider2D : Collider2D
-    {
-        public float radius = Engine.BLANK_SIZE / 2f;
-        internal override Vector2 localSize { get { return new Vector2(radius * 2f, radius * 2f); } }
-    }
-
     public class Rigidbody2D : Component
     {
-        public Vector2 velocity;
         public Vector2 position { get { return transform.position; } set { transform.position = new Vector3(value.x, value.y, transform.position.z); } }
         public void MovePosition(Vector2 p) { position = p; }
     }

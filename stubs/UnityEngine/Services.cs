@@ -12,7 +12,6 @@ namespace UnityEngine
     public static class Time
     {
         public static float deltaTime = 1f / 60f;
-        public static float fixedDeltaTime { get { return deltaTime; } }
         public static float time { get { return Engine.FrameCount * deltaTime; } }
         public static float timeScale = 1f;
         public static int frameCount { get { return Engine.FrameCount; } }
@@ -44,8 +43,6 @@ namespace UnityEngine
     public static class Debug
     {
         public static void Log(object message) { Console.WriteLine(message); }
-        public static void LogWarning(object message) { Console.WriteLine(message); }
-        public static void LogError(object message) { Console.WriteLine(message); }
         public static void LogException(Exception e) { Console.WriteLine(e); }
     }
 
@@ -58,7 +55,6 @@ namespace UnityEngine
             if (!sLayers.TryGetValue(layerName, out int index)) { index = sLayers.Count; sLayers[layerName] = index; }
             return index;
         }
-        public static int GetMask(params string[] names) { int m = 0; foreach (string n in names) m |= 1 << NameToLayer(n); return m; }
         public static implicit operator int(LayerMask m) { return m.value; }
         public static implicit operator LayerMask(int v) { return new LayerMask { value = v }; }
     }
@@ -76,7 +72,6 @@ namespace UnityEngine
     public class TextAsset : Object
     {
         public string text;
-        public byte[] bytes { get { return System.Text.Encoding.UTF8.GetBytes(text); } }
     }
 
     public static class Resources
@@ -136,6 +131,5 @@ namespace UnityEngine.SceneManagement
     {
         /// <summary>The scene loads when the frame ends, as Unity's does.</summary>
         public static void LoadScene(string sceneName) { Engine.requestScene(sceneName); }
-        public static Scene GetActiveScene() { return new Scene { name = Engine.CurrentScene }; }
     }
 }

@@ -22,8 +22,6 @@ namespace UnityEngine
         public Vector3 localScale { get { return mLocalScale; } set { mLocalScale = value; } }
         public Quaternion localRotation { get { return mLocalRotation; } set { mLocalRotation = value; } }
         public Quaternion rotation { get { return mLocalRotation; } set { mLocalRotation = value; } }
-        public Vector3 eulerAngles { get { return mLocalRotation.eulerAngles; } set { mLocalRotation = Quaternion.Euler(value); } }
-        public Vector3 localEulerAngles { get { return eulerAngles; } set { eulerAngles = value; } }
 
         public Vector3 lossyScale
         {
@@ -92,11 +90,7 @@ namespace UnityEngine
             return go.transform;
         }
 
-        public bool IsChildOf(Transform p) { return this == p || (mParent != null && mParent.IsChildOf(p)); }
         public void SetAsFirstSibling() { if (mParent != null) { mParent.mChildren.Remove(this); mParent.mChildren.Insert(0, this); } }
-        public void SetAsLastSibling() { if (mParent != null) { mParent.mChildren.Remove(this); mParent.mChildren.Add(this); } }
-        public int GetSiblingIndex() { return mParent == null ? 0 : mParent.mChildren.IndexOf(this); }
-        public void Translate(Vector3 v) { mLocalPosition += v; }
 
         public IEnumerator GetEnumerator() { return new List<Transform>(mChildren).GetEnumerator(); }
     }
