@@ -14,12 +14,14 @@ public class WorldTests
     [Fact]
     public void WalkingMovesThePlayerAndTheCameraAndTheMinimapFollow()
     {
-        var run = PlayRun.InGame("print rawImageMap\naxis Horizontal 1 20\nwait 40\nprint entityPlayer(Clone)\nprint Main Camera\nprint rawImageMap");
+        var run = PlayRun.InGame("print rawImageMap\naxis Horizontal 1 20\nwait 40\nprint entityPlayer(Clone)\nprint Main Camera\nprint rawImageMap\nprint sprite");
         float x = run.Number(0, 0, 8);
         // About five tiles a second: 20 frames are a third of a second.
         Assert.InRange(x, 10.5f, 11.5f);
         Assert.Equal(180.5f, run.Number(0, 0, 9));
         Assert.Equal(printedX(run.Output, "entityPlayer(Clone)"), printedX(run.Output, "Main Camera"), 2);
+        // The player's sprite faces right: its scale is turned round.
+        Assert.Matches(@"\] frame [0-9]+ sprite active at [^\n]*scale \(-1\.00,", run.Output);
         MatchCollection uv = Regex.Matches(run.Output, @"rawImageMap active .* uv=\(([0-9.]+),");
         Assert.True(float.Parse(uv[1].Groups[1].Value) > float.Parse(uv[0].Groups[1].Value));
     }
