@@ -9,10 +9,13 @@ public class CombatTests
 {
     private const string TO_RAT = "axis Vertical -1 37\naxis Horizontal 1 150\n";
 
+    /// <summary>The staff from the chest two tiles left and one down, equipped by a right click; then round the chest to the rat's row.</summary>
+    private const string WITH_STAFF = "axis Horizontal -1 24\naxis Vertical -1 12\nwait 10\nbutton KB_Interact\nwait 10\nbutton KB_Inventory\nwait 5\npoint buttonInventorySlot(Clone)#3\nclick 1\nwait 5\nbutton KB_Inventory\nwait 5\naxis Horizontal 1 25\naxis Vertical -1 25\naxis Horizontal 1 150\n";
+
     /// <summary>The left button held while the pointer follows the rat on screen.</summary>
-    private static string shootRat(int frames)
+    private static string shootRat(int frames, string toRat = TO_RAT)
     {
-        var s = new System.Text.StringBuilder(TO_RAT + "mousedown\n");
+        var s = new System.Text.StringBuilder(toRat + "mousedown\n");
         for (int i = 0; i < frames / 5; i++) s.Append("aim entity(Clone)\nwait 5\n");
         return s.Append("mouseup\n").ToString();
     }
@@ -47,14 +50,17 @@ public class CombatTests
     }
 
     [Fact]
-    public void KillingTheEnemyGivesExpAndItsDrops()
+    public void KillingTheEnemyWithAWeaponGivesExpSkillExpMpAndItsDrops()
     {
-        var run = PlayRun.InGame(shootRat(300) + "print entity(Clone)\nprint mapItem(Clone)\nwait 100");
+        var run = PlayRun.InGame(shootRat(300, WITH_STAFF) + "print entity(Clone)\nprint mp\nprint mapItem(Clone)\nwait 30");
         Assert.Contains("animator=entity_Death", run.Output);
         // Enough EXP for level 1, with some left over; what it dropped fell as map items, picked up beside it.
         Assert.Equal("1", run.Field(0, 0, 15));
         Assert.True(run.Number(0, 0, 16) > 0);
         Assert.DoesNotContain("mapItem(Clone) missing", run.Output);
+        // The staff trains the mage skill (the fourth), and each hit adds MP.
+        Assert.StartsWith("13ï0ï0ï0ï0ï0ï0ï1ï", run.Save(0).Split('\n')[2]);
+        Assert.Matches(@"\] frame [0-9]+ mp active at [^;]*scale \(0\.[0-9]*[1-9]", run.Output);
     }
 
     [Fact]
