@@ -77,7 +77,13 @@ public static class Scenes
             window("Window_Thumbpads", windows, typeof(cWindow_Thumbpads), 0.5f, 0.5f);
             window("Window_Minimap", windows, typeof(cWindow_Minimap), 0.9f, 0.1f);
             window("Window_Fullmap", windows, typeof(cWindow_Fullmap), 0.5f, 0.5f);
-            window("Window_Options", windows, typeof(cWindow_Options), 0.5f, 0.5f);
+            GameObject options = window("Window_Options", windows, typeof(cWindow_Options), 0.5f, 0.5f);
+            at(options.transform, "buttonSave", 0, 150);
+            at(options.transform, "buttonDeathSpawn", -150, 150);
+            at(options.transform, "buttonSubmit", 150, -150);
+            at(options.transform, "buttonExitGame", -150, -150);
+            int row = 0;
+            foreach (string toggle in new[] { "ScreenShake", "InvertCombat", "MoveSpeed", "FloatingThumbsticks", "BatterySaver", "Slider_Music", "Slider_SFX" }) at(options.transform, "button" + (toggle.StartsWith("Slider") ? "" : "Toggle_") + toggle, 0, 100 - 30 * row++);
             window("Window_Corners_Blood", windows, typeof(cWindow_Corners_Blood), 0.5f, 0.5f);
             window("Window_SaveAnimation", windows, typeof(cWindow_SaveAnimation), 0.9f, 0.9f);
             window("Window_Dialogue", windows, typeof(cWindow_Dialogue), 0.5f, 0.8f);

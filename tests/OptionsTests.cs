@@ -44,6 +44,15 @@ public class OptionsTests
     }
 
     [Fact]
+    public void WithAMouseTheMusicSliderDragsAndTheTogglesClick()
+    {
+        var run = PlayRun.InGame("button KB_Escape\nwait 5\npoint buttonSlider_Music\nmousedown\nwait 2\nmouse 500 200\nwait 3\nmouseup\nwait 3\nprint AudioMusic\npoint buttonToggle_ScreenShake\nclick\nwait 3\npoint buttonSubmit\nclick\nwait 5");
+        // Dragged to its left end, the music is silent at once; shake is off; both are written.
+        Assert.Contains("volume=0.00 playing", run.Output);
+        Assert.StartsWith("\uFEFFv5ï0ï0ï1ï0ï1ï", File.ReadAllText(Path.Combine(run.SaveFolder, "config.txt")));
+    }
+
+    [Fact]
     public void TheSaveButtonSavesTheConfigAndTheGame()
     {
         var run = new PlayRun().Run(PlayRun.NEWGAME + OPEN + DOWN + PRESS + UP + PRESS + "print Window_SaveAnimation\n");
