@@ -53,6 +53,16 @@ public class OptionsTests
     }
 
     [Fact]
+    public void OnAPhoneTheFloatingSticksAndTheBatterySaverToggle()
+    {
+        const string tapNewGame = "wait 460\ntouch 0 640 360 2\nrelease 0\nwait 30\ntouch 0 @buttonSlot0 2\nrelease 0\nwait 30\ntouch 0 @enterGame 2\nrelease 0\nwait 500\n";
+        string tap(string name) { return "touch 0 @" + name + " 2\nrelease 0\nwait 5\n"; }
+        var run = new PlayRun().Run(tapNewGame + tap("buttonSettings") + tap("buttonToggle_FloatingThumbsticks") + tap("buttonToggle_BatterySaver") + tap("buttonSubmit"), "--platform", "Android");
+        // Inverted aim is on by default on a phone; floating sticks now off, the battery saver on.
+        Assert.StartsWith("\uFEFFv5ï1ï1ï0ï1ï1ï1ï1ï", File.ReadAllText(Path.Combine(run.SaveFolder, "config.txt")));
+    }
+
+    [Fact]
     public void TheSaveButtonSavesTheConfigAndTheGame()
     {
         var run = new PlayRun().Run(PlayRun.NEWGAME + OPEN + DOWN + PRESS + UP + PRESS + "print Window_SaveAnimation\n");
