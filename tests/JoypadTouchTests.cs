@@ -37,6 +37,15 @@ public class JoypadTouchTests
     }
 
     [Fact]
+    public void InTheShopTheJoypadGoesLeftFromTheInventoryAndBuys()
+    {
+        // At the shop table, Cross opens it; left leaves the inventory for the shop's first buy button, down to the apples; Cross, Cross.
+        var run = PlayRun.InGame("axis Vertical -1 37\naxis Horizontal 1 60\naxis Vertical 1 70\nwait 5\nbutton Joypad_0_Cross\nwait 10\naxis Joypad_0_DPadX -1\nwait 5\naxis Joypad_0_DPadY 1\nwait 5\nbutton Joypad_0_Cross\nwait 5\nbutton Joypad_0_Cross\nwait 5\nbutton Joypad_0_Circle\nwait 5");
+        Assert.StartsWith("4ï3ï34ï", inventory(run));
+        Assert.Contains("10ï6ï", inventory(run));
+    }
+
+    [Fact]
     public void OnAPhoneFingersWalkAimAndTapAndDragInWindows()
     {
         var run = new PlayRun().Run(TAP_NEWGAME + "touch 0 300 360 2\ntouch 0 360 360 10\nrelease 0\nwait 5\ntouch 1 1000 360 2\ntouch 1 1000 460 3\nprint projectile(Clone)\nrelease 1\nwait 5\n"
