@@ -36,6 +36,10 @@ public class StartTests
         // Map 1 at (9.5, 180.5), 40 coins.
         Assert.Contains("9.5ï180.5ï1ï", save);
         Assert.Contains("ï40ï", save.Split('\n')[1]);
+
+        // With the mouse: a click for "press start", then on slot 0 and on "enter game".
+        var clicked = new PlayRun().Run("wait 460\nclick\nwait 30\npoint buttonSlot0\nclick\nwait 30\npoint enterGame\nclick\nwait 500\nprint entityPlayer(Clone)\n");
+        Assert.Contains("entityPlayer(Clone) active at (1.14, -21.66, 0.00)", clicked.Output);
     }
 
     [Fact]
