@@ -52,11 +52,7 @@ public static class Prefabs
 
     private static void add(string path, Func<GameObject> builder) { Engine.PrefabTable[path] = builder; }
 
-    private static GameObject blank(string name, params Type[] components)
-    {
-        GameObject go = Scenes.Make(name, null, components);
-        return go;
-    }
+    private static GameObject blank(string name, params Type[] components) { return Scenes.Make(name, null, components); }
 
     private static GameObject withCollider(GameObject go, string layer, bool trigger)
     {

@@ -48,7 +48,7 @@ public static class Scenes
             at(stats.transform, "buttonInventory", 60, -60);
             at(stats.transform, "buttonSettings", 120, -60);
             GameObject equipment = window("Window_Equipment", windows, typeof(cWindow_Equipment), 0.25f, 0.5f);
-            Make("progressBar", Make("skill", equipment.transform).transform, typeof(cGUIProgressBar), typeof(Image));
+            Make("progressBar", Make("Stat_WeaponSkill", equipment.transform).transform, typeof(cGUIProgressBar), typeof(Image));
             for (int i = 0; i < cGameSettings.EQUIP_MAXSLOTS; i++) slot(equipment.transform, "equipSlot" + i).transform.localPosition = new Vector3(0, -20 * i, 0);
             at(equipment.transform, "buttonClose", 150, 150);
             GameObject hotbar = window("Window_Hotbar", windows, typeof(cWindow_Hotbar), 0.5f, 0.9f);

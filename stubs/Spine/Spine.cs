@@ -30,8 +30,6 @@ namespace Spine
         public bool Loop;
         public float TimeScale = 1f;
         public float TrackTime;
-        public float Delay;
-        public int TrackIndex;
         public bool IsComplete { get { return TrackTime >= Animation.Duration; } }
     }
 
@@ -57,7 +55,7 @@ namespace Spine
 
         public TrackEntry SetAnimation(int trackIndex, string animationName, bool loop)
         {
-            var entry = new TrackEntry { Animation = new Animation(animationName), Loop = loop, TrackIndex = trackIndex };
+            var entry = new TrackEntry { Animation = new Animation(animationName), Loop = loop };
             List<TrackEntry> list = track(trackIndex);
             if (list.Count > 0) list[0] = entry; else list.Add(entry);
             return entry;
@@ -65,14 +63,14 @@ namespace Spine
 
         public TrackEntry AddAnimation(int trackIndex, string animationName, bool loop, float delay)
         {
-            var entry = new TrackEntry { Animation = new Animation(animationName), Loop = loop, Delay = delay, TrackIndex = trackIndex };
+            var entry = new TrackEntry { Animation = new Animation(animationName), Loop = loop };
             track(trackIndex).Add(entry);
             return entry;
         }
 
         public TrackEntry SetEmptyAnimation(int trackIndex, float mixDuration)
         {
-            var entry = new TrackEntry { Animation = new Animation("<empty>"), TrackIndex = trackIndex };
+            var entry = new TrackEntry { Animation = new Animation("<empty>") };
             List<TrackEntry> list = track(trackIndex);
             list.Clear();
             list.Add(entry);

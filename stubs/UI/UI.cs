@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine.UI: images, texts, raw images, sliders and shadows keep what the game
+// Stand-in for UnityEngine.UI: images, texts and raw images keep what the game
 // sets on them; nothing draws.
 namespace UnityEngine.UI
 {
@@ -15,7 +15,6 @@ namespace UnityEngine.UI
     {
         /// <summary>The scene's art: a blank sprite.</summary>
         public Sprite sprite = new Sprite();
-        public float fillAmount = 1f;
     }
 
     public class RawImage : MaskableGraphic
@@ -28,15 +27,5 @@ namespace UnityEngine.UI
     {
         public string text = string.Empty;
         public int fontSize = 14;
-    }
-
-    public class Slider : Behaviour
-    {
-        public float value;
-    }
-
-    public class Shadow : Behaviour
-    {
-        public Color effectColor;
     }
 }

@@ -54,7 +54,6 @@ namespace UnityEngine
         {
             foreach (Coroutine c in mCoroutines) if (c.mStack.Count > 0 && c.mStack.ToArray()[c.mStack.Count - 1] == routine) c.mDone = true;
         }
-        public void StopAllCoroutines() { foreach (Coroutine c in mCoroutines) c.mDone = true; }
     }
 
     public class YieldInstruction { }

@@ -23,7 +23,6 @@ namespace UnityEngine
 
         public static int FrameCount { get; private set; }
         public static bool QuitRequested;
-        public static string CurrentScene = string.Empty;
 
         private static readonly List<GameObject> sObjects = new List<GameObject>();
         private static readonly List<Behaviour> sBehaviours = new List<Behaviour>();
@@ -68,8 +67,7 @@ namespace UnityEngine
         /// <summary>The live object of that name, an active one first; NAME#K is the K-th active one (from 0). Null when there is none: nothing is made up.</summary>
         public static GameObject FindLive(string nameIn)
         {
-            int k = -1, hash = nameIn.LastIndexOf('#');
-            if (hash > 0 && int.TryParse(nameIn.Substring(hash + 1), out k)) nameIn = nameIn.Substring(0, hash);
+            int k = splitIndex(ref nameIn);
             GameObject first = null;
             foreach (GameObject go in sObjects)
             {
@@ -81,6 +79,14 @@ namespace UnityEngine
             return first;
         }
 
+        /// <summary>Takes "#K" off the end of a name and returns K, or -1 when there is none.</summary>
+        private static int splitIndex(ref string nameIn)
+        {
+            int hash = nameIn.LastIndexOf('#');
+            if (hash > 0 && int.TryParse(nameIn.Substring(hash + 1), out int k)) { nameIn = nameIn.Substring(0, hash); return k; }
+            return -1;
+        }
+
         /// <summary>What an object shows: the state its engine components keep (texts, sprites, animations).</summary>
         public static string Describe(GameObject go)
         {
@@ -89,7 +95,7 @@ namespace UnityEngine
             {
                 if (c is UI.Text t) parts.Add("text=\"" + t.text + "\"");
                 else if (c is TMPro.TMP_Text tmp) parts.Add("text=\"" + tmp.text + "\"");
-                else if (c is UI.Image i) parts.Add("image=" + (i.sprite == null ? "none" : i.sprite.name) + (i.enabled ? string.Empty : " (hidden)") + " fill=" + i.fillAmount.ToString("F2") + " color=" + i.color.r.ToString("F1") + " alpha=" + i.color.a.ToString("F2"));
+                else if (c is UI.Image i) parts.Add("image=" + (i.sprite == null ? "none" : i.sprite.name) + (i.enabled ? string.Empty : " (hidden)") + " color=" + i.color.r.ToString("F1") + " alpha=" + i.color.a.ToString("F2"));
                 else if (c is UI.RawImage r) parts.Add("uv=(" + r.uvRect.x.ToString("F3") + ", " + r.uvRect.y.ToString("F3") + ")");
                 else if (c is SpriteRenderer sr) parts.Add("sprite=" + (sr.sprite == null ? "none" : sr.sprite.name) + (sr.flipX ? " flipped" : string.Empty));
                 else if (c is Animator a) parts.Add("animator=" + a.mCurrentState);
@@ -106,7 +112,7 @@ namespace UnityEngine
 
         public static int CountActive(string nameIn)
         {
-            if (nameIn.LastIndexOf('#') > 0) nameIn = nameIn.Substring(0, nameIn.LastIndexOf('#'));
+            splitIndex(ref nameIn);
             int n = 0;
             foreach (GameObject go in sObjects) if (!go.mDestroyed && go.name == nameIn && go.activeInHierarchy) n++;
             return n;
@@ -223,7 +229,6 @@ namespace UnityEngine
         {
             if (type == typeof(Collider2D)) return typeof(BoxCollider2D);
             if (type == typeof(Renderer)) return typeof(SpriteRenderer);
-            if (type == typeof(UI.Graphic) || type == typeof(UI.MaskableGraphic)) return typeof(UI.Image);
             return type;
         }
         #endregion
@@ -312,20 +317,17 @@ namespace UnityEngine
             {
                 string scene = sPendingScene;
                 sPendingScene = null;
-                loadSceneNow(scene);
+                LoadSceneNow(scene);
             }
         }
 
         internal static void requestScene(string sceneName) { sPendingScene = sceneName; }
 
         /// <summary>Destroys every root not kept by DontDestroyOnLoad and builds the named scene; its objects all exist before the first Awake.</summary>
-        public static void LoadSceneNow(string sceneName) { loadSceneNow(sceneName); }
-
-        private static void loadSceneNow(string sceneName)
+        public static void LoadSceneNow(string sceneName)
         {
             if (!SceneTable.TryGetValue(sceneName, out Action builder)) throw new ArgumentException("Scene '" + sceneName + "' is not in the scene table");
             foreach (GameObject root in new List<GameObject>(roots())) if (!root.mKeepOnLoad) destroyNow(root);
-            CurrentScene = sceneName;
             sLoadingScene++;
             try { builder(); }
             finally { sLoadingScene--; }

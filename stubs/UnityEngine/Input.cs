@@ -47,14 +47,13 @@ namespace UnityEngine
         private static bool sTouchingBefore;
 
         /// <summary>As on a phone, the first finger also moves the mouse and holds its left button.</summary>
-        public static bool simulateMouseWithTouches = true;
         public static Vector3 mousePosition
         {
-            get { return simulateMouseWithTouches && Touches.Count > 0 ? (Vector3)Touches[0].position : sMousePosition; }
+            get { return Touches.Count > 0 ? (Vector3)Touches[0].position : sMousePosition; }
             set { sMousePosition = value; }
         }
-        private static bool mouse(int button) { return MouseButtons[button] || (button == 0 && simulateMouseWithTouches && Touches.Count > 0); }
-        private static bool mouseBefore(int button) { return sMouseBefore[button] || (button == 0 && simulateMouseWithTouches && sTouchingBefore); }
+        private static bool mouse(int button) { return MouseButtons[button] || (button == 0 && Touches.Count > 0); }
+        private static bool mouseBefore(int button) { return sMouseBefore[button] || (button == 0 && sTouchingBefore); }
 
         public static float GetAxis(string axisName) { return Axes.TryGetValue(axisName, out float v) ? v : 0f; }
         public static bool GetButton(string buttonName) { return Buttons.Contains(buttonName); }

@@ -66,13 +66,11 @@ namespace UnityEngine
     public struct Quaternion
     {
         public float x, y, z, w;
-        private Vector3 mEuler;
         public static Quaternion identity { get { return new Quaternion { w = 1 }; } }
-        public Vector3 eulerAngles { get { return mEuler; } set { this = Euler(value); } }
         public static Quaternion Euler(Vector3 e)
         {
             double r = e.z * Math.PI / 360.0;
-            return new Quaternion { z = (float)Math.Sin(r), w = (float)Math.Cos(r), mEuler = e };
+            return new Quaternion { z = (float)Math.Sin(r), w = (float)Math.Cos(r) };
         }
         public static Quaternion Euler(float ex, float ey, float ez) { return Euler(new Vector3(ex, ey, ez)); }
         public static Quaternion AngleAxis(float angle, Vector3 axis) { return Euler(axis * angle); }
@@ -123,7 +121,6 @@ namespace UnityEngine
         public static float Sqrt(float f) { return (float)Math.Sqrt(f); }
         public static float Sin(float f) { return (float)Math.Sin(f); }
         public static float Cos(float f) { return (float)Math.Cos(f); }
-        public static float Atan(float f) { return (float)Math.Atan(f); }
         public static float Atan2(float y, float x) { return (float)Math.Atan2(y, x); }
         public static float Min(float a, float b) { return a < b ? a : b; }
         public static int Min(int a, int b) { return a < b ? a : b; }

@@ -83,7 +83,7 @@ namespace UnityEngine
             return copy;
         }
 
-        /// <summary>Engine components copy all their state; the game's own copy their serialized fields.</summary>
+        /// <summary>Engine components copy all their state; the game's own copy their public (serialized) fields.</summary>
         private static void copyFields(Component from, Component to, Dictionary<Object, Object> map)
         {
             bool engineType = from.GetType().Assembly == typeof(Object).Assembly;
@@ -91,8 +91,7 @@ namespace UnityEngine
             {
                 foreach (FieldInfo f in type.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                 {
-                    if (f.IsDefined(typeof(NonSerializedAttribute)) || f.IsDefined(typeof(NoEngineCopyAttribute))) continue;
-                    if (!engineType && !f.IsPublic && !f.IsDefined(typeof(SerializeField))) continue;
+                    if (f.IsDefined(typeof(NoEngineCopyAttribute)) || (!engineType && !f.IsPublic)) continue;
                     object value = f.GetValue(from);
                     if (value is Object o && map.TryGetValue(o, out Object mapped)) value = mapped;
                     else if (!engineType && !(value is Object) && !(value is string) && value != null && !f.FieldType.IsValueType) continue;
@@ -106,14 +105,6 @@ namespace UnityEngine
     [AttributeUsage(AttributeTargets.Field)]
     internal class NoEngineCopyAttribute : Attribute { }
 
-    [AttributeUsage(AttributeTargets.Field)]
-    public class SerializeField : Attribute { }
-    [AttributeUsage(AttributeTargets.Field)]
-    public class HeaderAttribute : Attribute { public HeaderAttribute(string h) { } }
-    [AttributeUsage(AttributeTargets.Field)]
-    public class TooltipAttribute : Attribute { public TooltipAttribute(string t) { } }
-    [AttributeUsage(AttributeTargets.Field)]
-    public class RangeAttribute : Attribute { public RangeAttribute(float min, float max) { } }
     [AttributeUsage(AttributeTargets.Class)]
     public class ExecuteInEditMode : Attribute { }
 }

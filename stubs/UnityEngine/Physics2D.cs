@@ -69,7 +69,6 @@ namespace UnityEngine
             if (ignore) { sIgnored.Add((a, b)); sIgnored.Add((b, a)); }
             else { sIgnored.Remove((a, b)); sIgnored.Remove((b, a)); }
         }
-        public static bool GetIgnoreLayerCollision(int a, int b) { return sIgnored.Contains((a, b)); }
 
         internal static bool overlap(Bounds a, Bounds b)
         {

@@ -14,7 +14,6 @@ namespace UnityEngine
         public static float deltaTime = 1f / 60f;
         public static float time { get { return Engine.FrameCount * deltaTime; } }
         public static float timeScale = 1f;
-        public static int frameCount { get { return Engine.FrameCount; } }
     }
 
     public static class Screen
@@ -46,27 +45,23 @@ namespace UnityEngine
         public static void LogException(Exception e) { Console.WriteLine(e); }
     }
 
-    public struct LayerMask
+    public static class LayerMask
     {
         private static readonly Dictionary<string, int> sLayers = new Dictionary<string, int> { { "Default", 0 } };
-        public int value;
-        public static int NameToLayer(string layerName)
+        public static int NameToLayer(string layerName) { return nextFreeIndex(sLayers, layerName); }
+
+        /// <summary>A name's index, the next free one when it is named for the first time.</summary>
+        internal static int nextFreeIndex(Dictionary<string, int> names, string name)
         {
-            if (!sLayers.TryGetValue(layerName, out int index)) { index = sLayers.Count; sLayers[layerName] = index; }
+            if (!names.TryGetValue(name, out int index)) { index = names.Count; names[name] = index; }
             return index;
         }
-        public static implicit operator int(LayerMask m) { return m.value; }
-        public static implicit operator LayerMask(int v) { return new LayerMask { value = v }; }
     }
 
     public static class SortingLayer
     {
         private static readonly Dictionary<string, int> sLayers = new Dictionary<string, int> { { "Default", 0 } };
-        public static int NameToID(string layerName)
-        {
-            if (!sLayers.TryGetValue(layerName, out int index)) { index = sLayers.Count; sLayers[layerName] = index; }
-            return index;
-        }
+        public static int NameToID(string layerName) { return LayerMask.nextFreeIndex(sLayers, layerName); }
     }
 
     public class TextAsset : Object

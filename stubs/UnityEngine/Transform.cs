@@ -16,7 +16,6 @@ namespace UnityEngine
 
         public Transform parent { get { return mParent; } set { SetParent(value, true); } }
         public Transform root { get { return mParent == null ? this : mParent.root; } }
-        public int childCount { get { return mChildren.Count; } }
 
         public Vector3 localPosition { get { return mLocalPosition; } set { mLocalPosition = value; } }
         public Vector3 localScale { get { return mLocalScale; } set { mLocalScale = value; } }
@@ -102,16 +101,5 @@ namespace UnityEngine
         public Vector2 anchorMin, anchorMax;
 
         public Rect rect { get { return new Rect(-sizeDelta.x * pivot.x, -sizeDelta.y * pivot.y, sizeDelta.x, sizeDelta.y); } }
-        public Vector2 anchoredPosition { get { return (Vector2)localPosition; } set { localPosition = new Vector3(value.x, value.y, localPosition.z); } }
-
-        public void GetWorldCorners(Vector3[] corners)
-        {
-            Rect r = rect;
-            Vector3 s = lossyScale, p = position;
-            corners[0] = p + new Vector3(r.xMin * s.x, r.yMin * s.y, 0);
-            corners[1] = p + new Vector3(r.xMin * s.x, r.yMax * s.y, 0);
-            corners[2] = p + new Vector3(r.xMax * s.x, r.yMax * s.y, 0);
-            corners[3] = p + new Vector3(r.xMax * s.x, r.yMin * s.y, 0);
-        }
     }
 }
