@@ -1,5 +1,4 @@
 using System.Globalization;
-using System.IO;
 using System.Text.RegularExpressions;
 using Xunit;
 
@@ -7,8 +6,6 @@ using Xunit;
 public class AudioTests
 {
     private const string POTION = "axis Vertical -1 45\nwait 30\naxis Vertical 1 20\nkey Alpha2\nwait 5\n";
-
-    private static PlayRun withConfig(string config) { var run = new PlayRun(); File.WriteAllText(Path.Combine(run.SaveFolder, "config.txt"), config + "\n"); return run; }
 
     private static float volumeOf(string output, string clip)
     {
@@ -28,7 +25,7 @@ public class AudioTests
         Assert.True(float.Parse(music[1].Groups[2].Value, CultureInfo.InvariantCulture) < 1f);
         Assert.Equal("TQ-Travel", music[2].Groups[1].Value);
 
-        var quiet = withConfig("v5ï1ï0ï0ï0.4ï1ï1ï0ï1ï").Run(PlayRun.NEWGAME + "print AudioMusic\n");
+        var quiet = PlayRun.WithConfig("v5ï1ï0ï0ï0.4ï1ï1ï0ï1ï").Run(PlayRun.NEWGAME + "print AudioMusic\n");
         Assert.Contains("volume=0.40", quiet.Output);
     }
 
@@ -37,7 +34,7 @@ public class AudioTests
     {
         var run = PlayRun.InGame(POTION);
         Assert.Equal(0.64f, volumeOf(run.Output, "consume"), 2);
-        var half = withConfig("v5ï1ï0ï0ï1ï0.5ï1ï0ï1ï").Run(PlayRun.NEWGAME + POTION);
+        var half = PlayRun.WithConfig("v5ï1ï0ï0ï1ï0.5ï1ï0ï1ï").Run(PlayRun.NEWGAME + POTION);
         Assert.Equal(0.32f, volumeOf(half.Output, "consume"), 2);
 
         // Shots at switch 1 from beside it and from five tiles away: its sound is quieter from afar.

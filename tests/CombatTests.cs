@@ -1,5 +1,4 @@
 using System.Globalization;
-using System.IO;
 using System.Text.RegularExpressions;
 using Xunit;
 
@@ -35,9 +34,7 @@ public class CombatTests
         float[] up = projectileY(PlayRun.InGame(shootUp));
         Assert.True(up[1] > up[0]);
 
-        var inverted = new PlayRun();
-        File.WriteAllText(Path.Combine(inverted.SaveFolder, "config.txt"), "v5ï1ï1ï1ï1ï1ï1ï0ï1ï\n");
-        float[] down = projectileY(inverted.Run(PlayRun.NEWGAME + shootUp));
+        float[] down = projectileY(PlayRun.WithConfig("v5ï1ï1ï1ï1ï1ï1ï0ï1ï").Run(PlayRun.NEWGAME + shootUp));
         Assert.True(down[1] < down[0]);
     }
 

@@ -12,17 +12,15 @@ public class ItemTests
     private const string SLOT1 = "buttonInventorySlot(Clone)#0", SLOT2 = "buttonInventorySlot(Clone)#1", SLOT3 = "buttonInventorySlot(Clone)#2", SLOT4 = "buttonInventorySlot(Clone)#3";
 
     private static string drag(string from, string to) { return "point " + from + "\nmousedown\nwait 2\n" + to + "\nwait 2\nmouseup\nwait 3\n"; }
-    private static string inventory(PlayRun run) { return run.Save(0).Split('\n')[1]; }
-
     [Fact]
     public void ADroppedItemWaitsThenIsPickedUpAndExpiresOutOfSight()
     {
         string dropSpecial = OPEN + drag(SLOT2, "mouse 640 500") + CLOSE;
         var stay = PlayRun.InGame(dropSpecial + "wait 200");
-        Assert.DoesNotContain("9ï3ï", inventory(stay));
+        Assert.DoesNotContain("9ï3ï", stay.Inventory());
 
         var back = PlayRun.InGame(dropSpecial + "axis Horizontal 1 20\naxis Horizontal -1 20\nwait 10");
-        Assert.Contains("9ï3ï", inventory(back));
+        Assert.Contains("9ï3ï", back.Inventory());
 
         // Three tiles down, left to the wall and down to the bottom, out of sight; then back up towards it.
         const string away = "axis Vertical -1 37\naxis Horizontal -1 400\naxis Vertical -1 400\n", toward = "axis Vertical 1 200\nprint mapItem(Clone)\n";
@@ -53,8 +51,8 @@ public class ItemTests
         var run = PlayRun.InGame(burn + "print hp\nkey Alpha2\nwait 2\nprint imageCooldown\nkey Alpha2\nwait 2\n" + burn.Replace("45", "20") + OPEN + "point " + SLOT3 + "\nclick 1\nwait 3\n" + CLOSE);
         Assert.Matches(@"hp active at [^;]* scale \(0\.[0-9]+,", run.Output);
         Assert.Contains("imageCooldown active", run.Output);
-        Assert.Contains("4ï4ï", inventory(run));
-        Assert.Contains("10ï4ï", inventory(run));
+        Assert.Contains("4ï4ï", run.Inventory());
+        Assert.Contains("10ï4ï", run.Inventory());
     }
 
     [Fact]
@@ -71,9 +69,9 @@ public class ItemTests
     {
         var run = PlayRun.InGame(OPEN + drag(SLOT1, "point buttonInventorySlot(Clone)#8") + drag(SLOT3, "point slot0") + drag(SLOT2, "mouse 640 500") + CLOSE + "print mapItem(Clone)");
         // The potions moved to slot 9; the hotbar's first slot now holds the apples (item 3 of the inventory); the special potions lie on the ground.
-        Assert.Contains("4ï5ï-1ï9ï", inventory(run));
+        Assert.Contains("4ï5ï-1ï9ï", run.Inventory());
         Assert.Contains("10ïi3ïd4ï", run.Save(0).Split('\n')[2]);
-        Assert.DoesNotContain("9ï3ï", inventory(run));
+        Assert.DoesNotContain("9ï3ï", run.Inventory());
         Assert.Contains("mapItem(Clone) active", run.Output);
     }
 
@@ -82,6 +80,6 @@ public class ItemTests
     {
         var run = PlayRun.InGame("key Alpha5\nwait 5");
         Assert.DoesNotContain("Exception", run.Output);
-        Assert.Equal("4ï3ï40ï-1ï-1ï4ï5ï-1ï-1ï9ï3ï-1ï-1ï10ï5ï-1ï-1ï", inventory(run).TrimEnd('\r'));
+        Assert.Equal("4ï3ï40ï-1ï-1ï4ï5ï-1ï-1ï9ï3ï-1ï-1ï10ï5ï-1ï-1ï", run.Inventory().TrimEnd('\r'));
     }
 }

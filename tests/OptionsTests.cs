@@ -55,9 +55,8 @@ public class OptionsTests
     [Fact]
     public void OnAPhoneTheFloatingSticksAndTheBatterySaverToggle()
     {
-        const string tapNewGame = "wait 460\ntouch 0 640 360 2\nrelease 0\nwait 30\ntouch 0 @buttonSlot0 2\nrelease 0\nwait 30\ntouch 0 @enterGame 2\nrelease 0\nwait 500\n";
         string tap(string name) { return "touch 0 @" + name + " 2\nrelease 0\nwait 5\n"; }
-        var run = new PlayRun().Run(tapNewGame + tap("buttonSettings") + tap("buttonToggle_FloatingThumbsticks") + tap("buttonToggle_BatterySaver") + tap("buttonSubmit"), "--platform", "Android");
+        var run = new PlayRun().Run(PlayRun.TAP_NEWGAME + tap("buttonSettings") + tap("buttonToggle_FloatingThumbsticks") + tap("buttonToggle_BatterySaver") + tap("buttonSubmit"), "--platform", "Android");
         // Inverted aim is on by default on a phone; floating sticks now off, the battery saver on.
         Assert.StartsWith("\uFEFFv5ï1ï1ï0ï1ï1ï1ï1ï", File.ReadAllText(Path.Combine(run.SaveFolder, "config.txt")));
     }
@@ -95,8 +94,7 @@ public class OptionsTests
     [Fact]
     public void AConfigOfAnUnknownVersionLeavesTheDefaults()
     {
-        var run = new PlayRun();
-        File.WriteAllText(Path.Combine(run.SaveFolder, "config.txt"), "v9ï1ï0ï0ï1ï1ï0.8ï0ï1ï\n");
+        var run = PlayRun.WithConfig("v9ï1ï0ï0ï1ï1ï0.8ï0ï1ï");
         run.Run(PlayRun.NEWGAME + WALK_LEFT + PlayRun.QUICKSAVE);
         Assert.InRange(run.Number(0, 0, 8), 6.2f, 6.4f);
     }

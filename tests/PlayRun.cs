@@ -44,14 +44,26 @@ public sealed class PlayRun
         return this;
     }
 
+    /// <summary>A run whose save folder starts with this config.txt.</summary>
+    public static PlayRun WithConfig(string config)
+    {
+        var run = new PlayRun();
+        File.WriteAllText(Path.Combine(run.SaveFolder, "config.txt"), config + "\n");
+        return run;
+    }
+
     public string Save(int slot) { string f = Path.Combine(SaveFolder, "SaveData", "game_" + slot + ".txt"); return File.Exists(f) ? File.ReadAllText(f) : null; }
 
     /// <summary>One field of a save: its line and the field's place on it (line 0: 8 x, 9 y, 10 map, 14 HP, 15 level, 16 EXP).</summary>
     public string Field(int slot, int line, int index) { return Save(slot).TrimStart('\uFEFF').Split('\n')[line].Split('ï')[index]; }
+    /// <summary>The save's inventory line.</summary>
+    public string Inventory() { return Save(0).Split('\n')[1]; }
     public float Number(int slot, int line, int index) { return float.Parse(Field(slot, line, index), System.Globalization.CultureInfo.InvariantCulture); }
 
     /// <summary>From the main menu's first frame: any key, slot 0 by the joypad, then enter the game.</summary>
     public const string NEWGAME = "wait 460\nbutton Joypad_0_Cross\nwait 30\nbutton Joypad_0_Cross\nwait 30\nbutton Joypad_0_Cross\nwait 500\n";
+    /// <summary>On a phone: a tap for "press start", then on slot 0 and on "enter game".</summary>
+    public const string TAP_NEWGAME = "wait 460\ntouch 0 640 360 2\nrelease 0\nwait 30\ntouch 0 @buttonSlot0 2\nrelease 0\nwait 30\ntouch 0 @enterGame 2\nrelease 0\nwait 500\n";
     public const string QUICKSAVE = "button KB_QuickSave\nwait 5\n";
 
     /// <summary>A new game, the input, then a quicksave.</summary>

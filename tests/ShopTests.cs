@@ -9,8 +9,6 @@ public class ShopTests
     private const string CLICK = "click\nwait 4\n";
     private const string CLOSE = "button KB_Inventory\nwait 5\n";
 
-    private static string inventory(PlayRun run) { return run.Save(0).Split('\n')[1]; }
-
     [Fact]
     public void InteractingAtTheTableOpensTheShopWithItsPricesAndCloseClosesIt()
     {
@@ -28,8 +26,8 @@ public class ShopTests
         // One, then +10 (held to the 6 that 40 coins buy), +1 (still 6), -1: five apples for 30 coins.
         var run = PlayRun.InGame(TO_SHOP + "point buttonBuy#1\n" + CLICK + "print Window_ShopConfirm\npoint modPlus10\n" + CLICK + "point modPlus1\n" + CLICK + "point modMinus1\n" + CLICK + "point buttonSubmit\n" + CLICK + CLOSE);
         Assert.Contains("Window_ShopConfirm active", run.Output);
-        Assert.StartsWith("4ï3ï10ï", inventory(run));
-        Assert.Contains("10ï10ï", inventory(run));
+        Assert.StartsWith("4ï3ï10ï", run.Inventory());
+        Assert.Contains("10ï10ï", run.Inventory());
     }
 
     [Fact]
@@ -37,15 +35,15 @@ public class ShopTests
     {
         // A potion (50) dragged onto the shop sells for 12 percent: 6 coins.
         var run = PlayRun.InGame(TO_SHOP + "point buttonInventorySlot(Clone)#0\nmousedown\nwait 2\npoint shopSlot2\nwait 2\nmouseup\nwait 5\npoint buttonSubmit\n" + CLICK + CLOSE);
-        Assert.StartsWith("4ï3ï46ï", inventory(run));
-        Assert.Contains("4ï4ï", inventory(run));
+        Assert.StartsWith("4ï3ï46ï", run.Inventory());
+        Assert.Contains("4ï4ï", run.Inventory());
     }
 
     [Fact]
     public void BuyingWithTooFewCoinsBuysNothing()
     {
         var run = PlayRun.InGame(TO_SHOP + "point buttonBuy#0\n" + CLICK + "point buttonSubmit\n" + CLICK + CLOSE);
-        Assert.StartsWith("4ï3ï40ï", inventory(run));
-        Assert.Contains("4ï5ï", inventory(run));
+        Assert.StartsWith("4ï3ï40ï", run.Inventory());
+        Assert.Contains("4ï5ï", run.Inventory());
     }
 }
