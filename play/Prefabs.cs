@@ -38,7 +38,13 @@ public static class Prefabs
         spine("mapObject_FloorSpikes", true);
         spine("mapObject_WallSpikes", true);
         spine("mapObject_TrapArrowShoot", false);
-        spine("mapObject_RotatingSpinners", true);
+        add("Prefab/TQ/MapObjects/mapObject_RotatingSpinners", () =>
+        {
+            // The blades: a child whose trigger hands its contacts to the spinners' map object.
+            GameObject spinners = mapObject("mapObject_RotatingSpinners", true, typeof(SkeletonAnimation));
+            withCollider(Scenes.Make("blades", spinners.transform, typeof(cMapObject_Sub_Trap_BladeCollider)), "mapObject", true);
+            return spinners;
+        });
         spine("mapObject_RotatingSwitch", false);
         spine("mapObject_RotatingShoot", false);
         spine("mapObject_BreakableWall", false);

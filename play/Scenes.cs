@@ -28,7 +28,7 @@ public static class Scenes
             for (int i = 0; i < 4; i++) at(slots.transform, "buttonSlot" + i, i % 2 == 0 ? -100 : 100, i < 2 ? 50 : -50);
             at(slots.transform, "enterGame", 0, -150);
             at(slots.transform, "exitGame", -200, -200);
-            window("Window_Message", windows, typeof(cWindow_Message), 0.5f, 0.5f);
+            message(windows);
         };
         Engine.SceneTable[GAME] = () =>
         {
@@ -52,7 +52,8 @@ public static class Scenes
             for (int i = 0; i < cGameSettings.EQUIP_MAXSLOTS; i++) slot(equipment.transform, "equipSlot" + i).transform.localPosition = new Vector3(0, -20 * i, 0);
             at(equipment.transform, "buttonClose", 150, 150);
             GameObject hotbar = window("Window_Hotbar", windows, typeof(cWindow_Hotbar), 0.5f, 0.9f);
-            for (int i = 0; i < 10; i++) slot(hotbar.transform, "slot" + i);
+            hotbar.GetComponent<cWindow_Hotbar>().mTotalSlots = cGameSettings.GUI_HOTBAR_TOTALSLOTS_MAIN;
+            for (int i = 0; i < cGameSettings.GUI_HOTBAR_TOTALSLOTS_MAIN; i++) slot(hotbar.transform, "slot" + i).transform.localPosition = new Vector3(-135 + 30 * i, 0, 0);
             GameObject shop = window("Window_Shop", windows, typeof(cWindow_Shop), 0.25f, 0.5f);
             at(shop.transform, "buttonClose", 150, 150);
             for (int i = 0; i < 5; i++)
@@ -72,7 +73,7 @@ public static class Scenes
                 at(confirm.transform, "modMinus" + amount, -30 * step, 0);
                 at(confirm.transform, "modPlus" + amount, 30 * step, 0);
             }
-            window("Window_Message", windows, typeof(cWindow_Message), 0.5f, 0.5f);
+            message(windows);
             window("Window_SmartBox", windows, typeof(cWindow_SmartBox), 0.5f, 0.2f);
             window("Window_Thumbpads", windows, typeof(cWindow_Thumbpads), 0.5f, 0.5f);
             window("Window_Minimap", windows, typeof(cWindow_Minimap), 0.9f, 0.1f);
@@ -82,8 +83,9 @@ public static class Scenes
             at(options.transform, "buttonDeathSpawn", -150, 150);
             at(options.transform, "buttonSubmit", 150, -150);
             at(options.transform, "buttonExitGame", -150, -150);
+            // Each toggle and slider with its switch at the left end; the right end mirrors it.
             int row = 0;
-            foreach (string toggle in new[] { "ScreenShake", "InvertCombat", "MoveSpeed", "FloatingThumbsticks", "BatterySaver", "Slider_Music", "Slider_SFX" }) at(options.transform, "button" + (toggle.StartsWith("Slider") ? "" : "Toggle_") + toggle, 0, 100 - 30 * row++);
+            foreach (string toggle in new[] { "ScreenShake", "InvertCombat", "MoveSpeed", "FloatingThumbsticks", "BatterySaver", "Slider_Music", "Slider_SFX" }) at(at(options.transform, "button" + (toggle.StartsWith("Slider") ? "" : "Toggle_") + toggle, 0, 100 - 30 * row++).transform, "switch", -40, 0);
             window("Window_Corners_Blood", windows, typeof(cWindow_Corners_Blood), 0.5f, 0.5f);
             window("Window_SaveAnimation", windows, typeof(cWindow_SaveAnimation), 0.9f, 0.9f);
             window("Window_Dialogue", windows, typeof(cWindow_Dialogue), 0.5f, 0.8f);
@@ -110,6 +112,15 @@ public static class Scenes
         Make("AudioMusic", null, typeof(AudioSource), typeof(cAudioMusicTQ));
         Make("AudioSFX", null, typeof(cAudioSFXTQ));
         Make("AudioAmbience", null, typeof(cAudioAmbienceManagerTQ));
+    }
+
+    /// <summary>The yes/no message, with Yes, No and OK laid out apart.</summary>
+    private static void message(Transform windows)
+    {
+        GameObject message = window("Window_Message", windows, typeof(cWindow_Message), 0.5f, 0.5f);
+        at(message.transform, "buttonSubmit", -60, -60);
+        at(message.transform, "buttonClose", 60, -60);
+        at(message.transform, "buttonOK", 0, -100);
     }
 
     /// <summary>A blank child where the scene lays it out, in canvas units from its parent.</summary>

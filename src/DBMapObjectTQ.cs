@@ -244,10 +244,8 @@ public class DBMapObjectTQ : DBMapObject
         /**/false, true, false, "sprite/s1",
         /**/FALLSIDE, 0, OPEN, 8, 0, 1, null);
 
-        // Unlike rTrapArrowShoot, rTrapFireShoot passes 0 as its second argument, the value the
-        // plain scenery entries use.
         cr(ref rTrapFireShoot,
-            /**/null, 0, "o_oTrapArrowShoot_top_02", pTrapArrowShoot,
+            /**/null, 16, "o_oTrapArrowShoot_top_02", pTrapArrowShoot,
             /**/false, true, false, "sprite/s1",
             /**/FALLSIDE, 0, OPEN, 8, 0, 1, null);
                    

@@ -47,7 +47,7 @@ public class cAIManagerTQ : cAIManager
                             }
                             else
                             {
-                                aiMacro_MoveTowards_ReturnFalseIfEndReached(e, e.mAI_CombatTarget.mMapPosition, e.getMovementSpeed_NonPlayer());
+                                aiMacro_MoveTowards_ReturnFalseIfEndReached(e, e.mAI_CombatTarget.mMapPosition, 1f);
 
 
                                 if (e.mEntityData.mProjectileItemData != null)
@@ -132,7 +132,7 @@ public class cAIManagerTQ : cAIManager
                                 }
                                 else
                                 {
-                                    aiMacro_MoveTowards_ReturnFalseIfEndReached(e, e.mAI_CombatTarget.mMapPosition, e.getMovementSpeed_NonPlayer());
+                                    aiMacro_MoveTowards_ReturnFalseIfEndReached(e, e.mAI_CombatTarget.mMapPosition, 1f);
 
 
                                     if (e.mEntityData.mProjectileItemData != null)

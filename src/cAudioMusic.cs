@@ -72,10 +72,11 @@ public class cAudioMusic : MonoBehaviour
     /// </summary>
     public static void musicStopped_Handle()
     {
+        // The block protects only the track that set it, so it is lifted when that track stops,
+        // and this play is not queued again.
+        mDoNotInterupt_QueueInstead = false;
         if (mLastPlayedGroup != null && cAudioMusic.mAutoPlayAgainWhenStopped)
         {
-            // The block is cleared first so this play is not queued again.
-            mDoNotInterupt_QueueInstead = false;
             fade_RequestFadeToMax();
             cAudioMusic.play(mLastPlayedGroup.getClip(), false, true);
         }

@@ -61,10 +61,10 @@ public class cCombatManager {
                                    e,
                                    null,
                                    !e.mPlayerData.mSpecialPower_IsActive,
-                                   1f,
+                                   speedMult,
 									4f,
-                                   sizeMult,
-                                   speedMult);
+                                   1f,
+                                   sizeMult);
 
         if(itemToSpawn != null)
         {

@@ -78,8 +78,8 @@ public class cGUIButton_InvSlot : cGUIButton
 	{
 		if(mText_Quantity)
 		{
-			// Values above 1000000 show as ">999999"; exactly 1000000 still prints in full.
-			mText_Quantity.text = quantityIn > 1000000 ? ">999999" : string.Empty+quantityIn;
+			// Values of 1000000 and above show as ">999999".
+			mText_Quantity.text = quantityIn >= 1000000 ? ">999999" : string.Empty+quantityIn;
 			mText_Quantity.color = cColor.mUnityColor_Text_Grey;
 		}
 	}

@@ -70,28 +70,25 @@ public class cGameChanger
 
         amountModifiedRef = amountIn;
         // The raw change is applied before any clamp; overheal is trimmed afterwards and overkill
-        // is folded into the reported amount on death.
+        // is left out of the reported amount on death.
         e.mStatHP = e.mStatHP + amountIn;
         if (amountIn < 0)
         {
 
             if (e.mStatHP <= 0)
             {
-                // Reported amount becomes the raw change minus the HP held before the hit.
-                // Example: 30 HP hit for -50 gives -50 - 30 = -80, so the shown number is the raw
-                // change shifted by the prior HP, not the HP actually lost.
-                amountModifiedRef = amountModifiedRef - mWorking_ModifyHP_PrevHPBackup;
+                // Reported amount becomes the HP actually lost. Example: 30 HP hit for -50 gives -30.
+                amountModifiedRef = -mWorking_ModifyHP_PrevHPBackup;
                 death_HandleDeath(e, sourceEntityIn);
             }
             else
             {
                 if (e.mControlledByPlayer != null)
                 {
-                    // Feedback strength for a surviving player hit, passed as a negative value.
-                    // Example: THP 200, hit -10 gives -min(0.5 + (-0.05 * 10), 1) = -min(0, 1) =
-                    // 0; hit -2 gives -min(0.4, 1) = -0.4. Larger hits drive the inner term lower,
-                    // so the result grows positive.
-                    mWorking_ModifyHP_PlayerMultiplyerMod = -Mathf.Min(0.5f + (amountModifiedRef / e.mStatTHP) * 10, 1);
+                    // Feedback strength for a surviving player hit, from 0.5 up to at most 1, growing
+                    // with the share of HP lost. Example: THP 200, hit -2 gives min(0.5 + 0.1, 1) =
+                    // 0.6; hit -10 gives min(0.5 + 0.5, 1) = 1.
+                    mWorking_ModifyHP_PlayerMultiplyerMod = Mathf.Min(0.5f - (amountModifiedRef / e.mStatTHP) * 10, 1);
                     cAudioSFX.play(e.mEntityData.mAudioCollection.mHurt, mWorking_ModifyHP_PlayerMultiplyerMod);
                     cCamera.shake_Request(mWorking_ModifyHP_PlayerMultiplyerMod);
                     e.mControlledByPlayer.mWindow_PlayerStats.syncHP(e);
@@ -1194,6 +1191,8 @@ public class cGameChanger
         // Same rollover and level-100 cap rules as exp_Give.
         while (skillIn.mEXP > skillIn.mEXPTNL)
         {
+            // Subtracts the threshold just passed, before the level-up's recalc sets the next one.
+            skillIn.mEXP -= skillIn.mEXPTNL;
             skill_HandleLevelUp(eIn.mPlayerData, skillIn);
 
             if (skillIn.mLevel >= 100)
@@ -1204,7 +1203,6 @@ public class cGameChanger
             }
             else
             {
-                skillIn.mEXP -= skillIn.mEXPTNL;
                 skillIn.mEXPTNL = cFormulaManager.mInstance.calcSkillEXPTNL(eIn.mPlayerData, skillIn);
             }
         }

@@ -435,9 +435,9 @@ public class cGameSpecificFunctionsTQ : cGameSpecificFunctions
 
 	public override cItemData skillDeterminesSpecialWeapon_ResolveSpecialWeaponItemDataFromCurrentCombatSkill_Instance (cSkill skillIn)
 	{
-		// For weapons, each step is 100/6 levels, so level 17 is already weapon 1. Level 67 and
-		// above clamp to weapon 4, as the fifth step is never reached.
-		int levelIndex = (int)((skillIn.mLevel / 100f) * 6f);
+		// As the look: level 0-19 maps to weapon 0, and 20 steps per weapon. Level 80 and above
+		// all clamp to weapon 4.
+		int levelIndex = (int)((skillIn.mLevel / 100f) * 5f);
 		levelIndex = Mathf.Min (levelIndex, 4);
 
 		if (skillIn.mSkillData == DBSkillTQ.rWarrior) {

@@ -305,7 +305,7 @@ public class cInputManager
 
     updateButtons();
 
-    // Even when the entity is dead, the outputs are zeroed and hotbar shortcuts are still checked.
+    // When the entity is dead, the outputs are zeroed and nothing else is processed.
     if (canDoAnyInputAtAll() == false)
     {
       mCombatPressed_WasActivatedFromALegitimateClick = false;
@@ -313,11 +313,6 @@ public class cInputManager
       mMovementVector.x = 0;
       mMovementVector.y = 0;
       mCombatVector.x = 0; mCombatVector.y = 0;
-
-      if (canDoHotbarInput())
-      {
-        processHotbarShortcuts();
-      }
 
       return;
     }

@@ -171,8 +171,8 @@ public class cInventory
     }
 
     /// <summary>
-    /// Unslotted items need empty slots below the highest index. Example: highest 5 with 3 slotted
-    /// items leaves 2 gaps, so 4 unslotted items add 2, giving 7.
+    /// Unslotted items need empty slots up to the highest index. Example: highest 5 with 3 slotted
+    /// items leaves 3 gaps, so 4 unslotted items add 1, giving 6.
     /// </summary>
     public int getHighestSlotIndex() //used for gui
     {
@@ -198,7 +198,7 @@ public class cInventory
             }
         }
 
-        int extraBump = Mathf.Max(0 , freeTotal - (highestSlotIndex - countedTotal)); //so we add only the 'minimum' amount to make the totals work out properly
+        int extraBump = Mathf.Max(0 , freeTotal - (highestSlotIndex + 1 - countedTotal)); //so we add only the 'minimum' amount to make the totals work out properly
         return (highestSlotIndex + extraBump);
     }
 

@@ -633,8 +633,8 @@ public class cMapObject : MonoBehaviour
 				return;
 			}
 			mSpineHelper.play(tData.mState > 0 ? "goAway" : "comeOut", false, 0, true, skipToEndOfAnimationIn);
-			// A switch state above 0 plays "goAway" yet enables the collider.
-			mCollider.enabled = tData.mState > 0;
+			// The collider is on only while the spikes are out, at a switch state of 0 or below.
+			mCollider.enabled = tData.mState <= 0;
 		}
 		else if (mMapObjectData.mBaseType == DBMapObject.BASETYPE_SHOOT)
 		{

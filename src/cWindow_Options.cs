@@ -131,8 +131,7 @@ public class cWindow_Options : cWindow
         mButton_Toggle_MovementSpeed.set_LeftIsTrue(cGameSettings.PLAYER_MOVEMENT_CURRENTOPTIONALMULT < 1f);
         mButton_Toggle_FloatingSticks.set_RightIsTrue(cGameSettings.INPUT_TOUCH_FLOATINGTHUMBSTICKS);
 
-        // Battery saver uses left for true, unlike most toggles here, which use right for true.
-        mButton_Toggle_BatterySaver.set_LeftIsTrue(cGameSettings.RULE_BATTERYSAVER_ENABLED_MOBILEONLY);
+        mButton_Toggle_BatterySaver.set_RightIsTrue(cGameSettings.RULE_BATTERYSAVER_ENABLED_MOBILEONLY);
 
         mButton_Slider_Music.setValue(cGameSettings.AUDIO_VOLUMEMULT_MUSIC);
         mButton_Slider_SFX.setValue(cGameSettings.AUDIO_VOLUMEMULT_SFX);

@@ -142,8 +142,8 @@ public class cWindow_ShopConfirm : cWindow
 	}
 
 	/// <summary>
-	/// Clamps to [1, mCurrentMaxQuantity]; the max check runs first, so when the max is 0 the
-	/// quantity ends at 1, not 0. Example: 5 plus 100 with a max of 42 gives 42.
+	/// Clamps to mCurrentMaxQuantity, else to at least 1; the max check runs first, so when the max
+	/// is 0 a raise ends at 0 and a lowering at 1. Example: 5 plus 100 with a max of 42 gives 42.
 	/// </summary>
 	public void modifyQuantity(int modValIn)
 	{
@@ -282,9 +282,9 @@ public class cWindow_ShopConfirm : cWindow
 
 			if (mConfirmType == cWindow_ShopConfirm.CONFIRMTYPE_BUY)
 			{
-				// The quantity is checked against the max computed in setData_Buy, since with a max
-				// of 0 the clamp still leaves 1: a shopper short of coins buys nothing.
-				if (mRequestedQuantity <= mCurrentMaxQuantity)
+				// The quantity is checked against 1 and the max computed in setData_Buy, since with a
+				// max of 0 the clamp leaves 0 or 1: a shopper short of coins buys nothing.
+				if (mRequestedQuantity >= 1 && mRequestedQuantity <= mCurrentMaxQuantity)
 				{
 					cGameChanger.shop_Request_Confirm_Buy(mRequestedEntity, mRequestedItem, mRequestedQuantity, mRequestedTargetSlotIndex);
 				}

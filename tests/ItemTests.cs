@@ -33,6 +33,13 @@ public class ItemTests
     [Fact]
     public void TheInventoryKeyTogglesEquipmentAndInventoryWithSlotsCoinsPagesAndStats()
     {
+        var full = PlayRun.InGame(string.Empty);
+        // A page of 25 stacks, the first a million coins: one page, and a spare.
+        full.SetSaveLine(1, "25ï3ï1000000ï-1ï-1ï" + string.Concat(System.Linq.Enumerable.Repeat("10ï1ï-1ï-1ï", 24)));
+        full.Run(PlayRun.NEWGAME + OPEN + "print textPage\nprint textQuantity#15\n");
+        Assert.Contains("textPage active at (960.00, 360.00, 0.00) scale (1.00, 1.00, 1.00), 1 active; text=\"1/2\"", full.Output);
+        Assert.Contains("text=\">999999\"", full.Output);
+
         var run = PlayRun.InGame(OPEN + "print Window_Equipment\nprint Window_Inventory\nprint textCurrency\nprint textPage\nprint textStat_Attack\nprint textStat_HP\npoint buttonPageNext\nclick\nwait 2\nprint textPage\n" + CLOSE + "print Window_Inventory");
         Assert.Contains("Window_Equipment active", run.Output);
         Assert.Matches("Window_Inventory active[^\n]*\n", run.Output);
@@ -46,9 +53,9 @@ public class ItemTests
     [Fact]
     public void UsingAPotionHealsTakesOneAndItsCooldownBlocksTheNext()
     {
-        // Burnt on the lava and off it again, twice: a potion by its hotbar key, then an apple by a right click in the inventory.
+        // Burnt on the lava and off it again, twice: a potion by a right click on its hotbar slot (a second is refused), then an apple by a right click in the inventory.
         const string burn = "axis Vertical -1 45\nwait 30\naxis Vertical 1 20\n";
-        var run = PlayRun.InGame(burn + "print hp\nkey Alpha2\nwait 2\nprint imageCooldown\nkey Alpha2\nwait 2\n" + burn.Replace("45", "20") + OPEN + "point " + SLOT3 + "\nclick 1\nwait 3\n" + CLOSE);
+        var run = PlayRun.InGame(burn + "print hp\npoint slot1\nclick 1\nwait 2\nprint imageCooldown\nclick 1\nwait 2\n" + burn.Replace("45", "20") + OPEN + "point " + SLOT3 + "\nclick 1\nwait 3\n" + CLOSE);
         Assert.Matches(@"hp active at [^;]* scale \(0\.[0-9]+,", run.Output);
         Assert.Contains("imageCooldown active", run.Output);
         Assert.Contains("4ï4ï", run.Inventory());
@@ -67,10 +74,10 @@ public class ItemTests
     [Fact]
     public void DraggingMovesItemsBindsTheHotbarAndDropsOnTheGround()
     {
-        var run = PlayRun.InGame(OPEN + drag(SLOT1, "point buttonInventorySlot(Clone)#8") + drag(SLOT3, "point slot0") + drag(SLOT2, "mouse 640 500") + CLOSE + "print mapItem(Clone)");
-        // The potions moved to slot 9; the hotbar's first slot now holds the apples (item 3 of the inventory); the special potions lie on the ground.
+        var run = PlayRun.InGame(OPEN + drag(SLOT1, "point buttonInventorySlot(Clone)#8") + drag(SLOT3, "point slot2") + drag(SLOT2, "mouse 640 500") + CLOSE + "print mapItem(Clone)");
+        // The potions moved to slot 9; the hotbar's third slot now holds the apples (item 3 of the inventory); the special potions lie on the ground.
         Assert.Contains("4ï5ï-1ï9ï", run.Inventory());
-        Assert.Contains("10ïi3ïd4ï", run.Save(0).Split('\n')[2]);
+        Assert.Contains("10ïd10ïd4ïi3ï", run.Save(0).Split('\n')[2]);
         Assert.DoesNotContain("9ï3ï", run.Inventory());
         Assert.Contains("mapItem(Clone) active", run.Output);
     }

@@ -23,11 +23,12 @@ public class JoypadTouchTests
     public void InTheInventoryTheDpadMovesTheCursorCrossUsesSquareDragsAndCircleCloses()
     {
         var run = PlayRun.InGame(LAVA + "button Joypad_0_Circle\nwait 5\nprint joypadCursor(Clone)\naxis Joypad_0_DPadX 1\nwait 5\naxis Joypad_0_DPadX 1\nwait 5\nprint joypadCursor(Clone)\nbutton Joypad_0_Cross\nwait 5\n"
-            + "hold Joypad_0_Square\nwait 3\naxis Joypad_0_DPadY 1\nwait 5\nlift Joypad_0_Square\nwait 5\nbutton Joypad_0_Circle\nwait 5\nprint Window_Inventory");
+            + "hold Joypad_0_Square\nwait 3\naxis Joypad_0_DPadY 1\nwait 5\nlift Joypad_0_Square\nwait 5\nhold Joypad_0_R1\nwait 2\nbutton Joypad_0_Triangle\nwait 3\nlift Joypad_0_R1\nwait 3\nbutton Joypad_0_Circle\nwait 5\nprint Window_Inventory");
         MatchCollection cursor = Regex.Matches(run.Output, @"joypadCursor\(Clone\) active at \((-?[0-9.]+),");
         Assert.NotEqual(cursor[0].Groups[1].Value, cursor[1].Groups[1].Value);
-        // Cross used one special potion (item 9) from slot 2; Square dragged the rest down a row, to slot 7.
+        // Cross used one special potion (item 9) from slot 2; Square dragged the rest down a row, to slot 7; R1 and Triangle bound them to hotbar slot 4.
         Assert.Contains("9ï2ï-1ï7ï", run.Inventory());
+        Assert.Contains("10ïd10ïd4ïnni2ï", run.Save(0).Split('\n')[2]);
         Assert.Contains("Window_Inventory inactive", run.Output);
     }
 

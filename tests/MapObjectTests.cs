@@ -1,11 +1,11 @@
-using System.IO;
 using System.Text.RegularExpressions;
 using Xunit;
 
 /// <summary>Issue "Things on the map", on map 1 around the start (9.5, 180.5): chests at (7, 182) and
 /// (7, 178), switch 1 at (14, 184) with its gate and switchable spikes, floor spikes at (10, 187), a
 /// spawn point at (8, 187), a bed at (8, 189), an auto-door at (20, 180), a pot at (11, 177), a
-/// ladder down at (2, 181) and one up at (2, 183).</summary>
+/// ladder down at (2, 181) and one up at (2, 183), spinning blades at (4, 186), a fire trap facing
+/// right at (3, 177).</summary>
 public class MapObjectTests
 {
     private const string INTERACT = "wait 5\nbutton KB_Interact\nwait 10\n";
@@ -27,8 +27,10 @@ public class MapObjectTests
     public void ASwitchTogglesItsGateAndSpikesByHandOrByAShot()
     {
         const string watch = "wait 30\nprint mapObject_Switch(Clone)\nprint mapObject_Gate(Clone)\nprint mapObject_FloorSpikes(Clone)\n";
-        var byHand = PlayRun.InGame(TO_SWITCH + "print mapObject_Gate(Clone)\n" + INTERACT + watch);
+        var byHand = PlayRun.InGame(TO_SWITCH + "print mapObject_Gate(Clone)\nprint mapObject_FloorSpikes(Clone)\n" + INTERACT + watch);
         Assert.Contains("mapObject_Gate(Clone) active at (1.98, -22.14, 0.00) scale (1.00, 1.00, 1.00), 1 active; spine=close", byHand.Output);
+        // With the switch off the switchable spikes are out, and hurt.
+        Assert.Contains("mapObject_FloorSpikes(Clone) active at (2.10, -22.14, 0.00) scale (1.00, 1.00, 1.00), 2 active; spine=comeOut, collider on", byHand.Output);
         Assert.Contains("mapObject_Switch(Clone) active at (1.74, -22.14, 0.00) scale (1.00, 1.00, 1.00), 1 active; spine=open", byHand.Output);
         Assert.Contains("mapObject_Gate(Clone) active at (1.98, -22.14, 0.00) scale (1.00, 1.00, 1.00), 1 active; spine=open", byHand.Output);
         Assert.Contains("spine=goAway", byHand.Output);
@@ -40,11 +42,15 @@ public class MapObjectTests
     }
 
     [Fact]
-    public void FloorSpikesTakeTheirShareOfHp()
+    public void TrapsTakeTheirShareOfHpAndShootersFaceTheirWay()
     {
         var run = PlayRun.InGame("axis Horizontal 1 10\naxis Vertical -1 86\n");
         // 28 percent, and a little back by regeneration.
         Assert.InRange(run.Number(0, 0, 14), 71f, 80f);
+
+        var blades = PlayRun.InGame("print mapObject_TrapArrowShoot(Clone)\naxis Vertical -1 37\naxis Horizontal -1 55\naxis Vertical -1 25\n");
+        Assert.InRange(blades.Number(0, 0, 14), 82f, 90f);
+        Assert.Contains("mapObject_TrapArrowShoot(Clone) active at (0.42, -21.30, 0.00) scale (1.00, 1.00, 1.00), 1 active; spine=right", blades.Output);
     }
 
     [Fact]
@@ -107,10 +113,7 @@ public class MapObjectTests
     public void DiscoveredPointsOfInterestLoadSaveAndShowOnTheFullMap()
     {
         var run = new PlayRun().Run(PlayRun.NEWGAME);
-        string file = Path.Combine(run.SaveFolder, "SaveData", "game_0.txt");
-        string[] lines = File.ReadAllText(file).Split('\n');
-        lines[5] = "39ï0100" + lines[5].Substring(7);
-        File.WriteAllText(file, string.Join("\n", lines));
+        run.SetSaveLine(5, "39ï0100" + run.Save(0).Split('\n')[5].Substring(7));
         run.Run(PlayRun.NEWGAME + "button KB_Map\nwait 5\nprint cursorTemplate\nbutton Joypad_0_Circle\nwait 5\n" + PlayRun.QUICKSAVE);
         Assert.Contains("cursorTemplate active", run.Output);
         Assert.StartsWith("39ï0100", run.Save(0).Split('\n')[5]);

@@ -46,9 +46,10 @@ public class OptionsTests
     [Fact]
     public void WithAMouseTheMusicSliderDragsAndTheTogglesClick()
     {
-        var run = PlayRun.InGame("button KB_Escape\nwait 5\npoint buttonSlider_Music\nmousedown\nwait 2\nmouse 500 200\nwait 3\nmouseup\nwait 3\nprint AudioMusic\npoint buttonToggle_ScreenShake\nclick\nwait 3\npoint buttonSubmit\nclick\nwait 5");
-        // Dragged to its left end, the music is silent at once; shake is off; both are written.
+        var run = PlayRun.InGame("button KB_Escape\nwait 5\nprint switch#3\npoint buttonSlider_Music\nmousedown\nwait 2\nmouse 500 200\nwait 3\nmouseup\nwait 3\nprint AudioMusic\nprint switch#3\npoint buttonToggle_ScreenShake\nclick\nwait 3\npoint buttonSubmit\nclick\nwait 5");
+        // Dragged to its left end, the music is silent at once and its knob goes from the right end to the left; shake is off; both are written.
         Assert.Contains("volume=0.00 playing", run.Output);
+        Assert.Matches(@"switch#3 active at \(668\.80,(.|\n)*switch#3 active at \(611\.20,", run.Output);
         Assert.StartsWith("\uFEFFv5ï0ï0ï1ï0ï1ï", File.ReadAllText(Path.Combine(run.SaveFolder, "config.txt")));
     }
 
@@ -56,8 +57,9 @@ public class OptionsTests
     public void OnAPhoneTheFloatingSticksAndTheBatterySaverToggle()
     {
         string tap(string name) { return "touch 0 @" + name + " 2\nrelease 0\nwait 5\n"; }
-        var run = new PlayRun().Run(PlayRun.TAP_NEWGAME + tap("buttonSettings") + tap("buttonToggle_FloatingThumbsticks") + tap("buttonToggle_BatterySaver") + tap("buttonSubmit"), "--platform", "Android");
-        // Inverted aim is on by default on a phone; floating sticks now off, the battery saver on.
+        var run = new PlayRun().Run(PlayRun.TAP_NEWGAME + tap("buttonSettings") + tap("buttonToggle_FloatingThumbsticks") + tap("buttonToggle_BatterySaver") + "print switch#4\n" + tap("buttonSubmit"), "--platform", "Android");
+        // Inverted aim is on by default on a phone; floating sticks now off, the battery saver on, its knob on the right as the other toggles show on.
+        Assert.Contains("switch#4 active at (668.80,", run.Output);
         Assert.StartsWith("\uFEFFv5ï1ï1ï0ï1ï1ï1ï1ï", File.ReadAllText(Path.Combine(run.SaveFolder, "config.txt")));
     }
 
@@ -78,9 +80,12 @@ public class OptionsTests
         Assert.DoesNotContain("TQ-Death", no.Output);
         Assert.Equal(100f, no.Number(0, 0, 14));
 
-        var yes = new PlayRun().Run(PlayRun.NEWGAME + OPEN + LEFT + PRESS + PRESS + "print entityPlayer(Clone)\n");
+        // Yes by the mouse; a hotbar key while dead uses nothing, and the music comes back after the respawn.
+        var yes = new PlayRun().Run(PlayRun.NEWGAME + OPEN + LEFT + PRESS + "point buttonSubmit\nclick\nwait 5\nprint entityPlayer(Clone)\nkey Alpha2\nwait 600\nprint AudioMusic\n");
         Assert.Contains("plays Audio/Music/TQ-Death_Short", yes.Output);
         Assert.Contains("animator=entity_Death", yes.Output);
+        Assert.Contains("4ï5ï", yes.Inventory());
+        Assert.Matches("AudioMusic active [^\n]*audio=Audio/Music/TQ-Dungeon", yes.Output);
     }
 
     [Fact]

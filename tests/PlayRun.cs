@@ -56,6 +56,15 @@ public sealed class PlayRun
 
     /// <summary>One field of a save: its line and the field's place on it (line 0: 8 x, 9 y, 10 map, 14 HP, 15 level, 16 EXP).</summary>
     public string Field(int slot, int line, int index) { return Save(slot).TrimStart('\uFEFF').Split('\n')[line].Split('ï')[index]; }
+    /// <summary>Replaces one line of slot 0's save.</summary>
+    public void SetSaveLine(int line, string text)
+    {
+        string file = Path.Combine(SaveFolder, "SaveData", "game_0.txt");
+        string[] lines = File.ReadAllText(file).Split('\n');
+        lines[line] = text;
+        File.WriteAllText(file, string.Join("\n", lines));
+    }
+
     /// <summary>The save's inventory line.</summary>
     public string Inventory() { return Save(0).Split('\n')[1]; }
     public float Number(int slot, int line, int index) { return float.Parse(Field(slot, line, index), System.Globalization.CultureInfo.InvariantCulture); }

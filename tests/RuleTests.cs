@@ -1,7 +1,7 @@
 using System.IO;
 using Xunit;
 
-/// <summary>Rules that the jobs rest on: the file readers and parsers, the EXP curve and the data container.</summary>
+/// <summary>Rules that the jobs rest on: the file readers and parsers, the EXP curves, the special weapon's rank and the data container.</summary>
 public class RuleTests
 {
     [Fact]
@@ -58,6 +58,37 @@ public class RuleTests
         Assert.Equal(50f, formulas.calcEXPTNL(player));
         player.mLevel = 3;
         Assert.Equal(500f, formulas.calcEXPTNL(player));
+    }
+
+    [Fact]
+    public void SkillExpRollsOverByTheThresholdPassedAndTheSpecialWeaponRanksWithTheLook()
+    {
+        cGameSettings.init();
+        cBuff.init();
+        DBSkill.mInstance.loadDatabase();
+        DBItem.mInstance.loadDatabase();
+        DBEntity.mInstance.loadDatabase();
+        // A player as recalc needs it: skills, empty equipment, and the entity it recalculates.
+        var player = (cPlayerData)System.Runtime.CompilerServices.RuntimeHelpers.GetUninitializedObject(typeof(cPlayerData));
+        player.mLinkedEntity = new UnityEngine.GameObject("player").AddComponent<cEntity>();
+        player.mLinkedEntity.mPlayerData = player;
+        player.mEquipSlot = new cEquipSlot[cGameSettings.EQUIP_MAXSLOTS];
+        for (int i = 0; i < player.mEquipSlot.Length; i++) player.mEquipSlot[i] = new cEquipSlot(i);
+        player.mSkill = System.Array.ConvertAll(DBSkill.mData, d => new cSkill(d));
+        player.mLinkedEntity.recalc();
+        cSkill mage = player.mSkill[DBSkillTQ.rMage.mIndexInDatabase];
+
+        // Level 0 ends at 1 EXP: 34.5 earned is level 1 with 33.5 towards the next threshold of 51.
+        cGameChanger.skill_GiveExp(player.mLinkedEntity, mage, 34.5f);
+        Assert.Equal(1, mage.mLevel);
+        Assert.Equal(33.5f, mage.mEXP);
+        Assert.Equal(51f, mage.mEXPTNL);
+
+        for (mage.mLevel = 0; mage.mLevel <= 100; mage.mLevel++)
+        {
+            int look = System.Array.IndexOf(DBEntityTQ.rPlayer_MAGE, cGameSpecificFunctions.weaponChangesClass_ResolveEntityDataFromCurrentCombatSkill(mage));
+            Assert.Equal(look, System.Array.IndexOf(DBItemTQ.rEquip_Weapon_MAGE_Special, cGameSpecificFunctions.skillDeterminesSpecialWeapon_ResolveSpecialWeaponItemDataFromCurrentCombatSkill(mage)));
+        }
     }
 
     [Fact]

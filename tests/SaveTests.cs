@@ -65,7 +65,7 @@ public class SaveTests
         Assert.Contains("Window_Message active", run.Output);
         Assert.NotNull(run.Save(0));
 
-        run.Run(CHOOSE_SLOT0 + delete + "button Joypad_0_Cross\nwait 20\nprint text_Level\n");
+        run.Run(CHOOSE_SLOT0 + delete + "point buttonSubmit\nclick\nwait 20\nprint text_Level\n");
         Assert.Contains("Window_Message active", run.Output);
         Assert.Null(run.Save(0));
         Assert.Contains("text_Level inactive", run.Output);
@@ -79,7 +79,7 @@ public class SaveTests
         Assert.DoesNotContain("(quit)", no.Output);
         Assert.Contains("Window_MainMenu_GameSaveSlots active", no.Output);
 
-        var yes = new PlayRun().Run(exit + "button Joypad_0_Cross\nwait 20\nwait 1000\n");
+        var yes = new PlayRun().Run(exit + "point buttonSubmit\nclick\nwait 1000\n");
         Assert.Contains("(quit)", yes.Output);
         Assert.Equal(0, yes.ExitCode);
     }

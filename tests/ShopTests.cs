@@ -42,8 +42,11 @@ public class ShopTests
     [Fact]
     public void BuyingWithTooFewCoinsBuysNothing()
     {
-        var run = PlayRun.InGame(TO_SHOP + "point buttonBuy#0\n" + CLICK + "point buttonSubmit\n" + CLICK + CLOSE);
-        Assert.StartsWith("4ï3ï40ï", run.Inventory());
+        // A potion (50) with 40 coins; an apple; then the meat (40) with the 34 left, raised to zero.
+        var run = PlayRun.InGame(TO_SHOP + "point buttonBuy#0\n" + CLICK + "point buttonSubmit\n" + CLICK + "point buttonBuy#1\n" + CLICK + "point buttonSubmit\n" + CLICK
+            + "point buttonBuy#2\n" + CLICK + "point modPlus1\n" + CLICK + "point buttonSubmit\n" + CLICK + CLOSE);
+        Assert.StartsWith("4ï3ï34ï", run.Inventory());
         Assert.Contains("4ï5ï", run.Inventory());
+        Assert.DoesNotContain("12ï", run.Inventory());
     }
 }

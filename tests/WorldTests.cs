@@ -67,5 +67,7 @@ public class WorldTests
         var lava = PlayRun.InGame("axis Vertical -1 45\nwait 60");
         Assert.InRange(lava.Number(0, 0, 9), 184f, 185f);
         Assert.True(lava.Number(0, 0, 14) < 100f);
+        // Each tick is felt: its hurt sound has a positive volume.
+        Assert.Matches(@"hurtplayer[0-9]+ volume 0\.[1-9]", lava.Output);
     }
 }
