@@ -313,6 +313,7 @@ public class cGameSaveDataTQ : cGameSaveData
 			for (var a=0; a<v; a++) {
 				entity.mInventory.getItemIndex_CreateIfNull(a).parseFromString_AsCoreItem(ref s, ref version);
 			}
+			entity.mInventory.forceCountCurrency();
 			
 			// - skill
 			

@@ -44,11 +44,13 @@ public class SaveTests
         // The chest two tiles left and one down is opened, and the staff from it equipped by a right click.
         var run = PlayRun.InGame("axis Horizontal -1 24\naxis Vertical -1 12\nwait 10\nbutton KB_Interact\nwait 10\nbutton KB_Inventory\nwait 5\npoint buttonInventorySlot(Clone)#3\nclick 1\nwait 5\nbutton KB_Inventory\nwait 5");
         string[] saved = run.Save(0).Split('\n');
-        run.Run(MENU + "print text_Level\nbutton Joypad_0_Cross\nwait 30\nbutton Joypad_0_Cross\nwait 500\nprint mapObject_Chest(Clone)\n" + PlayRun.QUICKSAVE);
+        run.Run(MENU + "print text_Level\nbutton Joypad_0_Cross\nwait 30\nbutton Joypad_0_Cross\nwait 500\nprint mapObject_Chest(Clone)\nbutton KB_Inventory\nwait 5\nprint textCurrency\nbutton KB_Inventory\nwait 5\n" + PlayRun.QUICKSAVE);
         Assert.Contains("text_Level active", run.Output);
         Assert.Contains("text=\"Lv.0\"", run.Output);
         Assert.Contains("cAppState_Game - init", run.Output);
         Assert.Contains("mapObject_Chest(Clone) active at (0.90, -21.90, 0.00) scale (1.00, 1.00, 1.00), 2 active; spine=open", run.Output);
+        // The saved coins show before anything else counts them.
+        Assert.Contains("textCurrency active at (960.00, 360.00, 0.00) scale (1.00, 1.00, 1.00), 1 active; text=\"40\"", run.Output);
         // Position, HP, level and EXP; then inventory, skills with equipment and hotbar, treasures, switches and points of interest, as saved.
         string[] loaded = run.Save(0).Split('\n');
         Assert.Equal(string.Join("ï", saved[0].Split('ï')[8..18]), string.Join("ï", loaded[0].Split('ï')[8..18]));
