@@ -37,9 +37,9 @@ public class DBEntity
 
     public static cEntityData get(int indexIn) { return mData[indexIn]; }
     /// <summary>
-    /// Returns null past the end of the array; a negative index still throws.
+    /// Returns null outside the array, a negative index included.
     /// </summary>
-    public static cEntityData getSafe(int indexIn) { return (indexIn < mData.Length) ? mData[indexIn] : null; }
+    public static cEntityData getSafe(int indexIn) { return (indexIn >= 0 && indexIn < mData.Length) ? mData[indexIn] : null; }
 
     static Sprite[] mSpritesForLoading = new Sprite[30];
     static int mSpriteVariations = 0;

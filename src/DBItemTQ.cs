@@ -532,7 +532,7 @@ public class DBItemTQ : DBItem {
 
         crSpecial(ref rEquip_Weapon_NINJA_Special, theSkill, "iEquip_Weapon_NINJA_Special_0", 10, 0.3f,null,DBItem.PROJECTILE_FLYTYPE_ROTATE);
         crWeapArray(ref rEquip_Weapon_NINJA_Shuriken_S, theSkill, "iEquip_Weapon_NINJA_Shuriken_S", 5, 0.2f, new cAudioCollection_Item(cAudioSFXTQ.sNinjaShuriken, GUI_PageTurn),DBItem.PROJECTILE_FLYTYPE_ROTATE_SLOW);
-        crWeapArray(ref rEquip_Weapon_NINJA_Kunai_S, theSkill, "iEquip_Weapon_NINJA_Kunai_L", 10, 0.25f, new cAudioCollection_Item(cAudioSFXTQ.sNinjaKunai, GUI_PageTurn));
+        crWeapArray(ref rEquip_Weapon_NINJA_Kunai_S, theSkill, "iEquip_Weapon_NINJA_Kunai_S", 10, 0.25f, new cAudioCollection_Item(cAudioSFXTQ.sNinjaKunai, GUI_PageTurn));
         crWeapArray(ref rEquip_Weapon_NINJA_KusariGama_S, theSkill, "iEquip_Weapon_NINJA_KusariGama_S", 20, 0.29f, null, DBItem.PROJECTILE_FLYTYPE_ROTATE);
 
         crWeapArray(ref rEquip_Weapon_NINJA_Shuriken_M, theSkill, "iEquip_Weapon_NINJA_Shuriken_M", 30, 0.2f, new cAudioCollection_Item(cAudioSFXTQ.sNinjaShuriken, GUI_PageTurn), DBItem.PROJECTILE_FLYTYPE_ROTATE_SLOW);

@@ -101,12 +101,9 @@ public class DBMapObject
         return mData[indexIn];
     }
 
-    /// <summary>
-    /// Checks only the upper bound, so a negative index still throws.
-    /// </summary>
     public static cMapObjectData getSafe(int indexIn)
     {
-        if (indexIn < mData.Length) return mData[indexIn];
+        if (indexIn >= 0 && indexIn < mData.Length) return mData[indexIn];
         return null;
     }
 

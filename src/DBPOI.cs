@@ -60,8 +60,7 @@ public class DBPOI
     }
     public static cPOIData getSafe(int indexIn)
     {
-        // Checks only the upper bound. A negative index still throws.
-        if (indexIn < DBPOI.mData.Length) { return DBPOI.mData[indexIn]; }
+        if (indexIn >= 0 && indexIn < DBPOI.mData.Length) { return DBPOI.mData[indexIn]; }
         return null;
     }
 

@@ -50,8 +50,7 @@ public class DBShop
     }
     public static cShopData getSafe(int indexIn)
     {
-        // Checks only the upper bound. A negative index throws.
-        if (indexIn < DBShop.mData.Length) { return DBShop.mData[indexIn]; }
+        if (indexIn >= 0 && indexIn < DBShop.mData.Length) { return DBShop.mData[indexIn]; }
         return null;
     }
     /// <summary>

@@ -37,7 +37,7 @@ public class DBTreasure
     }
     static public bool hasBeenClaimedSafe(int indexIn)
     {
-        if (indexIn >= 0 && indexIn < mData.Length)
+        if (indexIn >= 0 && indexIn < mData.Length && mData[indexIn] != null)
             return (mData[indexIn].mHasBeenClaimed);
         return false;
     }

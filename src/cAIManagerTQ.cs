@@ -415,7 +415,7 @@ public class cAIManagerTQ : cAIManager
     }
     /// <summary>
     /// Fans the shots evenly over a 0.58 rad arc centred on the target. For 4 shots the step is
-    /// 0.145 rad, and they start 0.29 rad before the target direction.
+    /// 0.145 rad, and they start 1.5 steps (0.2175 rad) before the target direction.
     /// </summary>
     public void aiMacro_FireProjectile(cEntity e, cEntity targetIn, int numberOfProjectilesIn)
     {
@@ -438,7 +438,7 @@ public class cAIManagerTQ : cAIManager
         float pAngRange = 0.58f;
         float pAngAdd = pAngRange / numberOfProjectilesIn;
 
-        pAng = pAng - (numberOfProjectilesIn * 0.5f * pAngAdd);
+        pAng = pAng - ((numberOfProjectilesIn - 1) * 0.5f * pAngAdd);
 
         for (int i = 0; i < numberOfProjectilesIn; i++)
         {

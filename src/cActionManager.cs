@@ -99,7 +99,7 @@ public class cActionManager
         {
             // Interact, inventory and settings all act on a player, either passed in or taken from
             // the entity.
-            cInteractionManager workingInteractionManager = playerIn.getInteractionManager();
+            cInteractionManager workingInteractionManager = (playerIn != null) ? playerIn.getInteractionManager() : null;
             if (workingInteractionManager != null)
             {
                 workingInteractionManager.interaction_RequestProcess();
@@ -108,7 +108,10 @@ public class cActionManager
         }
         if (actionIn.mActionIndex == cActionManager.ACTION_SYSTEMBUTTON_INVENTORY)
         {
-            playerIn.mWindow_Equipment.toggleActive();
+            if (playerIn != null)
+            {
+                playerIn.mWindow_Equipment.toggleActive();
+            }
             return true;
         }
         if (actionIn.mActionIndex == cActionManager.ACTION_SYSTEMBUTTON_SETTINGS)

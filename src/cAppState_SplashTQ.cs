@@ -39,6 +39,7 @@ public class cAppState_SplashTQ : cAppState_Splash {//STATE//
 
     #region SceneChange
     public void sceneChange_EnterMainMenu() {
+        cSceneChanger.unload_PrepareForUnloading();
         cCore.appState_SetCurrent(null);
         this.enabled = false;
         cUtil.scene_Load("sceneAppState_MainMenu");

@@ -68,11 +68,12 @@ public class cAudioAmbienceManager : MonoBehaviour
         if (!audioIn.mAudioSource_SFXOnly.isPlaying)
         {
             mWorkingAudioClip = audioIn.getClip();
-            // The clip's volume multiplier is applied only when playback starts.
-            audioIn.mAudioSource_SFXOnly.volume *= mWorkingAudioClip.mVolumeMult;
             audioIn.mAudioSource_SFXOnly.clip = mWorkingAudioClip.getUnityAudioClip_DontStore();
             audioIn.mAudioSource_SFXOnly.Play();
         }
+        // The playing clip's volume multiplier is applied on every sync; a group of one clip
+        // plays clip 0 and records no variation.
+        audioIn.mAudioSource_SFXOnly.volume *= audioIn.mClip[Mathf.Max(audioIn.mLastPlayedVariation, 0)].mVolumeMult;
     }
 
     public static void volumePoints_Add(int ambienceType, cMapPosition mapPositionIn, float multIn = 1f)

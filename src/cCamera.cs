@@ -156,6 +156,7 @@ public class cCamera : MonoBehaviour
                 {
                     mPercChanger_CameraShake.mTarget *= 0.7f;
                 }
+                positionIn.y += mPercChanger_CameraShake.mCurrent;
                 return;
             }
         }
@@ -182,7 +183,7 @@ public class cCamera : MonoBehaviour
 
 		if(mPixelPerfect_FramesSinceAwake > 0)
 		{
-			mPixelPerfect_FramesSinceAwake -= Time.deltaTime;
+			mPixelPerfect_FramesSinceAwake -= 1f;
             // Finishes init either after the wait runs out or as soon as the orthographic height
             // differs from the one seen in Awake.
             if(mPixelPerfect_FramesSinceAwake <= 0 || mPixelPerfect_OriginalCamH != mCameraComponent.orthographicSize * 2f)

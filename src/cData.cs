@@ -174,7 +174,7 @@ public class cDataContainer
         }
         mData[indexIn] = dataIn;
         dataIn.mIndexInContainer = indexIn;
-        mTotal++;
+        mTotal = Math.Max(mTotal, indexIn) + 1;
 
         return true;
     }

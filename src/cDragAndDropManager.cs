@@ -41,8 +41,8 @@ public class cDragAndDropManager  {
     public float mTimeSinceActivated = 0;
     public cDragAndDropManager (cPlayer playerIn){
 		mLinkedPlayer = playerIn;
-        // The drag image is reparented into the drag container and kept across scene loads, so it
-        // outlives the scene that created it.
+        // The drag image is reparented into the drag container, and sceneChange_PrepareForSceneChange
+        // keeps it across scene loads, so it outlives the scene that created it.
         mGUIImageDragging = cSpawnManager.spawnGUIDragAndDrop ().GetComponent<Image>();
         mGUIImageDragging.transform.SetParent(cGUIManager.mGameObjectContainer_DragAndDrop, true);
         if (mGUIImageDragging.transform.parent)
@@ -210,7 +210,10 @@ public class cDragAndDropManager  {
         setActive(true);
     }
     public void sceneChange_PrepareForSceneChange(){
-
+        // Only a root object is kept across a load, so the image leaves the container until the
+        // resync below puts it back.
+        mGUIImageDragging.transform.SetParent(null, true);
+        UnityEngine.Object.DontDestroyOnLoad(mGUIImageDragging);
     }
     public void sceneChange_ResyncFromSceneChange(){
 

@@ -467,7 +467,7 @@ public class cEntity : MonoBehaviour
         //remove
         if (playerIn.mCurrentlyControllingEntity != null)
         {
-            player_RemoveControllingPlayer(playerIn);
+            playerIn.mCurrentlyControllingEntity.player_RemoveControllingPlayer(playerIn);
         }
 
         //add
@@ -526,6 +526,7 @@ public class cEntity : MonoBehaviour
     //-------------------------------- scene handling -----------------------------
     //CALLED WHEN ITS CONFIRMED THAT THIS IS A SAFE SCENE CHANGE EVENT
     public void sceneChange_PrepareForSceneChange() {
+        transform.parent = null; //only a root is kept, so leave the entity node first
         DontDestroyOnLoad(this);//cool dont destroy on load
         
         //PLAYER : handle anything that might cause issues

@@ -28,7 +28,7 @@ public class cEntityExtension_Automove {
             
             //timeout
             mTimeLeft -= Time.deltaTime;
-            if (mTimeLeft <= 0f) { return false; }
+            if (mTimeLeft <= 0f) { mLinkedEntity.animation_SetMoving(false); return false; }
 
             //direction            
             Vector3 direction = mTargetPositionOrDirection - currentPositionIn;

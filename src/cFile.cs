@@ -173,9 +173,7 @@ public class cFile
     #region FILE XML UTILITY
     public static bool xml_DoesElementExist(ref string lineIn, string elementNameIn)
     {
-        // Requires the match at index 1 or later; a match at the very start of the line counts as
-        // absent.
-        return lineIn.IndexOf(elementNameIn) >= 1;
+        return lineIn.IndexOf(elementNameIn) >= 0;
     }
 
     public static string xml_GetValue(ref string lineIn, string valNameIn)

@@ -64,13 +64,14 @@ public class cGUIButtonCollection_EquipSlot
 		}
 	}
 	/// <summary>
-	/// Unlike syncToItem, this does not check mBuffTotal, so mBuff must have at least two entries.
+	/// As syncToItem, a row is hidden unless the data has buffs and the row index is below
+	/// mBuffTotal.
 	/// </summary>
 	public void syncToItemData(cItemData itemDataIn)
 	{
 		for(int i=0;i<mBuff_Image.Length;i++)
 		{
-			if(itemDataIn==null)
+			if(itemDataIn==null||itemDataIn.mBuff==null||i>=itemDataIn.mBuffTotal)
 			{
 				syncToItem_Sub(i,null);
 			}else{

@@ -80,16 +80,12 @@ public class cGUIButton_GameSaveSlot : cGUIButton
 		}
 	}
 
-	/// <summary>
-	/// Unlike the constructor this does not check mImage_Entity for null, so a slot without an
-	/// image_Entity child throws here.
-	/// </summary>
 	public override void updateManual()
 	{
 		base.updateManual();
 
 		//Every quarter of a second we change our sprite if we're active.
-		if(mImage_Entity.gameObject.activeInHierarchy)
+		if(mImage_Entity && mImage_Entity.gameObject.activeInHierarchy)
 		{
 			if(mLinkedEntityData != null)
 			{

@@ -96,8 +96,10 @@ public class cGUIButton_InvSlot : cGUIButton
 
 	public void setQuantityBlank()
 	{
-		// Unlike the other setters this does not check mText_Quantity for null.
-		mText_Quantity.text = string.Empty;
+		if(mText_Quantity)
+		{
+			mText_Quantity.text = string.Empty;
+		}
 	}
 	
 	public void setRank(int rankIn)

@@ -334,7 +334,7 @@ public class cGameChanger
 
         // The save here is suppressed; saving is instead controlled by saveGameNow below, after
         // the respawn.
-        teleport_SendAllPlayerEntitiesTo(respawnPositionTemp.mX, respawnPositionTemp.mY, respawnPositionTemp.mMapIndex, false, false, true);
+        teleport_SendAllPlayerEntitiesTo(respawnPositionTemp.mX, respawnPositionTemp.mY, respawnPositionTemp.mMapIndex, false, false, false);
       
         if (saveGameNow)
         {
@@ -1358,7 +1358,7 @@ public class cGameChanger
     }
 
     /// <summary>
-    /// Moves every active loaded entity, not only players, and does no map change.
+    /// Moves every active loaded entity, which are all players' entities, and does no map change.
     /// </summary>
     static public void teleport_SendAllPlayerEntitiesTo(float tileXIn, float tileYIn)
     {

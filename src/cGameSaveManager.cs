@@ -118,9 +118,11 @@ public class cGameSaveManager
 	//Save
 	public static bool saveCurrentGame(bool showSaveAnimation)
 	{
-		// The result of save() is ignored; this always returns true and always restarts the
-		// autosave countdown.
-		mCurrentGameSave.save();
+		// A failed save shows no animation and leaves the autosave countdown as it is.
+		if(!mCurrentGameSave.save())
+		{
+			return false;
+		}
 
 		if(showSaveAnimation && cWindow_SaveAnimation.mSpecificClassInstance != null)
 		{

@@ -544,11 +544,15 @@ public class cInputManager
     mCombatVector.x = 0;
     mCombatVector.y = 0;
 
-    // A fresh left press latches the flag, which stays set until input is blocked. Holding a click
-    // that started inside a GUI does not count as combat.
+    // A fresh left press latches the flag, which stays set until the button is released or input
+    // is blocked. Holding a click that started inside a GUI does not count as combat.
     if (mCombatPressed_WasActivatedFromALegitimateClick == false && mButton_MouseButtonLeft.mIsFreshPress == true)
     {
       mCombatPressed_WasActivatedFromALegitimateClick = true;
+    }
+    else if (mButton_MouseButtonLeft.mIsHeldDown == false)
+    {
+      mCombatPressed_WasActivatedFromALegitimateClick = false;
     }
 
     // With no latched click, the pad is asked first and the thumbpads only if the pad reports

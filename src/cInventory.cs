@@ -61,9 +61,7 @@ public class cInventory
         {
             // Fills every gap up to indexIn so that no null entry falls below mTotal.
             for (int i = mTotal; i <= indexIn; i++) { mItem[i] = new cItem(this , i); }
-            // mTotal is left at indexIn, not indexIn + 1, so the requested entry itself is outside
-            // the loop bound until mTotal is raised elsewhere.
-            mTotal = indexIn; //each time we skip an item, just make it super simple and guarantee total is bumped the the latest item index
+            mTotal = indexIn + 1; //each time we skip an item, just make it super simple and guarantee total is bumped the the latest item index
         }
 
         return mItem[indexIn];

@@ -790,9 +790,9 @@ public class cMapObject : MonoBehaviour
 		//
 		if (prefabDataIn.mMapPresenterTotal >= prefabDataIn.mMapPresenter_MapObject.Length)
 		{
-			// Grows the pool by a factor of 1.8, for example 10 slots to 18. A length of 1 stays
-			// at 1.
-			System.Array.Resize(ref prefabDataIn.mMapPresenter_MapObject, (int)(prefabDataIn.mMapPresenter_MapObject.Length * 1.8f));
+			// Grows the pool by a factor of 1.8 plus one, for example 10 slots to 19, so a length
+			// of 0 or 1 grows too.
+			System.Array.Resize(ref prefabDataIn.mMapPresenter_MapObject, (int)(prefabDataIn.mMapPresenter_MapObject.Length * 1.8f) + 1);
 		}
 
 		//

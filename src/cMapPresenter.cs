@@ -354,14 +354,14 @@ public class cMapPresenter : MonoBehaviour
                     for (int y = 0; y < mTilesOnShowY; ++y)
                     {
                         adjustedY = (mTilesOnShowY - 1-y);
-                        aSearchTile = cMapManager.getTileSafe(x + aDifferenceX, y + adjustedY);
+                        aSearchTile = cMapManager.getTileSafe(x + aDifferenceX, adjustedY + aDifferenceY);
                         if (aSearchTile != null)
                         {
-                            cMapManager.mTileData[x, y].mVariation = aSearchTile.mVariation;
+                            cMapManager.mTileData[x, adjustedY].mVariation = aSearchTile.mVariation;
                         }
                         else
                         {
-                            cMapManager.mTileData[x, y].mVariation = cUtil.randomFloat(0.0f, 1.0f);
+                            cMapManager.mTileData[x, adjustedY].mVariation = cUtil.randomFloat(0.0f, 1.0f);
                         }
                     }
                 }
@@ -376,14 +376,14 @@ public class cMapPresenter : MonoBehaviour
                 {
                     for (int y = 0; y < mTilesOnShowY; ++y)
                     {
-                        aSearchTile = cMapManager.getTileSafe(mTilesOnShowX + aDifferenceX, y + aDifferenceY);
+                        aSearchTile = cMapManager.getTileSafe(adjustedX + aDifferenceX, y + aDifferenceY);
                         if (aSearchTile != null)
                         {
-                            cMapManager.mTileData[x, y].mVariation = aSearchTile.mVariation;
+                            cMapManager.mTileData[adjustedX, y].mVariation = aSearchTile.mVariation;
                         }
                         else
                         {
-                            cMapManager.mTileData[x, y].mVariation = cUtil.randomFloat(0.0f, 1.0f);
+                            cMapManager.mTileData[adjustedX, y].mVariation = cUtil.randomFloat(0.0f, 1.0f);
                         }
                     }
                 }
@@ -392,15 +392,15 @@ public class cMapPresenter : MonoBehaviour
                     for (int y = 0; y < mTilesOnShowY; ++y)
                     {
                         adjustedY = (mTilesOnShowY - 1 - y);
-                        aSearchTile = cMapManager.getTileSafe(mTilesOnShowX + aDifferenceX, y + (adjustedY));
+                        aSearchTile = cMapManager.getTileSafe(adjustedX + aDifferenceX, adjustedY + aDifferenceY);
                         if (aSearchTile != null)
                         {
 
-                            cMapManager.mTileData[x, y].mVariation = aSearchTile.mVariation;
+                            cMapManager.mTileData[adjustedX, adjustedY].mVariation = aSearchTile.mVariation;
                         }
                         else
                         {
-                            cMapManager.mTileData[x, y].mVariation = cUtil.randomFloat(0.0f, 1.0f);
+                            cMapManager.mTileData[adjustedX, adjustedY].mVariation = cUtil.randomFloat(0.0f, 1.0f);
                         }
                     }
                 }

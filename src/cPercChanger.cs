@@ -181,8 +181,6 @@ public class cPercChanger {
     {
         if ( mCurrent == mTarget) return false;
 
-        // When mCurrent is exactly 0, neither branch runs, so the value never moves and the method
-        // keeps returning false.
         if ( mCurrent < 0f ) // We are Negative!
         {
             mCurrent = Mathf.SmoothDamp( mCurrent, mTarget, ref mSpeed, mDampeningTime );
@@ -199,7 +197,7 @@ public class cPercChanger {
             }
 
         }
-        else if ( mCurrent > 0f ) // We are already Positive
+        else // We are already Positive, or at 0
         {
             mCurrent = Mathf.SmoothDamp( mCurrent, mTarget, ref mSpeed, mDampeningTime );
 

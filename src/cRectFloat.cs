@@ -105,7 +105,7 @@ public class cRectFloat : cData {
     //  Misc functions
 
     public void moveBy( int xIn, int yIn ) {
-        set( (int) mRect.x + xIn, (int) mRect.y + yIn );
+        set( mRect.x + xIn, mRect.y + yIn );
     }
 
     /// <summary>

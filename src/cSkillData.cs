@@ -32,11 +32,11 @@ public class DBSkill
         return DBSkill.mData[indexIn];
     }
     /// <summary>
-    /// Checks only the upper bound. A negative index throws.
+    /// Returns null outside the array, a negative index included.
     /// </summary>
     public static cSkillData getSafe(int indexIn)
     {
-        if (indexIn < DBSkill.mData.Length) { return DBSkill.mData[indexIn]; }
+        if (indexIn >= 0 && indexIn < DBSkill.mData.Length) { return DBSkill.mData[indexIn]; }
         return null;
     }
 

@@ -25,7 +25,6 @@ public class cUnityAnimationHelper {
 
     public void handleFinished() {
         // Handle Queued Animation
-        mQueuedAnimationName = string.Empty;
         mDoNotInteruptUntilFinished = false;
 
         playQueued();

@@ -10,8 +10,8 @@ public class cWindow_Message : cWindow
     public static           cWindow_Message         mSpecificClassInstance      = null;
                
     /// <summary>
-    /// The yes, no and OK buttons are optional in the prefab, so most uses below check them for
-    /// null. joypad_SetupMapping still assumes yes and no exist.
+    /// The yes, no and OK buttons are optional in the prefab, so the uses below check them for
+    /// null.
     /// </summary>
     private cGUIButton      mButton_No;
     private cGUIButton      mButton_Yes;
@@ -205,13 +205,19 @@ public class cWindow_Message : cWindow
 
         // Left and right both toggle between Yes and No. No lists OK as a fallback for when Yes is
         // hidden.
-        mButton_Yes.joypad_CreateExtension(0.8f, 0.6f)
-        .setL(  mButton_No  )
-        .setR(  mButton_No  );
+        if(mButton_Yes != null)
+        {
+            mButton_Yes.joypad_CreateExtension(0.8f, 0.6f)
+            .setL(  mButton_No  )
+            .setR(  mButton_No  );
+        }
 
-        mButton_No.joypad_CreateExtension(0.8f, 0.6f)
-        .setL(  mButton_Yes, mButton_OK  )
-        .setR(  mButton_Yes, mButton_OK  );
+        if(mButton_No != null)
+        {
+            mButton_No.joypad_CreateExtension(0.8f, 0.6f)
+            .setL(  mButton_Yes, mButton_OK  )
+            .setR(  mButton_Yes, mButton_OK  );
+        }
 
         if(mButton_OK != null) 
         {

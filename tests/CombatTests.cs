@@ -31,8 +31,12 @@ public class CombatTests
     public void ClickingAwayFromTheCentreShootsThatWayAndInvertedAimTurnsItRound()
     {
         const string shootUp = "mouse 640 700\nclick 0 3\nprint projectile(Clone)\nwait 3\nprint projectile(Clone)\n";
-        float[] up = projectileY(PlayRun.InGame(shootUp));
+        var run = PlayRun.InGame(shootUp + "wait 120\naxis Joypad_0_CombatX 1 3\nprint projectile(Clone)\nwait 3\nprint projectile(Clone)\n");
+        float[] up = projectileY(run);
         Assert.True(up[1] > up[0]);
+        // Once the click is let go, the joypad's stick aims: a shot to the right.
+        MatchCollection x = Regex.Matches(run.Output, @"projectile\(Clone\) active at \((-?[0-9.]+),");
+        Assert.True(float.Parse(x[3].Groups[1].Value, CultureInfo.InvariantCulture) > float.Parse(x[2].Groups[1].Value, CultureInfo.InvariantCulture));
 
         float[] down = projectileY(PlayRun.WithConfig("v5ï1ï1ï1ï1ï1ï1ï0ï1ï").Run(PlayRun.NEWGAME + shootUp));
         Assert.True(down[1] < down[0]);

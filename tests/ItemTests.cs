@@ -11,13 +11,15 @@ public class ItemTests
     private const string CHEST = "axis Horizontal -1 24\naxis Vertical -1 12\nwait 10\nbutton KB_Interact\nwait 10\n";
     private const string SLOT1 = "buttonInventorySlot(Clone)#0", SLOT2 = "buttonInventorySlot(Clone)#1", SLOT3 = "buttonInventorySlot(Clone)#2", SLOT4 = "buttonInventorySlot(Clone)#3";
 
-    private static string drag(string from, string to) { return "point " + from + "\nmousedown\nwait 2\n" + to + "\nwait 2\nmouseup\nwait 3\n"; }
+    private static string drag(string from, string to) { return "point " + from + "\nmousedown\nwait 2\n" + to + "\nwait 2\nprint dragAndDrop(Clone)\nmouseup\nwait 3\n"; }
     [Fact]
     public void ADroppedItemWaitsThenIsPickedUpAndExpiresOutOfSight()
     {
         string dropSpecial = OPEN + drag(SLOT2, "mouse 640 500") + CLOSE;
         var stay = PlayRun.InGame(dropSpecial + "wait 200");
         Assert.DoesNotContain("9ï3ï", stay.Inventory());
+        // The drag image, kept from the splash, follows the pointer with the item on it.
+        Assert.Matches(@"dragAndDrop\(Clone\) active at \(640\.00, 500\.00, [^\n]*image=iPotionSpecialMeter", stay.Output);
 
         var back = PlayRun.InGame(dropSpecial + "axis Horizontal 1 20\naxis Horizontal -1 20\nwait 10");
         Assert.Contains("9ï3ï", back.Inventory());

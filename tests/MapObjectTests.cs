@@ -56,7 +56,7 @@ public class MapObjectTests
     [Fact]
     public void AnAutoDoorOpensForAnEntityClosesAfterAndStopsShotsOnlyWhenClosed()
     {
-        var run = PlayRun.InGame("axis Vertical -1 37\naxis Horizontal 1 134\nwait 20\nmouse 640 700\nclick 0 2\nwait 30\nprint projectile(Clone)\nwait 80\n"
+        var run = PlayRun.InGame("axis Vertical -1 37\naxis Horizontal 1 134\nwait 20\nmouse 640 700\nclick 0 2\nwait 20\nprint projectile(Clone)\nwait 90\n"
             + "axis Vertical 1 33\nprint mapObject_Door(Clone)\nclick 0 2\nwait 30\nprint projectile(Clone)\naxis Vertical 1 40\nwait 30\nprint mapObject_Door(Clone)");
         MatchCollection door = Regex.Matches(run.Output, @"mapObject_Door\(Clone\) [^\n]*spine=([a-z]+)");
         Assert.Equal("open", door[0].Groups[1].Value);

@@ -70,7 +70,7 @@ public sealed class PlayRun
     public float Number(int slot, int line, int index) { return float.Parse(Field(slot, line, index), System.Globalization.CultureInfo.InvariantCulture); }
 
     /// <summary>From the main menu's first frame: any key, slot 0 by the joypad, then enter the game.</summary>
-    public const string NEWGAME = "wait 460\nbutton Joypad_0_Cross\nwait 30\nbutton Joypad_0_Cross\nwait 30\nbutton Joypad_0_Cross\nwait 500\n";
+    public const string NEWGAME = "wait 460\nbutton Joypad_0_Cross\nwait 30\nbutton Joypad_0_Cross\nwait 207\nbutton Joypad_0_Cross\nwait 323\n";
     /// <summary>On a phone: a tap for "press start", then on slot 0 and on "enter game".</summary>
     public const string TAP_NEWGAME = "wait 460\ntouch 0 640 360 2\nrelease 0\nwait 30\ntouch 0 @buttonSlot0 2\nrelease 0\nwait 30\ntouch 0 @enterGame 2\nrelease 0\nwait 500\n";
     public const string QUICKSAVE = "button KB_QuickSave\nwait 5\n";

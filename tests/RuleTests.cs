@@ -1,7 +1,7 @@
 using System.IO;
 using Xunit;
 
-/// <summary>Rules that the jobs rest on: the file readers and parsers, the EXP curves, the special weapon's rank and the data container.</summary>
+/// <summary>Rules that the jobs rest on: the file readers and parsers, the EXP curves, the special weapon's rank, the data container and the terrain's look as the camera moves.</summary>
 public class RuleTests
 {
     [Fact]
@@ -30,7 +30,9 @@ public class RuleTests
         Assert.Equal(7, cFile.xml_GetTagContentInt(ref line, "<lvl"));
         Assert.Equal(string.Empty, cFile.xml_GetTagContent(ref line, "<none"));
         Assert.True(cFile.xml_DoesElementExist(ref line, "lvl"));
-        Assert.False(cFile.xml_DoesElementExist(ref line, "<entity"));
+        // A tag at the very start of the line counts too.
+        Assert.True(cFile.xml_DoesElementExist(ref line, "<entity"));
+        Assert.False(cFile.xml_DoesElementExist(ref line, "<none"));
     }
 
     [Fact]
@@ -112,5 +114,29 @@ public class RuleTests
         Assert.Equal(0, b.mIndexInContainer);
         Assert.Equal(2, c.mTotal);
         Assert.Null(c.getSafe(2));
+
+        // An insert past the end leaves holes and counts up to the inserted item.
+        var f = new cData();
+        Assert.True(c.insertAtIndex(f, 4));
+        Assert.Equal(5, c.mTotal);
+        Assert.Same(f, c.getSafe(4));
+    }
+
+    [Fact]
+    public void TerrainVariationsFollowTheCameraStepEitherWayOnEachAxis()
+    {
+        cMapManager.init();
+        cMapPresenter.mTilesOnShowX = 3;
+        cMapPresenter.mTilesOnShowY = 3;
+        foreach (int dx in new[] { 1, -1 })
+        {
+            foreach (int dy in new[] { 1, -1 })
+            {
+                for (int x = 0; x < 5; x++) for (int y = 0; y < 5; y++) cMapManager.mTileData[x, y].mVariation = x * 10 + y;
+                cMapPresenter.terrain_CopyTerrainVariationsFromCameraMovement(1 + dx, 1 + dy, 1, 1);
+                // Each tile takes the variation of the tile one step along; those with none off the map get a random one.
+                for (int x = 0; x < 3; x++) for (int y = 0; y < 3; y++) if (x + dx >= 0 && y + dy >= 0) Assert.Equal((x + dx) * 10 + y + dy, cMapManager.mTileData[x, y].mVariation);
+            }
+        }
     }
 }

@@ -7,15 +7,15 @@ public class StartTests
     public void SplashLoadsEverythingAndAKeyCutsItsHoldShort()
     {
         const string watch = "wait 30\nprint AppState_MainMenu\n";
-        var plain = new PlayRun().Run("wait 215\n" + watch);
+        var plain = new PlayRun().Run("wait 38\n" + watch);
         Assert.Contains("cCore.loadAllAppResources - STARTING", plain.Output);
         Assert.Contains("Databse map TQ loaded! Total=5", plain.Output);
         Assert.Contains("cCore.loadAllAppResources - COMPLETE", plain.Output);
         Assert.Contains("AppState_MainMenu missing", plain.Output);
         Assert.Equal(0, plain.ExitCode);
 
-        var skipped = new PlayRun().Run("wait 215\nkey Space\n" + watch + "wait 240\n");
-        Assert.Contains("frame 246 AppState_MainMenu inactive", skipped.Output);
+        var skipped = new PlayRun().Run("wait 38\nkey Space\n" + watch + "wait 240\n");
+        Assert.Contains("frame 69 AppState_MainMenu active", skipped.Output);
         Assert.Contains("cAppState_MainMenu - init_StartAndLoadNowEverythingIsReady()", skipped.Output);
     }
 

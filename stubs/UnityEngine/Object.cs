@@ -31,7 +31,8 @@ namespace UnityEngine
         public static void DontDestroyOnLoad(Object o)
         {
             GameObject go = o is Component c ? c.gameObject : o as GameObject;
-            if (go != null) go.transform.root.gameObject.mKeepOnLoad = true;
+            // As in Unity, only a root object (or a component on one) is kept; a child is not.
+            if (go != null && go.transform.parent == null) go.mKeepOnLoad = true;
         }
 
         public static T Instantiate<T>(T original) where T : Object { return (T)cloneObject(original, null); }
