@@ -146,7 +146,7 @@ public class DBMapObject
         bool isInteractiveIn = false,
         bool hasFlagInfo = false, bool isFloorObject = false, string spriteSetNodePath = null, 
         float lightMultIn = 1.0f, float zOffsetIn = 0.0f, int visibleBlockTypeIn = VISIBLEBLOCKTYPE_NONE,
-        float thpIn = 8.0f, float miscDirectionIn = 0.0f, float combat_AttackMultIn = 1.0f, cItemData combat_ProjectileItemDataIn = null,
+        float thpIn = cGameSettings.MAPOBJECT_THP_DEFAULT, float miscDirectionIn = 0.0f, float combat_AttackMultIn = 1.0f, cItemData combat_ProjectileItemDataIn = null,
         cAudioCollection_MapObject audioCollectionIn = null, string uniquePrefabSkinNameIn = null, string userVisibleName = "")
     {
         refIn = new cMapObjectData();
@@ -193,9 +193,8 @@ public class DBMapObject
 
             while (true)
             {
-                // BASETYPE_GATE is 10 here, so this is really a digit-count test: indices 0 to 9
-                // are zero-padded, as in "_07", and 10 onward are not, as in "_12".
-                if (mSpriteVariations < BASETYPE_GATE)
+                // Indices 0 to 9 are zero-padded, as in "_07", and 10 onward are not, as in "_12".
+                if (mSpriteVariations < 10)
                 {
                     mSpritesForLoading[mSpriteVariations] = newAtlas.GetSprite(spriteNameIn + "_0" + mSpriteVariations);
                 }
