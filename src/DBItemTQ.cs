@@ -347,9 +347,9 @@ public class DBItemTQ : DBItem {
 
         mAudioCollection_EnemyProjectile = new cAudioCollection_Item(cAudioSFXTQ.sWeaponGeneric, null);
 
-        DBItem.cr(ref rSystemButton_Interact, "icon_hand", DBItem.BASETYPE_SYSTEMBUTTON, new cAction(100), 0.5f);
-        DBItem.cr(ref rSystemButton_Inventory, "icon_bag", DBItem.BASETYPE_SYSTEMBUTTON, new cAction(101), 0.5f);
-        DBItem.cr(ref rSystemButton_Settings, "icon_cog", DBItem.BASETYPE_SYSTEMBUTTON, new cAction(102), 0.5f);
+        DBItem.cr(ref rSystemButton_Interact, "icon_hand", DBItem.BASETYPE_SYSTEMBUTTON, new cAction(cActionManager.ACTION_SYSTEMBUTTON_INTERACT), 0.5f);
+        DBItem.cr(ref rSystemButton_Inventory, "icon_bag", DBItem.BASETYPE_SYSTEMBUTTON, new cAction(cActionManager.ACTION_SYSTEMBUTTON_INVENTORY), 0.5f);
+        DBItem.cr(ref rSystemButton_Settings, "icon_cog", DBItem.BASETYPE_SYSTEMBUTTON, new cAction(cActionManager.ACTION_SYSTEMBUTTON_SETTINGS), 0.5f);
 
     
 
@@ -357,23 +357,23 @@ public class DBItemTQ : DBItem {
         //POTIONS
 
 
-        DBItem.cr(ref rPotionHP_S, "iPotionHP_S", DBItem.BASETYPE_CONSUMABLE, new cAction(1000), 3, 50);
-        DBItem.cr(ref rPotionHP_M, "iPotionHP_M", DBItem.BASETYPE_CONSUMABLE, new cAction(1001), 5, 250);
-        DBItem.cr(ref rPotionHP_L, "iPotionHP_L", DBItem.BASETYPE_CONSUMABLE, new cAction(1002), 6, 500);
+        DBItem.cr(ref rPotionHP_S, "iPotionHP_S", DBItem.BASETYPE_CONSUMABLE, new cAction(cActionManagerTQ.ACTION_ITEM_POTION_HP_S), 3, 50);
+        DBItem.cr(ref rPotionHP_M, "iPotionHP_M", DBItem.BASETYPE_CONSUMABLE, new cAction(cActionManagerTQ.ACTION_ITEM_POTION_HP_M), 5, 250);
+        DBItem.cr(ref rPotionHP_L, "iPotionHP_L", DBItem.BASETYPE_CONSUMABLE, new cAction(cActionManagerTQ.ACTION_ITEM_POTION_HP_L), 6, 500);
 
 
         DBItem.cr(ref rPotionMovementSpeed, "iPotionMovementSpeed", DBItem.BASETYPE_CONSUMABLE, null);
         DBItem.cr(ref rPotionAttack, "iPotionAttack", DBItem.BASETYPE_CONSUMABLE, null);
-        DBItem.cr(ref rPotionSpecialMeter, "iPotionSpecialMeter", DBItem.BASETYPE_CONSUMABLE, new cAction(1003), 200, 20000);
+        DBItem.cr(ref rPotionSpecialMeter, "iPotionSpecialMeter", DBItem.BASETYPE_CONSUMABLE, new cAction(cActionManagerTQ.ACTION_ITEM_POTION_SPECIAL), 200, 20000);
 
         //FOOD
 
-        DBItem.cr(ref rFood_Apple, "iFood_Apple", DBItem.BASETYPE_CONSUMABLE, new cAction(1021), 2.5f, 6);
-        DBItem.cr(ref rFood_Orange, "iFood_Orange", DBItem.BASETYPE_CONSUMABLE, new cAction(1022), 2.5f, 12);
-        DBItem.cr(ref rFood_Meat_S, "iFood_Meat_S", DBItem.BASETYPE_CONSUMABLE, new cAction(1023), 3, 40);
-        DBItem.cr(ref rFood_Meat_L, "iFood_Meat_L", DBItem.BASETYPE_CONSUMABLE, new cAction(1024), 3.5f, 50);
-        DBItem.cr(ref rFood_Cheese, "iFood_Cheese", DBItem.BASETYPE_CONSUMABLE, new cAction(1025), 3, 19);
-        DBItem.cr(ref rFood_Carrot, "iFood_Carrot", DBItem.BASETYPE_CONSUMABLE, new cAction(1026), 2.5f, 23);
+        DBItem.cr(ref rFood_Apple, "iFood_Apple", DBItem.BASETYPE_CONSUMABLE, new cAction(cActionManagerTQ.ACTION_ITEM_FOOD_APPLE), 2.5f, 6);
+        DBItem.cr(ref rFood_Orange, "iFood_Orange", DBItem.BASETYPE_CONSUMABLE, new cAction(cActionManagerTQ.ACTION_ITEM_FOOD_ORANGE), 2.5f, 12);
+        DBItem.cr(ref rFood_Meat_S, "iFood_Meat_S", DBItem.BASETYPE_CONSUMABLE, new cAction(cActionManagerTQ.ACTION_ITEM_FOOD_MEAT_S), 3, 40);
+        DBItem.cr(ref rFood_Meat_L, "iFood_Meat_L", DBItem.BASETYPE_CONSUMABLE, new cAction(cActionManagerTQ.ACTION_ITEM_FOOD_MEAT_L), 3.5f, 50);
+        DBItem.cr(ref rFood_Cheese, "iFood_Cheese", DBItem.BASETYPE_CONSUMABLE, new cAction(cActionManagerTQ.ACTION_ITEM_FOOD_CHEESE), 3, 19);
+        DBItem.cr(ref rFood_Carrot, "iFood_Carrot", DBItem.BASETYPE_CONSUMABLE, new cAction(cActionManagerTQ.ACTION_ITEM_FOOD_CARROT), 2.5f, 23);
 
         //EQUIPMENT   //
 
@@ -690,23 +690,23 @@ public class DBItemTQ : DBItem {
     }
 
     public void crSpecial(ref cItemData[] itemDataIn, cSkillData classIn, string spriteNameIn, int attackIn, float cooldownMSIn, cAudioCollection_Item audioCollectionIn = null, int projectileFlyTypeIn = 0) {
-        itemDataIn = new cItemData[5];
+        itemDataIn = new cItemData[cGameSettings.PLAYER_EQUIP_SPECIALPOWER_TIERS];
 
-        for (int i = 0; i < 5; ++i) {
+        for (int i = 0; i < cGameSettings.PLAYER_EQUIP_SPECIALPOWER_TIERS; ++i) {
             crWeap(ref itemDataIn[i], classIn, spriteNameIn + i, i, attackIn, cooldownMSIn,audioCollectionIn,projectileFlyTypeIn);
         }
     }
 
     public void crWeapArray(ref cItemData[] itemDataIn, cSkillData classIn, string spriteNameIn, int levelIn, float cooldownMSIn, cAudioCollection_Item audioCollectionIn = null, int projectileFlyTypeIn = 0, cAction onUseActionIn = null) {
-        itemDataIn = new cItemData[5];
+        itemDataIn = new cItemData[cGameSettings.PLAYER_EQUIP_RANK_TIERS];
 
         float atk = 10;
 
-        for (int i = 0; i < 5; ++i) {
+        for (int i = 0; i < cGameSettings.PLAYER_EQUIP_RANK_TIERS; ++i) {
 
-            atk = 3f;
-            atk += levelIn * 5f;
-            atk *= 1f + (i * 0.4f);
+            atk = cGameSettings.ITEM_PLAYERWEAPON_BASEATTACK;
+            atk += levelIn * cGameSettings.ITEM_PLAYERWEAPON_ATTACKLEVELMULT;
+            atk *= 1f + (i * cGameSettings.ITEM_PLAYERWEAPON_ATTACKRANKMULT);
 
             crWeap(ref itemDataIn[i], classIn, spriteNameIn, i, atk, cooldownMSIn, audioCollectionIn,projectileFlyTypeIn,onUseActionIn);
         }
@@ -715,12 +715,12 @@ public class DBItemTQ : DBItem {
     public void crWeap(ref cItemData itemDataIn, cSkillData skillIn, string spriteNameIn, int rankIn, float attackIn, float cooldownMSIn, cAudioCollection_Item audioCollectionIn = null, int projectileFlyTypeIn = 0, cAction onUseActionIn = null) {
         float orig = attackIn;
         attackIn *= cooldownMSIn / 0.3f;
-        crEquip(ref itemDataIn, spriteNameIn, rankIn, 0, attackIn, 0, 0, 0, onUseActionIn, cooldownMSIn * 0.72f, audioCollectionIn, projectileFlyTypeIn, (int)(orig * 8.23f));
+        crEquip(ref itemDataIn, spriteNameIn, rankIn, cGameSettings.EQUIP_SLOT_WEAPON, attackIn, 0, 0, 0, onUseActionIn, cooldownMSIn * cGameSettings.ITEM_PLAYERWEAPON_COMBATSPEEDMULT, audioCollectionIn, projectileFlyTypeIn, (int)(orig * cGameSettings.ITEM_PLAYERWEAPON_ATTACK_TO_ITEMPRICE_MULT));
         itemDataIn.mSkillData = skillIn;
     }
 
     public void crAccessoryArray(ref cItemData[] itemDataIn, string spriteNameIn, int levelIn, float attackIn = 0, float defenceIn = 0, float movementSpeedIn = 0, float hpIn = 0) {
-        itemDataIn = new cItemData[5];
+        itemDataIn = new cItemData[cGameSettings.PLAYER_EQUIP_RANK_TIERS];
 
         int numBonuses = 0;
         float atkNew = 0;
@@ -729,7 +729,7 @@ public class DBItemTQ : DBItem {
         float hpNew = 0;
         float price = 0;
 
-        for (int i = 0; i < 5; ++i) {
+        for (int i = 0; i < cGameSettings.PLAYER_EQUIP_RANK_TIERS; ++i) {
             numBonuses = 0;
 
             atkNew = attackIn > 0 ? (levelIn * 0.3f) : 0;
@@ -740,7 +740,7 @@ public class DBItemTQ : DBItem {
             if (moveNew > 0) { numBonuses++; }
             hpNew = hpIn > 0 ? (levelIn/150f * 0.25f) : 0;
             if (hpNew > 0) { numBonuses++; }
-            price = 10 + (levelIn * 1);
+            price = 10 + (levelIn * cGameSettings.ITEM_ACCESSORY_ITEMPRICE_MULT);
 
             if (numBonuses >= 2) {
                 atkNew *= 0.65f;
@@ -750,7 +750,7 @@ public class DBItemTQ : DBItem {
                 price *= 1.25f;
             }
 
-            crEquip(ref itemDataIn[i], spriteNameIn, i, 1, atkNew, defNew, moveNew, hpNew, null, 1, null, 0, (int)price);
+            crEquip(ref itemDataIn[i], spriteNameIn, i, cGameSettings.EQUIP_SLOT_ACCESSORY_1, atkNew, defNew, moveNew, hpNew, null, 1, null, 0, (int)price);
         }
     }
 
@@ -768,7 +768,7 @@ public class DBItemTQ : DBItem {
         numItemBuffs += movementSpeedIn > 0 ? 1 : 0;
         numItemBuffs += hpIn > 0 ? 1 : 0;
 
-        if (equipSlotIn == 0) { //weapons get cooldown meter
+        if (equipSlotIn == cGameSettings.EQUIP_SLOT_WEAPON) { //weapons get cooldown meter
             numItemBuffs++;
         }
 
@@ -793,7 +793,7 @@ public class DBItemTQ : DBItem {
             itemDataIn.itemBuff_CreateNew().set(cBuff.TYPE_HPMULT, hpIn, weight * 1);
         }
 
-        if (equipSlotIn == 0) { //weapons get cooldown meter
+        if (equipSlotIn == cGameSettings.EQUIP_SLOT_WEAPON) { //weapons get cooldown meter
             itemDataIn.itemBuff_CreateNew().set(cBuff.TYPE_COMBATSPEED_DISPLAYPURPOSESONLY, cooldownMSIn, 1);
         }
     }

@@ -37,9 +37,8 @@ public class DBMapObjectTQ : DBMapObject
         // line. A literal 0 in those positions means the same as OPEN.
         int OPEN = 0;
         int FALLSIDE = 1;
-        // Index 14 is the same number passed as the second argument of rTrapFloorSpikes and
-        // rTrapWallSpikes. Changing either one without the other breaks that match.
-        mBaseTypesRequireUpdate[14] = true;
+        // Spikes are the only base type whose objects update every frame.
+        mBaseTypesRequireUpdate[BASETYPE_SPIKES] = true;
 
 
 
@@ -129,598 +128,595 @@ public class DBMapObjectTQ : DBMapObject
         // The leading comment markers split every entry into the same four argument lines. Keep
         // that layout so entries can be compared column by column.
         cr(ref rFloorTorch, 
-        /**/null,  0, null, pre("mapObject_FloorTorch"),
+        /**/null,  BASETYPE_GENERIC, null, pre("mapObject_FloorTorch"),
         /**/false, false, false, null, 
-        /**/FALLSIDE,0,OPEN, 8, 0, 1, null,
+        /**/FALLSIDE,0,OPEN, cGameSettings.MAPOBJECT_THP_DEFAULT, 0, 1, null,
         /**/new cAudioCollection_MapObject(null, null, cAudioSFX.sMO_Hit, 0));
 
                    
         // The chest passes its own audio collection. Its last value is -1, while the torch and
         // campfire pass 0.
         cr(ref rChest, 
-        /**/null, 6, null, pre("mapObject_Chest"),
+        /**/null, BASETYPE_CHEST, null, pre("mapObject_Chest"),
         /**/true, true, false, null,
-        /**/0, 0, OPEN, 8, 0, 1, null,
+        /**/0, 0, OPEN, cGameSettings.MAPOBJECT_THP_DEFAULT, 0, 1, null,
         /**/new cAudioCollection_MapObject(cAudioSFX.sMO_Chest,null, cAudioSFX.sMO_Hit, -1));
 
                    
-        // Both doors share pDoor and second argument 1, and are told apart only by the strings "0"
-        // and "1". rDoor also uses 1 in the third slot of its fourth line, where most entries use
-        // OPEN.
+        // Both doors share pDoor and are told apart only by the strings "0" and "1".
         cr(ref rDoor, 
-        /**/null, 1, "0", pDoor,
+        /**/null, BASETYPE_AUTODOOR, "0", pDoor,
         /**/false, false, false, null,
-        /**/OPEN, 0, 1, 8, 0, 1, null);
+        /**/OPEN, 0, VISIBLEBLOCKTYPE_SWITCHBASED_BLOCKWHEN_STATE_0, cGameSettings.MAPOBJECT_THP_DEFAULT, 0, 1, null);
 
                    
         cr(ref rDoorWindowed, 
-        /**/null, 1, "1", pDoor,
+        /**/null, BASETYPE_AUTODOOR, "1", pDoor,
         /**/false, false, false, null,
-        /**/FALLSIDE, 0, OPEN, 8, 0, 1, null);
+        /**/FALLSIDE, 0, OPEN, cGameSettings.MAPOBJECT_THP_DEFAULT, 0, 1, null);
 
                    
         // The window has no prefab, so it depends on the table-wide fallback given to
-        // setArraySize. Its third fourth-line slot is 3.
+        // setArraySize.
         cr(ref rWindow,
-        /**/null, 2, "o_oWindow", null,
+        /**/null, BASETYPE_WINDOW, "o_oWindow", null,
         /**/false, false, false, null,
-        /**/OPEN, 0, 3, 8, 0, 1, null);
+        /**/OPEN, 0, VISIBLEBLOCKTYPE_WINDOW, cGameSettings.MAPOBJECT_THP_DEFAULT, 0, 1, null);
 
                    
-        // Ladders and caves share pLadder. Down variants use second argument 5 and up variants use
-        // 4. Keep the pairing when adding new ladder-like objects.
+        // Ladders and caves share pLadder.
         cr(ref rLadderD, 
-        /**/null, 5, "o_oLadderD", pLadder,
+        /**/null, BASETYPE_LADDER_D, "o_oLadderD", pLadder,
         /**/true, true, true, null,
-        /**/0, 0, OPEN, 8, 0, 1, null,
+        /**/0, 0, OPEN, cGameSettings.MAPOBJECT_THP_DEFAULT, 0, 1, null,
         /**/new cAudioCollection_MapObject(cAudioSFX.sMO_Ladder, null,null, -1));
 
                    
         // rLadderU is the only ladder entry with a nonzero second fourth-line slot (-4). Its
         // booleans also differ from rLadderD.
         cr(ref rLadderU, 
-        /**/null, 4, "o_oLadderU", pLadder,
+        /**/null, BASETYPE_LADDER_U, "o_oLadderU", pLadder,
         /**/true, false, false, null,
-        /**/0, -4, OPEN, 8, 0, 1, null,
+        /**/0, -4, OPEN, cGameSettings.MAPOBJECT_THP_DEFAULT, 0, 1, null,
         /**/new cAudioCollection_MapObject(cAudioSFX.sMO_Ladder, null, null, -1));
 
                    
         cr(ref rSpawn,
-        /**/null, 7, null, pre("mapObject_Spawn"), 
+        /**/null, BASETYPE_SPAWN, null, pre("mapObject_Spawn"), 
         /**/true, false, true, null ,
-        /**/FALLSIDE, 0, OPEN, 8, 0, 1, null);
+        /**/FALLSIDE, 0, OPEN, cGameSettings.MAPOBJECT_THP_DEFAULT, 0, 1, null);
 
                    
         cr(ref rSwitch,
-        /**/null, 3, null, pre("mapObject_Switch"),
+        /**/null, BASETYPE_SWITCH, null, pre("mapObject_Switch"),
         /**/true, true, false, null,
-        /**/0, 0, OPEN, 8, 0, 1, null,
+        /**/0, 0, OPEN, cGameSettings.MAPOBJECT_THP_DEFAULT, 0, 1, null,
         /**/new cAudioCollection_MapObject(cAudioSFX.sMO_Switch, null, cAudioSFX.sMO_Hit, -1));
 
                    
         // Gates and the switchable traps set the second boolean, like the switch and chest.
         cr(ref rGate,
-        /**/null, 10, null, pre("mapObject_Gate"),
+        /**/null, BASETYPE_GATE, null, pre("mapObject_Gate"),
         /**/false, true, false, null, 
-        /**/FALLSIDE, 0, OPEN, 8, 0, 1, null);
+        /**/FALLSIDE, 0, OPEN, cGameSettings.MAPOBJECT_THP_DEFAULT, 0, 1, null);
 
                    
-        // The plain and switchable spike traps share one prefab each and differ only in the second
-        // argument (14 against 15) and in the second boolean.
+        // The plain and switchable spike traps share one prefab each and differ only in the base
+        // type and in the second boolean.
         cr(ref rTrapFloorSpikes, 
-        /**/null, 14, null, pTrapSpikeFloor, 
+        /**/null, BASETYPE_SPIKES, null, pTrapSpikeFloor, 
         /**/false, false, false, null,
-        /**/FALLSIDE, 0, OPEN, 8, 0, 1, null);
+        /**/FALLSIDE, 0, OPEN, cGameSettings.MAPOBJECT_THP_DEFAULT, 0, 1, null);
 
                    
         cr(ref rTrapFloorSpikes_Switchable, 
-        /**/null, 15, null, pTrapSpikeFloor,
+        /**/null, BASETYPE_SPIKES_SWITCHABLE, null, pTrapSpikeFloor,
         /**/false, true, false, null,
-        /**/FALLSIDE, 0, OPEN, 8, 0, 1, null);
+        /**/FALLSIDE, 0, OPEN, cGameSettings.MAPOBJECT_THP_DEFAULT, 0, 1, null);
 
                    
         cr(ref rTrapWallSpikes, 
-        /**/null, 14, null, pTrapWallSpikes, 
+        /**/null, BASETYPE_SPIKES, null, pTrapWallSpikes, 
         /**/false, false, false, null,
-        /**/FALLSIDE, 0, OPEN, 8, 0, 1, null);
+        /**/FALLSIDE, 0, OPEN, cGameSettings.MAPOBJECT_THP_DEFAULT, 0, 1, null);
 
                    
         cr(ref rTrapWallSpikes_Switchable, 
-        /**/null, 15, null, pTrapWallSpikes,
+        /**/null, BASETYPE_SPIKES_SWITCHABLE, null, pTrapWallSpikes,
         /**/false, true, false, null,
-        /**/FALLSIDE, 0, OPEN, 8, 0, 1, null);
+        /**/FALLSIDE, 0, OPEN, cGameSettings.MAPOBJECT_THP_DEFAULT, 0, 1, null);
 
                    
         cr(ref rTrapArrowShoot, 
-        /**/null, 16, null, pTrapArrowShoot,
+        /**/null, BASETYPE_SHOOT, null, pTrapArrowShoot,
         /**/false, true, false, null, 
-        /**/FALLSIDE, 0, OPEN,8,0,1,null);
+        /**/FALLSIDE, 0, OPEN,cGameSettings.MAPOBJECT_THP_DEFAULT,0,1,null);
 
                    
         // The spread and fire variants reuse pTrapArrowShoot and the "sprite/s1" string. They are
         // told apart by their own sprite names.
         cr(ref rTrapArrowShootSpread, 
-        /**/null, 16, "o_oTrapArrowShoot_top_01", pTrapArrowShoot,
+        /**/null, BASETYPE_SHOOT, "o_oTrapArrowShoot_top_01", pTrapArrowShoot,
         /**/false, true, false, "sprite/s1",
-        /**/FALLSIDE, 0, OPEN, 8, 0, 1, null);
+        /**/FALLSIDE, 0, OPEN, cGameSettings.MAPOBJECT_THP_DEFAULT, 0, 1, null);
 
         cr(ref rTrapFireShoot,
-            /**/null, 16, "o_oTrapArrowShoot_top_02", pTrapArrowShoot,
+            /**/null, BASETYPE_SHOOT, "o_oTrapArrowShoot_top_02", pTrapArrowShoot,
             /**/false, true, false, "sprite/s1",
-            /**/FALLSIDE, 0, OPEN, 8, 0, 1, null);
+            /**/FALLSIDE, 0, OPEN, cGameSettings.MAPOBJECT_THP_DEFAULT, 0, 1, null);
                    
         // CW and CCW pairs differ only in the fifth fourth-line value, 1 against -1. Their first
         // slot is OPEN rather than FALLSIDE.
         cr(ref rTrapRotatingSpinners_CW, 
-        /**/null, 11, null, pTrapSpinner, 
+        /**/null, BASETYPE_ROTATINGSPINNERS, null, pTrapSpinner, 
         /**/false, true, false, null,
-        /**/OPEN, 0, OPEN, 8, 1, 1, null);
+        /**/OPEN, 0, OPEN, cGameSettings.MAPOBJECT_THP_DEFAULT, 1, 1, null);
 
                    
         cr(ref rTrapRotatingSpinners_CCW, 
-        /**/null, 11, null, pTrapSpinner, 
+        /**/null, BASETYPE_ROTATINGSPINNERS, null, pTrapSpinner, 
         /**/false, true, false, null,
-        /**/OPEN, 0, OPEN, 8, -1, 1, null);
+        /**/OPEN, 0, OPEN, cGameSettings.MAPOBJECT_THP_DEFAULT, -1, 1, null);
 
                    
         cr(ref rTrapRotatingSwitch_CW, 
-        /**/null, 12, null, pTrapSwitch,      
+        /**/null, BASETYPE_ROTATINGSWITCH, null, pTrapSwitch,      
         /**/false, true, false, null,
-        /**/OPEN, 0, OPEN, 8, 1, 1, null);
+        /**/OPEN, 0, OPEN, cGameSettings.MAPOBJECT_THP_DEFAULT, 1, 1, null);
 
                    
         cr(ref rTrapRotatingSwitch_CCW, 
-        /**/null, 12, null, pTrapSwitch,
+        /**/null, BASETYPE_ROTATINGSWITCH, null, pTrapSwitch,
         /**/false, true, false, null,
-        /**/OPEN, 0, OPEN, 8, -1, 1, null);
+        /**/OPEN, 0, OPEN, cGameSettings.MAPOBJECT_THP_DEFAULT, -1, 1, null);
 
                    
         cr(ref rTrapRotatingArrowShoot_CW, 
-        /**/null, 13, null, pTrapArrowRotate,
+        /**/null, BASETYPE_ROTATINGSHOOT, null, pTrapArrowRotate,
         /**/false, true, false, null, 
-        /**/OPEN, 0, OPEN, 8, 1, 1, null);
+        /**/OPEN, 0, OPEN, cGameSettings.MAPOBJECT_THP_DEFAULT, 1, 1, null);
 
                    
         cr(ref rTrapRotatingArrowShoot_CCW, 
-        /**/null, 13, null, pTrapArrowRotate, 
+        /**/null, BASETYPE_ROTATINGSHOOT, null, pTrapArrowRotate, 
         /**/false, true, false, null, 
-        /**/OPEN, 0, OPEN, 8, -1, 1, null);
+        /**/OPEN, 0, OPEN, cGameSettings.MAPOBJECT_THP_DEFAULT, -1, 1, null);
 
                    
-        // The breakable wall is the only entry with 27 in the fourth fourth-line slot, where every
-        // other entry uses 8. It also brings its own fall and hit sounds.
+        // The breakable wall is the only entry with more than the default hit points. It also
+        // brings its own fall and hit sounds.
         cr(ref rBreakableWall, 
-        /**/null,9, null, pre("mapObject_BreakableWall"), 
+        /**/null,BASETYPE_BREAKABLESTRONG, null, pre("mapObject_BreakableWall"), 
         /**/false, false, false, null,
-        /**/OPEN, 0, OPEN, 27, 0, 1, null,
+        /**/OPEN, 0, OPEN, cGameSettings.MAPOBJECT_THP_BREAKABLESTRONG, 0, 1, null,
         /**/new cAudioCollection_MapObject(null, cAudioSFX.sMO_BreakableWallFall, cAudioSFX.sMO_BreakableWallHit, -1));
 
                    
         cr(ref rBed, 
-        /**/null, 19, null, pre("mapObject_Bed"), 
+        /**/null, BASETYPE_BED, null, pre("mapObject_Bed"), 
         /**/true, false, false, null, 
-        /**/FALLSIDE, 0, OPEN, 8, 0, 1, null);
+        /**/FALLSIDE, 0, OPEN, cGameSettings.MAPOBJECT_THP_DEFAULT, 0, 1, null);
 
 
                    
         // Named for an orb but loaded from the "mapObject_DragonCoin" prefab.
         cr(ref rOrbCollectable, 
-        /**/null, 0, null, pre("mapObject_DragonCoin"), 
+        /**/null, BASETYPE_GENERIC, null, pre("mapObject_DragonCoin"), 
         /**/false, false, false, null, 
-        /**/FALLSIDE, 0, OPEN, 8, 0, 1, null);
+        /**/FALLSIDE, 0, OPEN, cGameSettings.MAPOBJECT_THP_DEFAULT, 0, 1, null);
 
                    
-        // Both cave entries use the same "oCave" string and take up and down behaviour from second
-        // arguments 4 and 5, as the ladders do.
+        // Both cave entries use the same "oCave" string and take up and down behaviour from the
+        // ladder base types.
         cr(ref rCaveU, 
-        /**/null, 4, "oCave", pLadder, 
+        /**/null, BASETYPE_LADDER_U, "oCave", pLadder, 
         /**/true, false, true, null,          
-        /**/0, 0, OPEN, 8, 0, 1, null,
+        /**/0, 0, OPEN, cGameSettings.MAPOBJECT_THP_DEFAULT, 0, 1, null,
         /**/new cAudioCollection_MapObject(cAudioSFX.sMO_Ladder, null, null, -1));
 
                    
         cr(ref rCaveD, 
-        /**/null, 5, "oCave", pLadder, 
+        /**/null, BASETYPE_LADDER_D, "oCave", pLadder, 
         /**/true, true, true, null,
-        /**/0, 0, OPEN, 8, 0, 1, null,
+        /**/0, 0, OPEN, cGameSettings.MAPOBJECT_THP_DEFAULT, 0, 1, null,
         /**/new cAudioCollection_MapObject(cAudioSFX.sMO_Ladder, null, null, -1));
 
                    
-        // Breakables all share second argument 8 and differ only in drop table and prefab. An
+        // Breakables all share one base type and differ only in drop table and prefab. An
         // entry gets drops only through the first argument.
         cr(ref rBarrel,
-        /**/d_CBarrel, 8, null, pre("mapObject_Barrel"),
+        /**/d_CBarrel, BASETYPE_BREAKABLE, null, pre("mapObject_Barrel"),
         /**/false, false, false, null, 
-        /**/FALLSIDE, 0, OPEN, 8, 0, 1, null);
+        /**/FALLSIDE, 0, OPEN, cGameSettings.MAPOBJECT_THP_DEFAULT, 0, 1, null);
 
                    
         cr(ref rFruitBasket, 
-        /**/d_CBasket, 8, null, pre("mapObject_FruitBasket"), 
+        /**/d_CBasket, BASETYPE_BREAKABLE, null, pre("mapObject_FruitBasket"), 
         /**/false, false, false, null, 
-        /**/FALLSIDE, 0, OPEN, 8, 0, 1, null);
+        /**/FALLSIDE, 0, OPEN, cGameSettings.MAPOBJECT_THP_DEFAULT, 0, 1, null);
 
                    
         cr(ref rCrate,
-        /**/d_CCrate, 8, null, pre("mapObject_Crate"), 
+        /**/d_CCrate, BASETYPE_BREAKABLE, null, pre("mapObject_Crate"), 
         /**/false, false, false, null, 
-        /**/FALLSIDE, 0, OPEN, 8, 0, 1, null);
+        /**/FALLSIDE, 0, OPEN, cGameSettings.MAPOBJECT_THP_DEFAULT, 0, 1, null);
 
                    
         cr(ref rVase, 
-        /**/d_CVase, 8, null, pre("mapObject_Vase"), 
+        /**/d_CVase, BASETYPE_BREAKABLE, null, pre("mapObject_Vase"), 
         /**/false, false, false, null, 
-        /**/FALLSIDE, 0, OPEN, 8, 0, 1, null);
+        /**/FALLSIDE, 0, OPEN, cGameSettings.MAPOBJECT_THP_DEFAULT, 0, 1, null);
 
                    
         cr(ref rUrn, 
-        /**/d_CUrn, 8, null, pre("mapObject_Urn"), 
+        /**/d_CUrn, BASETYPE_BREAKABLE, null, pre("mapObject_Urn"), 
         /**/false, false, false, null,
-        /**/FALLSIDE, 0, OPEN, 8, 0, 1, null);
+        /**/FALLSIDE, 0, OPEN, cGameSettings.MAPOBJECT_THP_DEFAULT, 0, 1, null);
 
                    
         cr(ref rCoffin, 
-        /**/d_CCoffin, 8, null, pre("mapObject_Coffin"), 
+        /**/d_CCoffin, BASETYPE_BREAKABLE, null, pre("mapObject_Coffin"), 
         /**/false, false, false, null, 
-        /**/FALLSIDE, 0, OPEN, 8, 0, 1, null);
+        /**/FALLSIDE, 0, OPEN, cGameSettings.MAPOBJECT_THP_DEFAULT, 0, 1, null);
 
                    
         cr(ref rPotL,
-        /**/d_CPot, 8, null, pre("mapObject_PotL"), 
+        /**/d_CPot, BASETYPE_BREAKABLE, null, pre("mapObject_PotL"), 
         /**/false, false, false, null, 
-        /**/FALLSIDE, 0, OPEN, 8, 0, 1, null);
+        /**/FALLSIDE, 0, OPEN, cGameSettings.MAPOBJECT_THP_DEFAULT, 0, 1, null);
 
                    
         cr(ref rTreeDead, 
-        /**/null, 17, null, pre("mapObject_TreeDead"), 
+        /**/null, BASETYPE_TREE, null, pre("mapObject_TreeDead"), 
         /**/false, false, false, null, 
-        /**/FALLSIDE, 0, OPEN, 8, 0, 1, null);
+        /**/FALLSIDE, 0, OPEN, cGameSettings.MAPOBJECT_THP_DEFAULT, 0, 1, null);
 
                    
         cr(ref rTreeM,
-        /**/null, 17, null, pre("mapObject_TreeM"),
+        /**/null, BASETYPE_TREE, null, pre("mapObject_TreeM"),
         /**/false, false, false, null,
-        /**/FALLSIDE, 0, OPEN, 8, 0, 1, null);
+        /**/FALLSIDE, 0, OPEN, cGameSettings.MAPOBJECT_THP_DEFAULT, 0, 1, null);
 
                    
         cr(ref rTreeL,
-        /**/null, 17, null, pre("mapObject_TreeL"),
+        /**/null, BASETYPE_TREE, null, pre("mapObject_TreeL"),
         /**/false, false, false, null, 
-        /**/FALLSIDE, 0, OPEN, 8, 0, 1, null);
+        /**/FALLSIDE, 0, OPEN, cGameSettings.MAPOBJECT_THP_DEFAULT, 0, 1, null);
 
                    
         // Low scenery without collision uses OPEN with a negative second slot: -2 for small pots
         // and rocks, -3 for the stool and -4 for the log.
         cr(ref rPotS, 
-        /**/null, 0, "oPotS", pCollisionOverride_None, 
+        /**/null, BASETYPE_GENERIC, "oPotS", pCollisionOverride_None, 
         /**/false, false, false, null, 
-        /**/OPEN, -2, OPEN, 8, 0, 1, null);
+        /**/OPEN, -2, OPEN, cGameSettings.MAPOBJECT_THP_DEFAULT, 0, 1, null);
 
                    
         cr(ref rWallTorchL, 
-        /**/null, 0, "oWallTorchL", pCollisionOverride_None, 
+        /**/null, BASETYPE_GENERIC, "oWallTorchL", pCollisionOverride_None, 
         /**/false, false, false, null, 
-        /**/FALLSIDE, 0, OPEN,8,0,1,null);
+        /**/FALLSIDE, 0, OPEN,cGameSettings.MAPOBJECT_THP_DEFAULT,0,1,null);
 
                    
         cr(ref rWallTorchR, 
-        /**/null, 0, "oWallTorchR", pCollisionOverride_None, 
+        /**/null, BASETYPE_GENERIC, "oWallTorchR", pCollisionOverride_None, 
         /**/false, false, false, null, 
-        /**/FALLSIDE, 0, OPEN,8, 0, 1, null);
+        /**/FALLSIDE, 0, OPEN,cGameSettings.MAPOBJECT_THP_DEFAULT, 0, 1, null);
 
                    
         cr(ref rPlant, 
-        /**/null, 0, "oPlant", null,
+        /**/null, BASETYPE_GENERIC, "oPlant", null,
         /**/false, false, false, null, 
-        /**/FALLSIDE, 0, OPEN, 8, 0, 1, null);
+        /**/FALLSIDE, 0, OPEN, cGameSettings.MAPOBJECT_THP_DEFAULT, 0, 1, null);
 
                    
         cr(ref rStaticSpikes, 
-        /**/null, 0, "oStaticSpikes", null,
+        /**/null, BASETYPE_GENERIC, "oStaticSpikes", null,
         /**/false, false, false, null, 
-        /**/FALLSIDE, 0, OPEN, 8, 0, 1, null);
+        /**/FALLSIDE, 0, OPEN, cGameSettings.MAPOBJECT_THP_DEFAULT, 0, 1, null);
 
                    
         cr(ref rTableRound, 
-        /**/null, 0, "oTableRound", null, 
+        /**/null, BASETYPE_GENERIC, "oTableRound", null, 
         /**/false, false, false, null, 
-        /**/FALLSIDE, 0, OPEN, 8, 0, 1, null);
+        /**/FALLSIDE, 0, OPEN, cGameSettings.MAPOBJECT_THP_DEFAULT, 0, 1, null);
 
                    
         cr(ref rTableS, 
-        /**/null, 0, "oTableS", null, 
+        /**/null, BASETYPE_GENERIC, "oTableS", null, 
         /**/false, false, false, null, 
-        /**/FALLSIDE, 0, OPEN, 8, 0, 1, null);
+        /**/FALLSIDE, 0, OPEN, cGameSettings.MAPOBJECT_THP_DEFAULT, 0, 1, null);
 
                    
         cr(ref rTableL, 
-        /**/null, 0, "oTableL", pCollisionOverride_Wide, 
+        /**/null, BASETYPE_GENERIC, "oTableL", pCollisionOverride_Wide, 
         /**/false, false, false, null, 
-        /**/FALLSIDE, 0, OPEN, 8, 0, 1, null);
+        /**/FALLSIDE, 0, OPEN, cGameSettings.MAPOBJECT_THP_DEFAULT, 0, 1, null);
 
                    
         cr(ref rStool,
-        /**/null, 0, "oStool", pCollisionOverride_None,
+        /**/null, BASETYPE_GENERIC, "oStool", pCollisionOverride_None,
         /**/false, false, false, null,
-        /**/OPEN, -3, OPEN, 8, 0, 1, null);
+        /**/OPEN, -3, OPEN, cGameSettings.MAPOBJECT_THP_DEFAULT, 0, 1, null);
 
                    
         // Flat decor such as webs, tracks and floor decals sets the third boolean and uses the
         // no-collision prefab.
         cr(ref rWebCornerTL, 
-        /**/null, 0, "oWebCornerTL", pCollisionOverride_None, 
+        /**/null, BASETYPE_GENERIC, "oWebCornerTL", pCollisionOverride_None, 
         /**/false, false, true, null, 
-        /**/FALLSIDE, 0, OPEN, 8, 0, 1, null);
+        /**/FALLSIDE, 0, OPEN, cGameSettings.MAPOBJECT_THP_DEFAULT, 0, 1, null);
 
                    
         cr(ref rWebCornerTR, 
-        /**/null, 0, "oWebCornerTR", pCollisionOverride_None, 
+        /**/null, BASETYPE_GENERIC, "oWebCornerTR", pCollisionOverride_None, 
         /**/false, false, true, null, 
-        /**/FALLSIDE, 0, OPEN, 8, 0, 1, null);
+        /**/FALLSIDE, 0, OPEN, cGameSettings.MAPOBJECT_THP_DEFAULT, 0, 1, null);
 
                    
         cr(ref rWebCornerBL, 
-        /**/null, 0, "oWebCornerBL", pCollisionOverride_None, 
+        /**/null, BASETYPE_GENERIC, "oWebCornerBL", pCollisionOverride_None, 
         /**/false, false, true, null, 
-        /**/FALLSIDE, 0, OPEN, 8, 0, 1, null);
+        /**/FALLSIDE, 0, OPEN, cGameSettings.MAPOBJECT_THP_DEFAULT, 0, 1, null);
 
                    
         cr(ref rWebCornerBR,         
-        /**/null, 0, "oWebCornerBR", pCollisionOverride_None, 
+        /**/null, BASETYPE_GENERIC, "oWebCornerBR", pCollisionOverride_None, 
         /**/false, false, true, null, 
-        /**/FALLSIDE, 0, OPEN, 8, 0, 1, null);
+        /**/FALLSIDE, 0, OPEN, cGameSettings.MAPOBJECT_THP_DEFAULT, 0, 1, null);
 
                    
         cr(ref rGraveStoneS, 
-        /**/null, 0, "oGraveStoneS", null, 
+        /**/null, BASETYPE_GENERIC, "oGraveStoneS", null, 
         /**/false, false, false, null, 
-        /**/FALLSIDE, 0, OPEN, 8, 0, 1, null);
+        /**/FALLSIDE, 0, OPEN, cGameSettings.MAPOBJECT_THP_DEFAULT, 0, 1, null);
 
                    
         cr(ref rGraveStoneL, 
-        /**/null, 0, "oGraveStoneL", null, 
+        /**/null, BASETYPE_GENERIC, "oGraveStoneL", null, 
         /**/false, false, false, null,
-        /**/FALLSIDE, 0, OPEN, 8, 0, 1, null);
+        /**/FALLSIDE, 0, OPEN, cGameSettings.MAPOBJECT_THP_DEFAULT, 0, 1, null);
 
                    
         cr(ref rGrave, 
-        /**/null, 0, "oGrave", pCollisionOverride_None,
+        /**/null, BASETYPE_GENERIC, "oGrave", pCollisionOverride_None,
         /**/false, false, true, null,
-        /**/FALLSIDE, 0, OPEN, 8, 0, 1, null);
+        /**/FALLSIDE, 0, OPEN, cGameSettings.MAPOBJECT_THP_DEFAULT, 0, 1, null);
 
                    
         cr(ref rHay, 
-        /**/null, 0, "oHay", null, 
+        /**/null, BASETYPE_GENERIC, "oHay", null, 
         /**/false, false, false, null, 
-        /**/FALLSIDE, 0, OPEN, 8, 0, 1, null);
+        /**/FALLSIDE, 0, OPEN, cGameSettings.MAPOBJECT_THP_DEFAULT, 0, 1, null);
 
                    
         cr(ref rSacks, 
-        /**/null, 0, "oSacks", null, 
+        /**/null, BASETYPE_GENERIC, "oSacks", null, 
         /**/false, false, false, null, 
-        /**/FALLSIDE, 0, OPEN, 8, 0, 1, null);
+        /**/FALLSIDE, 0, OPEN, cGameSettings.MAPOBJECT_THP_DEFAULT, 0, 1, null);
 
                    
         cr(ref rWheelbarrow, 
-        /**/null, 0, "oWheelbarrow", null, 
+        /**/null, BASETYPE_GENERIC, "oWheelbarrow", null, 
         /**/false, false, false, null,
-        /**/FALLSIDE, 0, OPEN, 8, 0, 1, null);
+        /**/FALLSIDE, 0, OPEN, cGameSettings.MAPOBJECT_THP_DEFAULT, 0, 1, null);
 
                    
         // Both pillar entries share pPillar and differ only by name string.
         cr(ref rPillar, 
-        /**/null, 0, "oPillar", pPillar, 
+        /**/null, BASETYPE_GENERIC, "oPillar", pPillar, 
         /**/false, false, false, null, 
-        /**/FALLSIDE, 0, OPEN, 8, 0, 1, null);
+        /**/FALLSIDE, 0, OPEN, cGameSettings.MAPOBJECT_THP_DEFAULT, 0, 1, null);
 
                    
         cr(ref rPillarBroken, 
-        /**/null, 0, "oPillarBroken", pPillar, 
+        /**/null, BASETYPE_GENERIC, "oPillarBroken", pPillar, 
         /**/false, false, false, null, 
-        /**/FALLSIDE, 0, OPEN, 8, 0, 1, null);
+        /**/FALLSIDE, 0, OPEN, cGameSettings.MAPOBJECT_THP_DEFAULT, 0, 1, null);
 
                    
         cr(ref rWell, 
-        /**/null, 0, "oWell", null, 
+        /**/null, BASETYPE_GENERIC, "oWell", null, 
         /**/false, false, false, null, 
-        /**/FALLSIDE, 0, OPEN, 8, 0, 1, null);
+        /**/FALLSIDE, 0, OPEN, cGameSettings.MAPOBJECT_THP_DEFAULT, 0, 1, null);
 
                    
         cr(ref rStocks,
-        /**/null, 0, "oStocks", null, 
+        /**/null, BASETYPE_GENERIC, "oStocks", null, 
         /**/false, false, false, null, 
-        /**/FALLSIDE, 0, OPEN, 8, 0, 1, null);
+        /**/FALLSIDE, 0, OPEN, cGameSettings.MAPOBJECT_THP_DEFAULT, 0, 1, null);
 
                    
         cr(ref rSignpostShop_General, 
-        /**/null, 0, "oSignpostShop_General", null,
+        /**/null, BASETYPE_GENERIC, "oSignpostShop_General", null,
         /**/false, false, false, null, 
-        /**/FALLSIDE, 0, OPEN, 8, 0, 1, null);
+        /**/FALLSIDE, 0, OPEN, cGameSettings.MAPOBJECT_THP_DEFAULT, 0, 1, null);
 
                    
         cr(ref rSignpostShop_Weapons, 
-        /**/null, 0, "oSignpostShop_Weapons", null, 
+        /**/null, BASETYPE_GENERIC, "oSignpostShop_Weapons", null, 
         /**/false, false, false, null, 
-        /**/FALLSIDE, 0, OPEN, 8, 0, 1, null);
+        /**/FALLSIDE, 0, OPEN, cGameSettings.MAPOBJECT_THP_DEFAULT, 0, 1, null);
 
                    
         cr(ref rSignpostShop_Accessory, 
-        /**/null, 0, "oSignpostShop_Accessory", null, 
+        /**/null, BASETYPE_GENERIC, "oSignpostShop_Accessory", null, 
         /**/false, false, false, null, 
-        /**/FALLSIDE, 0, OPEN, 8, 0, 1, null);
+        /**/FALLSIDE, 0, OPEN, cGameSettings.MAPOBJECT_THP_DEFAULT, 0, 1, null);
 
                    
         // The campfire keeps hit audio but no break sound, matching the floor torch, and ends in 0
         // rather than -1.
         cr(ref rCampfire, 
-        /**/null, 0, "oCampfire", pre("mapObject_CampFire"),
+        /**/null, BASETYPE_GENERIC, "oCampfire", pre("mapObject_CampFire"),
         /**/false, false, false, null, 
-        /**/FALLSIDE, 0, OPEN, 8, 0, 1, null,
+        /**/FALLSIDE, 0, OPEN, cGameSettings.MAPOBJECT_THP_DEFAULT, 0, 1, null,
         /**/new cAudioCollection_MapObject(null, null, cAudioSFX.sMO_Hit, 0));
 
                    
         cr(ref rLog, 
-        /**/null, 0, "oLog", pCollisionOverride_None, 
+        /**/null, BASETYPE_GENERIC, "oLog", pCollisionOverride_None, 
         /**/false, false, true, null, 
-        /**/OPEN, -4, OPEN, 8, 0, 1, null);
+        /**/OPEN, -4, OPEN, cGameSettings.MAPOBJECT_THP_DEFAULT, 0, 1, null);
 
                    
         cr(ref rLogPile, 
-        /**/null, 0, "oLogPile", null, 
+        /**/null, BASETYPE_GENERIC, "oLogPile", null, 
         /**/false, false, false, null,
-        /**/FALLSIDE, 0, OPEN, 8, 0, 1, null);
+        /**/FALLSIDE, 0, OPEN, cGameSettings.MAPOBJECT_THP_DEFAULT, 0, 1, null);
 
                    
         cr(ref rMinecart,
-        /**/null, 0, "oMinecart", null,
+        /**/null, BASETYPE_GENERIC, "oMinecart", null,
         /**/false, false, false, null,
-        /**/FALLSIDE, 0, OPEN, 8, 0, 1, null);
+        /**/FALLSIDE, 0, OPEN, cGameSettings.MAPOBJECT_THP_DEFAULT, 0, 1, null);
 
                    
         cr(ref rCrystals, 
-        /**/null, 0, "oCrystals", null, 
+        /**/null, BASETYPE_GENERIC, "oCrystals", null, 
         /**/false, false, false, null, 
-        /**/FALLSIDE, 0, OPEN, 8, 0, 1, null);
+        /**/FALLSIDE, 0, OPEN, cGameSettings.MAPOBJECT_THP_DEFAULT, 0, 1, null);
 
                    
         cr(ref rStalegs, 
-        /**/null, 0, "oStalegs", null, 
+        /**/null, BASETYPE_GENERIC, "oStalegs", null, 
         /**/false, false, false, null, 
-        /**/FALLSIDE, 0, OPEN, 8, 0, 1, null);
+        /**/FALLSIDE, 0, OPEN, cGameSettings.MAPOBJECT_THP_DEFAULT, 0, 1, null);
 
                    
         cr(ref rCactus, 
-        /**/null, 0, "oCactus", null, 
+        /**/null, BASETYPE_GENERIC, "oCactus", null, 
         /**/false, false, false, null,
-        /**/FALLSIDE, 0, OPEN, 8, 0, 1, null);
+        /**/FALLSIDE, 0, OPEN, cGameSettings.MAPOBJECT_THP_DEFAULT, 0, 1, null);
 
                    
         cr(ref rRockS, 
-        /**/null, 0, "oRockS", pCollisionOverride_None, 
+        /**/null, BASETYPE_GENERIC, "oRockS", pCollisionOverride_None, 
         /**/false, false, false, null, 
-        /**/OPEN, -2, OPEN, 8, 0, 1, null);
+        /**/OPEN, -2, OPEN, cGameSettings.MAPOBJECT_THP_DEFAULT, 0, 1, null);
 
                    
         cr(ref rRockL, 
-        /**/null, 0, "oRockL", null, 
+        /**/null, BASETYPE_GENERIC, "oRockL", null, 
         /**/false, false, false, null, 
-        /**/FALLSIDE, 0, OPEN, 8, 0, 1, null);
+        /**/FALLSIDE, 0, OPEN, cGameSettings.MAPOBJECT_THP_DEFAULT, 0, 1, null);
 
                    
         cr(ref rCandleStick, 
-        /**/null, 0, "oCandleStick", null, 
+        /**/null, BASETYPE_GENERIC, "oCandleStick", null, 
         /**/false, false, false, null, 
-        /**/FALLSIDE, 0, OPEN, 8, 0, 1, null);
+        /**/FALLSIDE, 0, OPEN, cGameSettings.MAPOBJECT_THP_DEFAULT, 0, 1, null);
 
                    
         cr(ref rFloorCandles, 
-        /**/null, 0, "oFloorCandles", pCollisionOverride_None, 
+        /**/null, BASETYPE_GENERIC, "oFloorCandles", pCollisionOverride_None, 
         /**/false, false, true, null, 
-        /**/FALLSIDE, 0, OPEN, 8, 0, 1, null);
+        /**/FALLSIDE, 0, OPEN, cGameSettings.MAPOBJECT_THP_DEFAULT, 0, 1, null);
 
                    
         cr(ref rMinetrackV, 
-        /**/null, 0, "oMinetrackV", pCollisionOverride_None, 
+        /**/null, BASETYPE_GENERIC, "oMinetrackV", pCollisionOverride_None, 
         /**/false, false, true, null, 
-        /**/FALLSIDE, 0, OPEN, 8, 0, 1, null);
+        /**/FALLSIDE, 0, OPEN, cGameSettings.MAPOBJECT_THP_DEFAULT, 0, 1, null);
 
                    
         cr(ref rMinetrackH, 
-        /**/null, 0, "oMinetrackH", pCollisionOverride_None, 
+        /**/null, BASETYPE_GENERIC, "oMinetrackH", pCollisionOverride_None, 
         /**/false, false, true, null, 
-        /**/FALLSIDE, 0, OPEN, 8, 0, 1, null);
+        /**/FALLSIDE, 0, OPEN, cGameSettings.MAPOBJECT_THP_DEFAULT, 0, 1, null);
 
                    
         cr(ref rMinetrackTL, 
-        /**/null, 0, "oMinetrackTL", pCollisionOverride_None, 
+        /**/null, BASETYPE_GENERIC, "oMinetrackTL", pCollisionOverride_None, 
         /**/false, false, true, null, 
-        /**/FALLSIDE, 0, OPEN, 8, 0, 1, null);
+        /**/FALLSIDE, 0, OPEN, cGameSettings.MAPOBJECT_THP_DEFAULT, 0, 1, null);
 
                    
         cr(ref rMinetrackTR, 
-        /**/null, 0, "oMinetrackTR", pCollisionOverride_None, 
+        /**/null, BASETYPE_GENERIC, "oMinetrackTR", pCollisionOverride_None, 
         /**/false, false, true, null, 
-        /**/FALLSIDE, 0, OPEN, 8, 0, 1, null);
+        /**/FALLSIDE, 0, OPEN, cGameSettings.MAPOBJECT_THP_DEFAULT, 0, 1, null);
 
                    
         cr(ref rMinetrackBL, 
-        /**/null, 0, "oMinetrackBL", pCollisionOverride_None, 
+        /**/null, BASETYPE_GENERIC, "oMinetrackBL", pCollisionOverride_None, 
         /**/false, false, true, null, 
-        /**/FALLSIDE, 0, OPEN, 8, 0, 1, null);
+        /**/FALLSIDE, 0, OPEN, cGameSettings.MAPOBJECT_THP_DEFAULT, 0, 1, null);
 
                    
         cr(ref rMinetrackBR, 
-        /**/null, 0, "oMinetrackBR", pCollisionOverride_None, 
+        /**/null, BASETYPE_GENERIC, "oMinetrackBR", pCollisionOverride_None, 
         /**/false, false, true, null,
-        /**/FALLSIDE, 0, OPEN, 8, 0, 1, null);
+        /**/FALLSIDE, 0, OPEN, cGameSettings.MAPOBJECT_THP_DEFAULT, 0, 1, null);
 
                    
         cr(ref rDecorBloodS, 
-        /**/null, 0, "oDecorBloodS", pCollisionOverride_None, 
+        /**/null, BASETYPE_GENERIC, "oDecorBloodS", pCollisionOverride_None, 
         /**/false, false, true, null, 
-        /**/FALLSIDE, 0, OPEN, 8, 0, 1, null);
+        /**/FALLSIDE, 0, OPEN, cGameSettings.MAPOBJECT_THP_DEFAULT, 0, 1, null);
 
                    
         cr(ref rDecorBloodL, 
-        /**/null, 0, "oDecorBloodL", pCollisionOverride_None, 
+        /**/null, BASETYPE_GENERIC, "oDecorBloodL", pCollisionOverride_None, 
         /**/false, false, true, null, 
-        /**/FALLSIDE, 0, OPEN, 8, 0, 1, null);
+        /**/FALLSIDE, 0, OPEN, cGameSettings.MAPOBJECT_THP_DEFAULT, 0, 1, null);
 
                    
         cr(ref rDecorStonesS, 
-        /**/null, 0, "oDecorStonesS", pCollisionOverride_None, 
+        /**/null, BASETYPE_GENERIC, "oDecorStonesS", pCollisionOverride_None, 
         /**/false, false, true, null, 
-        /**/FALLSIDE, 0, OPEN, 8, 0, 1, null);
+        /**/FALLSIDE, 0, OPEN, cGameSettings.MAPOBJECT_THP_DEFAULT, 0, 1, null);
 
                    
         cr(ref rDecorStonesL, 
-        /**/null, 0, "oDecorStonesL", pCollisionOverride_None, 
+        /**/null, BASETYPE_GENERIC, "oDecorStonesL", pCollisionOverride_None, 
         /**/false, false, true, null, 
-        /**/FALLSIDE, 0, OPEN, 8, 0, 1, null);
+        /**/FALLSIDE, 0, OPEN, cGameSettings.MAPOBJECT_THP_DEFAULT, 0, 1, null);
 
                    
         cr(ref rDecorWoodPlank, 
-        /**/null, 0, "oDecorWoodPlank", pCollisionOverride_None, 
+        /**/null, BASETYPE_GENERIC, "oDecorWoodPlank", pCollisionOverride_None, 
         /**/false, false, true, null, 
-        /**/FALLSIDE, 0, OPEN, 8, 0, 1, null);
+        /**/FALLSIDE, 0, OPEN, cGameSettings.MAPOBJECT_THP_DEFAULT, 0, 1, null);
 
                    
         cr(ref rDecorBrokenPots, 
-        /**/null, 0, "oDecorBrokenPots", pCollisionOverride_None, 
+        /**/null, BASETYPE_GENERIC, "oDecorBrokenPots", pCollisionOverride_None, 
         /**/false, false, true, null, 
-        /**/FALLSIDE, 0, OPEN, 8, 0, 1, null);
+        /**/FALLSIDE, 0, OPEN, cGameSettings.MAPOBJECT_THP_DEFAULT, 0, 1, null);
 
                    
         cr(ref rDecorSkulls, 
-        /**/null, 0, "oDecorSkulls", pCollisionOverride_None, 
+        /**/null, BASETYPE_GENERIC, "oDecorSkulls", pCollisionOverride_None, 
         /**/false, false, true, null, 
-        /**/FALLSIDE, 0, OPEN, 8, 0, 1, null);
+        /**/FALLSIDE, 0, OPEN, cGameSettings.MAPOBJECT_THP_DEFAULT, 0, 1, null);
 
                    
         cr(ref rDecorBones, 
-        /**/null, 0, "oDecorBones", pCollisionOverride_None, 
+        /**/null, BASETYPE_GENERIC, "oDecorBones", pCollisionOverride_None, 
         /**/false, false, true, null, 
-        /**/FALLSIDE, 0, OPEN, 8, 0, 1, null);
+        /**/FALLSIDE, 0, OPEN, cGameSettings.MAPOBJECT_THP_DEFAULT, 0, 1, null);
 
                    
         cr(ref rDecorFlowers, 
-        /**/null, 0, "oDecorFlowers", pCollisionOverride_None, 
+        /**/null, BASETYPE_GENERIC, "oDecorFlowers", pCollisionOverride_None, 
         /**/false, false, true, null,
-        /**/FALLSIDE, 0, OPEN, 8, 0, 1, null);
+        /**/FALLSIDE, 0, OPEN, cGameSettings.MAPOBJECT_THP_DEFAULT, 0, 1, null);
 
                    
         cr(ref rDecorMushrooms, 
-        /**/null, 0, "oDecorMushrooms", pCollisionOverride_None, 
+        /**/null, BASETYPE_GENERIC, "oDecorMushrooms", pCollisionOverride_None, 
         /**/false, false, true, null, 
-        /**/FALLSIDE, 0, OPEN, 8, 0, 1, null);
+        /**/FALLSIDE, 0, OPEN, cGameSettings.MAPOBJECT_THP_DEFAULT, 0, 1, null);
 
 
                    
-        // The shop table gets its own prefab and second argument 18, and sets the first two
+        // The shop table gets its own prefab and base type, and sets the first two
         // booleans like the chest and switch.
         cr(ref rTableShopWide,
-        /**/null, 18, null, pre("mapObject_Shop"),
+        /**/null, BASETYPE_SHOP, null, pre("mapObject_Shop"),
         /**/true, true, false, null, 
-        /**/FALLSIDE, 0, OPEN, 8, 0, 1, null);
+        /**/FALLSIDE, 0, OPEN, cGameSettings.MAPOBJECT_THP_DEFAULT, 0, 1, null);
 
         #endregion
 

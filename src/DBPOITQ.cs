@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Point of Intersects Database. Tourist Quest Variant
+/// Point of Interest Database. Tourist Quest Variant
 /// </summary>
 public class DBPOITQ : DBPOI
 {
@@ -28,64 +28,64 @@ public override void loadDatabase()
 	setArraySize(39);
 	//set mBaseTypeCursorSprite before cr method
 	{
-		// Marker sprites and animations are per base type. The fourth argument of each cr call
-		// below picks one of these four slots (0 to 3), so the tables must be filled first.
+		// Marker sprites and animations are per base type, and each cr call below reads the slot of
+		// its base type, so the tables must be filled first.
 		var atlas = cGameSettings.mSpriteAtlas_GUI;
-		mBaseTypeCursorSprite[0] = atlas.GetSprite("gui_minimapMarker");
-		mBaseTypeCursorSprite[1] = atlas.GetSprite("gui_minimapCrown_Icon_Cave");
-		mBaseTypeCursorSprite[2] = atlas.GetSprite("gui_minimapCrown_Icon_Ladder");
-		mBaseTypeCursorSprite[3] = atlas.GetSprite("gui_minimapCrown");
+		mBaseTypeCursorSprite[BASETYPE_MYLOCATION] = atlas.GetSprite("gui_minimapMarker");
+		mBaseTypeCursorSprite[BASETYPE_DUNGEON] = atlas.GetSprite("gui_minimapCrown_Icon_Cave");
+		mBaseTypeCursorSprite[BASETYPE_LADDER] = atlas.GetSprite("gui_minimapCrown_Icon_Ladder");
+		mBaseTypeCursorSprite[BASETYPE_CASTLE] = atlas.GetSprite("gui_minimapCrown");
 
 		// Each animation name pairs with the sprite at the same slot.
-		mBaseTypeAnimationName[0] = "mapCursor_UpAndDown";
-		mBaseTypeAnimationName[1] = "mapCursor_FlickerSlow";
-		mBaseTypeAnimationName[2] = "mapCursor_FlickerSlow";
-		mBaseTypeAnimationName[3] = "mapCursor_UpAndDown";
+		mBaseTypeAnimationName[BASETYPE_MYLOCATION] = "mapCursor_UpAndDown";
+		mBaseTypeAnimationName[BASETYPE_DUNGEON] = "mapCursor_FlickerSlow";
+		mBaseTypeAnimationName[BASETYPE_LADDER] = "mapCursor_FlickerSlow";
+		mBaseTypeAnimationName[BASETYPE_CASTLE] = "mapCursor_UpAndDown";
 	}
 
 	// World 02
-cr(0, 0, 0, 1		,"0", false); //Manor
+cr(0, 0, 0, BASETYPE_DUNGEON		,"0", false); //Manor
 // Entries keep their creation order here; sortByY_AfterInit reorders them once all are added.
-cr(1, 19, 152, 1	,"1", false);  //Howling Hill
-cr(2, 53, 186, 1	,"2", false);  //The Rampart
-cr(3, 76, 244, 1	,"3", false);  //Bloodwing Forest
-cr(4, 106, 243, 1	,"4", false);  //Bantam
-cr(5, 63, 213, 1	,"5", false);
-cr(6, 148, 235, 1	,"6", false);
-cr(7, 136, 263, 1	,"7", false);
-cr(8, 159, 230, 1	,"8", false);
-cr(9, 226, 251, 1	,"9", false);
-cr(10, 234, 183, 1	,"10", false);
-cr(11, 268, 170, 1	,"11", false);
-cr(12, 191, 157, 1	,"12", false);
-cr(13, 123, 153, 1	,"13", false);
-cr(14, 181, 132, 1	,"14", false);
-cr(15, 205, 84, 1	,"15", false);
-cr(16, 231, 92, 1	,"16", false);
-cr(17, 140, 55, 1	,"17", false);
-cr(18, 25, 31, 1	,"18", false); //Holmshire
-cr(19, 62, 70, 1	,"19", false); //Central Station
-cr(20, 53, 82, 1	,"20", false);
-cr(21, 126, 192, 1	,"21", false);
-cr(22, 48, 180, 2	,"22", false);
-cr(23, 92, 146, 2	,"23", false);
-cr(24, 147, 135, 2	,"24", false);
-cr(25, 67, 128, 2	,"25", false);
-cr(26, 27, 77, 2	,"26", false);
-cr(27, 163, 43, 2	,"27", false);
-cr(28, 181, 47, 2	,"28", false);
-cr(29, 221, 13, 2	,"29", false);
-cr(30, 180, 98, 2	,"30", false);
-cr(31, 207, 177, 2	,"31", false);
-cr(32, 214, 17, 2	,"32", false);
-cr(33, 146, 217, 2	,"33", false);
-cr(34, 154, 202, 2	,"34", false);
-cr(35, 236, 199, 2	,"35", false);
-cr(36, 239, 191, 2	,"36", false);
-cr(37, 256, 191, 2	,"37", false);
-// Uses base type 3, the crown marker with the up-and-down animation, and is the only entry created
-// with true.
-cr(37, 169, 86, 3	,"38", true);
+cr(1, 19, 152, BASETYPE_DUNGEON	,"1", false);  //Howling Hill
+cr(2, 53, 186, BASETYPE_DUNGEON	,"2", false);  //The Rampart
+cr(3, 76, 244, BASETYPE_DUNGEON	,"3", false);  //Bloodwing Forest
+cr(4, 106, 243, BASETYPE_DUNGEON	,"4", false);  //Bantam
+cr(5, 63, 213, BASETYPE_DUNGEON	,"5", false);
+cr(6, 148, 235, BASETYPE_DUNGEON	,"6", false);
+cr(7, 136, 263, BASETYPE_DUNGEON	,"7", false);
+cr(8, 159, 230, BASETYPE_DUNGEON	,"8", false);
+cr(9, 226, 251, BASETYPE_DUNGEON	,"9", false);
+cr(10, 234, 183, BASETYPE_DUNGEON	,"10", false);
+cr(11, 268, 170, BASETYPE_DUNGEON	,"11", false);
+cr(12, 191, 157, BASETYPE_DUNGEON	,"12", false);
+cr(13, 123, 153, BASETYPE_DUNGEON	,"13", false);
+cr(14, 181, 132, BASETYPE_DUNGEON	,"14", false);
+cr(15, 205, 84, BASETYPE_DUNGEON	,"15", false);
+cr(16, 231, 92, BASETYPE_DUNGEON	,"16", false);
+cr(17, 140, 55, BASETYPE_DUNGEON	,"17", false);
+cr(18, 25, 31, BASETYPE_DUNGEON	,"18", false); //Holmshire
+cr(19, 62, 70, BASETYPE_DUNGEON	,"19", false); //Central Station
+cr(20, 53, 82, BASETYPE_DUNGEON	,"20", false);
+cr(21, 126, 192, BASETYPE_DUNGEON	,"21", false);
+cr(22, 48, 180, BASETYPE_LADDER	,"22", false);
+cr(23, 92, 146, BASETYPE_LADDER	,"23", false);
+cr(24, 147, 135, BASETYPE_LADDER	,"24", false);
+cr(25, 67, 128, BASETYPE_LADDER	,"25", false);
+cr(26, 27, 77, BASETYPE_LADDER	,"26", false);
+cr(27, 163, 43, BASETYPE_LADDER	,"27", false);
+cr(28, 181, 47, BASETYPE_LADDER	,"28", false);
+cr(29, 221, 13, BASETYPE_LADDER	,"29", false);
+cr(30, 180, 98, BASETYPE_LADDER	,"30", false);
+cr(31, 207, 177, BASETYPE_LADDER	,"31", false);
+cr(32, 214, 17, BASETYPE_LADDER	,"32", false);
+cr(33, 146, 217, BASETYPE_LADDER	,"33", false);
+cr(34, 154, 202, BASETYPE_LADDER	,"34", false);
+cr(35, 236, 199, BASETYPE_LADDER	,"35", false);
+cr(36, 239, 191, BASETYPE_LADDER	,"36", false);
+cr(37, 256, 191, BASETYPE_LADDER	,"37", false);
+// The castle, the crown marker with the up-and-down animation, is the only entry created with
+// true.
+cr(37, 169, 86, BASETYPE_CASTLE	,"38", true);
 
 	// Runs after the last cr call so the sort sees every point.
 	sortByY_AfterInit();

@@ -22,7 +22,7 @@ public class DBTerrain
     }
 
     //const
-    //CAREFUL WHEN CHANGING THESE VALUES, THERE ARE A LOT OF HARDCODED ONES TOO
+    //CAREFUL WHEN CHANGING THESE VALUES
     public const int BASETYPE_GROUND = 0;
     public const int BASETYPE_WALL = 1;
     public const int BASETYPE_WATER = 2;

@@ -83,61 +83,58 @@ public override void loadDatabase()
 {
 	setArraySize(50);
 	// Created before every other type and reuses the "tPit" name, but stays a separate entry from
-	// rPit, which has different numbers.
-	cr(ref rEmptyMap, "tPit", 0, 0);
+	// rPit, which has a different base type.
+	cr(ref rEmptyMap, "tPit", BASETYPE_GROUND, SUBTYPE_NONE);
 
-	// The third and fourth arguments differ per type. Tiles of the same family share a value in
-	// the third, for example every wall uses 1 and every water edge uses 3.
-	cr(ref rPit, 						"tPit",						4, 0)	;
-	cr(ref rPit_DepthGraphic, 			"tPit_DepthGraphic",						4, 0)	;
-	cr(ref rGrass, 						"tGrass",									0, 0)	;
-	cr(ref rGrassDark, 					"tGrassDark",								0, 0)	;
-	cr(ref rGrassDirt, 					"tGrassDirt",								0, 0)	;
-	cr(ref rDirt,						"tDirt",									0, 0)	;
-	cr(ref rDirtDark, 					"tDirtDark",								0, 0)	;
-	cr(ref rDirtStone, 					"tDirtStone",								0, 0)	;
-	cr(ref rStone,						"tStone",									0, 0)	;
-	cr(ref rPavement_Grey,				"tPavement_Grey",							0, 0)	;
-	cr(ref rPavement_Gold,				"tPavement_Gold",							0, 0)	;
-	cr(ref rPavement_Red,				"tPavement_Red",							0, 0)	;
-	cr(ref rPavement_Blue,				"tPavement_Blue",							0, 0)	;
-	cr(ref rPavementBorder_Grey,		"tPavementBorder_Grey",						0, 0)	;
-	cr(ref rPavementBorder_Gold,		"tPavementBorder_Gold",						0, 0)	;
-	cr(ref rPavementBorder_Red,			"tPavementBorder_Red",						0, 0)	;
-	cr(ref rPavementBorder_Blue,		"tPavementBorder_Blue",						0, 0)	;
-	cr(ref rSand,						"tSand",									0, 0)	;
-	cr(ref rGrassSand,					"tGrassSand",								0, 0)	;
-	cr(ref rDirtSand,					"tDirtSand",								0, 0)	;
-	cr(ref rFrost,						"tFrost",									5, 0)	;
-	cr(ref rDirtFrost,					"tDirtFrost",								0, 0)	;
-	cr(ref rWater,						"tWater",									2, 0)	;
-	cr(ref rGrassWater,					"tGrassWater",								3, 0)	;
-	cr(ref rDirtWater,					"tDirtWater",								3, 0)	;
-	cr(ref rSandWater,					"tSandWater",								3, 0)	;
-	cr(ref rMountain_S,					"tMountain_S",								0, 0)	;
-	cr(ref rMountain_M,					"tMountain_M",								1, 0)	;
-	// The only type with a nonzero fourth argument.
-	cr(ref rLava,						"tLava",									3, 1)	;
-	cr(ref rLavaDirtDark,				"tLavaDirtDark",							3, 0)	;
-	cr(ref rLavaDeep,					"tLavaDeep",								2, 0)	;
-	cr(ref rWall_Brick_Grey,			"tWall_Brick_Grey",							1, 0)	;
-	cr(ref rWall_Brick_Gold,			"tWall_Brick_Gold",							1, 0)	;
-	cr(ref rWall_Brick_Red,				"tWall_Brick_Red",							1, 0)	;
-	cr(ref rWall_Brick_Blue,			"tWall_Brick_Blue",							1, 0)	;
-	cr(ref rWall_Cave_Grey,				"tWall_Cave_Grey",							1, 0)	;
-	cr(ref rWall_Cave_Gold,				"tWall_Cave_Gold",							1, 0)	;
-	cr(ref rWall_Cave_Red,				"tWall_Cave_Red",							1, 0)	;
-	cr(ref rWall_Cave_Blue,				"tWall_Cave_Blue",							1, 0)	;
-	cr(ref rWall_Wood,					"tWall_Wood",								1, 0)	;
-	cr(ref rWall_Wood_Red,				"tWall_Wood_Red",							1, 0)	;
-	cr(ref rWall_Wood_Yellow,			"tWall_Wood_Yellow",						1, 0)	;
-	cr(ref rBridge_H,					"tBridge_H",								0, 0)	;
-	cr(ref rBridge_V,					"tBridge_V",								0, 0)	;
-	cr(ref rWoodenFloorYellow,			"tWoodenFloorYellow",						0, 0)	;
-	cr(ref rWoodenFloorRed,				"tWoodenFloorRed",							0, 0)	;
-	cr(ref rWoodenFloorBlue,			"tWoodenFloorBlue",							0, 0)	;
-	cr(ref rSnow,						"tSnow",									0, 0)	;
-	cr(ref rSnowDirt,					"tSnowDirt",								0, 0)	;
+	cr(ref rPit, 						"tPit",						BASETYPE_PIT, SUBTYPE_NONE)	;
+	cr(ref rPit_DepthGraphic, 			"tPit_DepthGraphic",						BASETYPE_PIT, SUBTYPE_NONE)	;
+	cr(ref rGrass, 						"tGrass",									BASETYPE_GROUND, SUBTYPE_NONE)	;
+	cr(ref rGrassDark, 					"tGrassDark",								BASETYPE_GROUND, SUBTYPE_NONE)	;
+	cr(ref rGrassDirt, 					"tGrassDirt",								BASETYPE_GROUND, SUBTYPE_NONE)	;
+	cr(ref rDirt,						"tDirt",									BASETYPE_GROUND, SUBTYPE_NONE)	;
+	cr(ref rDirtDark, 					"tDirtDark",								BASETYPE_GROUND, SUBTYPE_NONE)	;
+	cr(ref rDirtStone, 					"tDirtStone",								BASETYPE_GROUND, SUBTYPE_NONE)	;
+	cr(ref rStone,						"tStone",									BASETYPE_GROUND, SUBTYPE_NONE)	;
+	cr(ref rPavement_Grey,				"tPavement_Grey",							BASETYPE_GROUND, SUBTYPE_NONE)	;
+	cr(ref rPavement_Gold,				"tPavement_Gold",							BASETYPE_GROUND, SUBTYPE_NONE)	;
+	cr(ref rPavement_Red,				"tPavement_Red",							BASETYPE_GROUND, SUBTYPE_NONE)	;
+	cr(ref rPavement_Blue,				"tPavement_Blue",							BASETYPE_GROUND, SUBTYPE_NONE)	;
+	cr(ref rPavementBorder_Grey,		"tPavementBorder_Grey",						BASETYPE_GROUND, SUBTYPE_NONE)	;
+	cr(ref rPavementBorder_Gold,		"tPavementBorder_Gold",						BASETYPE_GROUND, SUBTYPE_NONE)	;
+	cr(ref rPavementBorder_Red,			"tPavementBorder_Red",						BASETYPE_GROUND, SUBTYPE_NONE)	;
+	cr(ref rPavementBorder_Blue,		"tPavementBorder_Blue",						BASETYPE_GROUND, SUBTYPE_NONE)	;
+	cr(ref rSand,						"tSand",									BASETYPE_GROUND, SUBTYPE_NONE)	;
+	cr(ref rGrassSand,					"tGrassSand",								BASETYPE_GROUND, SUBTYPE_NONE)	;
+	cr(ref rDirtSand,					"tDirtSand",								BASETYPE_GROUND, SUBTYPE_NONE)	;
+	cr(ref rFrost,						"tFrost",									BASETYPE_COLLISIONNOSHADOW, SUBTYPE_NONE)	;
+	cr(ref rDirtFrost,					"tDirtFrost",								BASETYPE_GROUND, SUBTYPE_NONE)	;
+	cr(ref rWater,						"tWater",									BASETYPE_WATER, SUBTYPE_NONE)	;
+	cr(ref rGrassWater,					"tGrassWater",								BASETYPE_WATER_TRANSITION, SUBTYPE_NONE)	;
+	cr(ref rDirtWater,					"tDirtWater",								BASETYPE_WATER_TRANSITION, SUBTYPE_NONE)	;
+	cr(ref rSandWater,					"tSandWater",								BASETYPE_WATER_TRANSITION, SUBTYPE_NONE)	;
+	cr(ref rMountain_S,					"tMountain_S",								BASETYPE_GROUND, SUBTYPE_NONE)	;
+	cr(ref rMountain_M,					"tMountain_M",								BASETYPE_WALL, SUBTYPE_NONE)	;
+	cr(ref rLava,						"tLava",									BASETYPE_WATER_TRANSITION, SUBTYPE_LAVA)	;
+	cr(ref rLavaDirtDark,				"tLavaDirtDark",							BASETYPE_WATER_TRANSITION, SUBTYPE_NONE)	;
+	cr(ref rLavaDeep,					"tLavaDeep",								BASETYPE_WATER, SUBTYPE_NONE)	;
+	cr(ref rWall_Brick_Grey,			"tWall_Brick_Grey",							BASETYPE_WALL, SUBTYPE_NONE)	;
+	cr(ref rWall_Brick_Gold,			"tWall_Brick_Gold",							BASETYPE_WALL, SUBTYPE_NONE)	;
+	cr(ref rWall_Brick_Red,				"tWall_Brick_Red",							BASETYPE_WALL, SUBTYPE_NONE)	;
+	cr(ref rWall_Brick_Blue,			"tWall_Brick_Blue",							BASETYPE_WALL, SUBTYPE_NONE)	;
+	cr(ref rWall_Cave_Grey,				"tWall_Cave_Grey",							BASETYPE_WALL, SUBTYPE_NONE)	;
+	cr(ref rWall_Cave_Gold,				"tWall_Cave_Gold",							BASETYPE_WALL, SUBTYPE_NONE)	;
+	cr(ref rWall_Cave_Red,				"tWall_Cave_Red",							BASETYPE_WALL, SUBTYPE_NONE)	;
+	cr(ref rWall_Cave_Blue,				"tWall_Cave_Blue",							BASETYPE_WALL, SUBTYPE_NONE)	;
+	cr(ref rWall_Wood,					"tWall_Wood",								BASETYPE_WALL, SUBTYPE_NONE)	;
+	cr(ref rWall_Wood_Red,				"tWall_Wood_Red",							BASETYPE_WALL, SUBTYPE_NONE)	;
+	cr(ref rWall_Wood_Yellow,			"tWall_Wood_Yellow",						BASETYPE_WALL, SUBTYPE_NONE)	;
+	cr(ref rBridge_H,					"tBridge_H",								BASETYPE_GROUND, SUBTYPE_NONE)	;
+	cr(ref rBridge_V,					"tBridge_V",								BASETYPE_GROUND, SUBTYPE_NONE)	;
+	cr(ref rWoodenFloorYellow,			"tWoodenFloorYellow",						BASETYPE_GROUND, SUBTYPE_NONE)	;
+	cr(ref rWoodenFloorRed,				"tWoodenFloorRed",							BASETYPE_GROUND, SUBTYPE_NONE)	;
+	cr(ref rWoodenFloorBlue,			"tWoodenFloorBlue",							BASETYPE_GROUND, SUBTYPE_NONE)	;
+	cr(ref rSnow,						"tSnow",									BASETYPE_GROUND, SUBTYPE_NONE)	;
+	cr(ref rSnowDirt,					"tSnowDirt",								BASETYPE_GROUND, SUBTYPE_NONE)	;
 
 	cUtil.log("Databse terrain TQ loaded! Total=" + mTotal);
 }

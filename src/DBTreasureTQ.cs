@@ -226,10 +226,10 @@ public class DBTreasureTQ : DBTreasure
         DBTreasure.cr(197, cc, 6000);
         DBTreasure.cr(198, DBItemTQ.rEquip_Weapon_MAGE_MageStaff_L[0], 1);
         DBTreasure.cr(199, DBItemTQ.rEquip_Weapon_WARRIOR_Hammer_L[0], 1);
-        // This is the last chest and the only one given the extra arguments: null, then an action
-        // built from 2000 and 0, which it carries in addition to its item. Keep it at the highest
+        // This is the last chest and the only one given the extra arguments: null, then the game
+        // completion action, which it carries in addition to its item. Keep it at the highest
         // index when appending, or place the action on whichever entry should keep that role.
-        DBTreasure.cr(200, DBItemTQ.rThrone[4], 1, null, new cAction(2000, 0));
+        DBTreasure.cr(200, DBItemTQ.rThrone[4], 1, null, new cAction(cActionManagerTQ.ACTION_GAME_COMPLETE, 0));
 
         // The reported total comes from the base class after loading. It should match the array
         // size above if every slot was filled.
