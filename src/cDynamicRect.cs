@@ -74,8 +74,8 @@ public class cDynamicRect
         }
 
         //GET X Y and set
-        float x = (float)mPositionOnScreenX * screenWFloatIn - ((float)mPositionAnchorX * f);
-        float y = (float)mPositionOnScreenY * screenHFloatIn - ((float)mPositionAnchorY * e);
+        float x = mPositionOnScreenX * screenWFloatIn - (mPositionAnchorX * f);
+        float y = mPositionOnScreenY * screenHFloatIn - (mPositionAnchorY * e);
         // The int truncation below can leave a one-pixel gap at the far screen edge; adding one
         // pixel closes it.
         if (addExtraPixelIfEdgeOfScreen == true)

@@ -7,18 +7,18 @@ public class cRect {
     public Rect mRect;
 
     public cRect( int xIn = 0, int yIn = 0, int wIn = 10, int hIn = 10) {
-        mRect.Set( (float) xIn, (float) yIn, (float) wIn, (float) hIn );
+        mRect.Set( xIn, yIn, wIn, hIn );
     }
 
     //  Setter Functions
 
     public void set( int xIn, int yIn ) {
         // Only the position changes; width and height are kept.
-        mRect.Set( (float) xIn, (float) yIn, mRect.width, mRect.height );
+        mRect.Set( xIn, yIn, mRect.width, mRect.height );
     }
 
     public void set( int xIn, int yIn, int wIn, int hIn ) {
-        mRect.Set( (float) xIn, (float) yIn, (float) wIn, (float) hIn );
+        mRect.Set( xIn, yIn, wIn, hIn );
     }
 
     public void setFloats( float xIn, float yIn, float wIn, float hIn ) {
@@ -26,19 +26,19 @@ public class cRect {
     }
 
     public void setX( int valIn ) {
-        mRect.Set( (float) valIn, mRect.y, mRect.width, mRect.height );
+        mRect.Set( valIn, mRect.y, mRect.width, mRect.height );
     }
 
     public void setY( int valIn ) {
-        mRect.Set( mRect.x, (float) valIn, mRect.width, mRect.height );
+        mRect.Set( mRect.x, valIn, mRect.width, mRect.height );
     }
 
     public void setW( int valIn ) {
-        mRect.Set( mRect.x, mRect.y, (float) valIn, mRect.height );
+        mRect.Set( mRect.x, mRect.y, valIn, mRect.height );
     }
 
     public void setH( int valIn ) {
-        mRect.Set( mRect.x, mRect.y, mRect.width, (float) valIn );
+        mRect.Set( mRect.x, mRect.y, mRect.width, valIn );
     }
 
     //  Getter Functions
