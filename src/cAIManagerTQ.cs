@@ -8,12 +8,13 @@ public class cAIManagerTQ : cAIManager
     }
 
     /// <summary>
-    /// Type 100: melee chaser that also shoots occasionally. Type 101: ranged leaper that drifts
-    /// and shoots. Type 200: randomly swaps between those two modes and fires spreads.
+    /// AITYPE_ENEMY_GENERIC: melee chaser that also shoots occasionally. AITYPE_ENEMY_RANGED: ranged
+    /// leaper that drifts and shoots. AITYPE_ENEMY_BOSS_GENERIC: randomly swaps between those two
+    /// modes and fires spreads.
     /// </summary>
     public override bool processAI_GameSpecific(cEntity e, int aiTypeIn)
     {
-        if (aiTypeIn == 100)
+        if (aiTypeIn == AITYPE_ENEMY_GENERIC)
         {
             if (e.mAI_CombatTarget == null)
             {
@@ -37,11 +38,11 @@ public class cAIManagerTQ : cAIManager
                     // decision is taken.
                     if (e.mExtension_Automove == null)
                     {
-                        if (!aiMacro_AttemptLeap(e, false, 0.02f))
+                        if (!aiMacro_AttemptLeap(e, false, cGameSettings.COMBAT_ENEMYLEAP_CHANCE))
                         {
                             // Melee only within about one tile; otherwise the entity closes in and
                             // may shoot while approaching.
-                            if (e.mMapPosition.isInRange(e.mAI_CombatTarget.mMapPosition, 1.0f, 0.96f))
+                            if (e.mMapPosition.isInRange(e.mAI_CombatTarget.mMapPosition, cGameSettings.AI_MELEERANGETILESX, cGameSettings.AI_MELEERANGETILESY))
                             {
                                 aiMacro_MeleeAttack(e, e.mAI_CombatTarget);
                             }
@@ -52,7 +53,7 @@ public class cAIManagerTQ : cAIManager
 
                                 if (e.mEntityData.mProjectileItemData != null)
                                 {
-                                    if (e.combat_Cooldown_CanAttack() && cUtil.randomChance(0.034f * e.mEntityData.mProjectileChanceMult))
+                                    if (e.combat_Cooldown_CanAttack() && cUtil.randomChance(cGameSettings.COMBAT_PROJECTILECHANCE_FORMELEEENTITIES * e.mEntityData.mProjectileChanceMult))
                                     {
                                         aiMacro_FireProjectile(e, e.mAI_CombatTarget);
                                     }
@@ -63,7 +64,7 @@ public class cAIManagerTQ : cAIManager
                 }
             }
         }
-        else if (aiTypeIn == 101)
+        else if (aiTypeIn == AITYPE_ENEMY_RANGED)
         {
             if (e.mAI_CombatTarget == null)
             {
@@ -83,11 +84,11 @@ public class cAIManagerTQ : cAIManager
                 {
                     if (e.mExtension_Automove == null)
                     {
-                        if (!aiMacro_AttemptLeap(e, true, 0.09f))
+                        if (!aiMacro_AttemptLeap(e, true, cGameSettings.COMBAT_ENEMYLEAP_CHANCE_RANGED))
                         {
                             aiMacro_Wander(e, 0.1f, 1.0f);
 
-                            if (e.combat_Cooldown_CanAttack() && cUtil.randomChance(0.2f * e.mEntityData.mProjectileChanceMult))
+                            if (e.combat_Cooldown_CanAttack() && cUtil.randomChance(cGameSettings.COMBAT_PROJECTILECHANCE_FORRANGEDENTITIES * e.mEntityData.mProjectileChanceMult))
                             {
                                 aiMacro_FireProjectile(e, e.mAI_CombatTarget);
                             }
@@ -96,7 +97,7 @@ public class cAIManagerTQ : cAIManager
                 }
             }
         }
-        else if (aiTypeIn == 200)
+        else if (aiTypeIn == AITYPE_ENEMY_BOSS_GENERIC)
         {
             // About a 6% chance per AI tick to toggle between melee mode (0) and ranged mode (1).
             if (cUtil.randomChance(0.06f))
@@ -124,9 +125,9 @@ public class cAIManagerTQ : cAIManager
                     {
                         if (e.mExtension_Automove == null)
                         {
-                            if (!aiMacro_AttemptLeap(e, false, 0.02f))
+                            if (!aiMacro_AttemptLeap(e, false, cGameSettings.COMBAT_ENEMYLEAP_CHANCE))
                             {
-                                if (e.mMapPosition.isInRange(e.mAI_CombatTarget.mMapPosition, 1.0f, 0.96f))
+                                if (e.mMapPosition.isInRange(e.mAI_CombatTarget.mMapPosition, cGameSettings.AI_MELEERANGETILESX, cGameSettings.AI_MELEERANGETILESY))
                                 {
                                     aiMacro_MeleeAttack(e, e.mAI_CombatTarget);
                                 }
@@ -137,7 +138,7 @@ public class cAIManagerTQ : cAIManager
 
                                     if (e.mEntityData.mProjectileItemData != null)
                                     {
-                                        if (e.combat_Cooldown_CanAttack() && cUtil.randomChance(0.034f * e.mEntityData.mProjectileChanceMult))
+                                        if (e.combat_Cooldown_CanAttack() && cUtil.randomChance(cGameSettings.COMBAT_PROJECTILECHANCE_FORMELEEENTITIES * e.mEntityData.mProjectileChanceMult))
                                         {
                                             // randomInt(5) can give 0 or 1, which falls back to a
                                             // single shot in the overload.
@@ -170,11 +171,11 @@ public class cAIManagerTQ : cAIManager
                     {
                         if (e.mExtension_Automove == null)
                         {
-                            if (!aiMacro_AttemptLeap(e, true, 0.09f))
+                            if (!aiMacro_AttemptLeap(e, true, cGameSettings.COMBAT_ENEMYLEAP_CHANCE_RANGED))
                             {
                                 aiMacro_Wander(e, 0.1f, 1.0f);
 
-                                if (e.combat_Cooldown_CanAttack() && cUtil.randomChance(0.2f * e.mEntityData.mProjectileChanceMult))
+                                if (e.combat_Cooldown_CanAttack() && cUtil.randomChance(cGameSettings.COMBAT_PROJECTILECHANCE_FORRANGEDENTITIES * e.mEntityData.mProjectileChanceMult))
                                 {
                                     aiMacro_FireProjectile(e, e.mAI_CombatTarget, cUtil.randomInt(5));
                                 }
@@ -212,7 +213,7 @@ public class cAIManagerTQ : cAIManager
 
             if (!c.isOK()) { continue; }
 
-            if (e.mMapPosition.isInRange(c.mMapPosition, 7f, 5.0f))
+            if (e.mMapPosition.isInRange(c.mMapPosition, cGameSettings.AI_ENTITYTARGETDETECTIONTILESX, cGameSettings.AI_ENTITYTARGETDETECTIONTILESY))
             {
                 e.mAI_CombatTarget = c;
                 e.mAI_WanderPosition = null;
@@ -227,24 +228,24 @@ public class cAIManagerTQ : cAIManager
     /// With no wander point, a new one is picked within ±3 tiles. A freshly in-scope entity picks
     /// one quickly; otherwise the chance is only 1% per tick.
     /// </summary>
-    public static void aiMacro_Wander(cEntity e, float chanceToFindNewWanderTarget = 0.7f, float speedMultIn = 0.4f)
+    public static void aiMacro_Wander(cEntity e, float chanceToFindNewWanderTarget = cGameSettings.AI_WANDER_CHANCETOFINDNEWTARGET, float speedMultIn = cGameSettings.AI_WANDER_SPEED)
     {
         if (e.mAI_WanderPosition == null)
         {
             if ( e.mAI_HasJUSTComeIntoScope ? cUtil.randomChance(chanceToFindNewWanderTarget) : 
                                    
-                                    cUtil.randomChance(0.01f))
+                                    cUtil.randomChance(cGameSettings.AI_WANDER_CHANCE))
             {
                 e.mAI_WanderPosition = new cMapPosition(0f, 0f, 0);
 
                 e.mAI_WanderPosition.set(e.mMapPosition);
 
-                e.mAI_WanderPosition.mX += cUtil.randomFloat(0.0f, 6.0f) - 3.0f;
-                e.mAI_WanderPosition.mY += cUtil.randomFloat(0.0f, 6.0f) - 3.0f;
+                e.mAI_WanderPosition.mX += cUtil.randomFloat(0.0f, cGameSettings.AI_WANDERMAXTILESx2) - cGameSettings.AI_WANDER_MAXTILES;
+                e.mAI_WanderPosition.mY += cUtil.randomFloat(0.0f, cGameSettings.AI_WANDERMAXTILESx2) - cGameSettings.AI_WANDER_MAXTILES;
 
-                // Base type 1 entities may target pits and only need a tile to exist; the others
+                // Flying entities may target pits and only need a tile to exist; the others
                 // reject pit or invalid tiles.
-                if (e.mEntityData.mBaseType != 1)
+                if (e.mEntityData.mBaseType != DBEntity.BASETYPE_FLYING)
                 {
                     if (cMapManager.isTile_PitOrInvalid_Safe((int)e.mAI_WanderPosition.mX, (int)e.mAI_WanderPosition.mY))
                     {
@@ -300,7 +301,7 @@ public class cAIManagerTQ : cAIManager
 
         e.mRigidbody2D.MovePosition((Vector2)(e.transform.position + (dir * Time.deltaTime * e.getMovementSpeed_NonPlayer(speedMultIn))));
 
-        if (allowMoveIntoPit || e.mEntityData.mBaseType == 1)
+        if (allowMoveIntoPit || e.mEntityData.mBaseType == DBEntity.BASETYPE_FLYING)
         {
             mWorkingPosition.setFromUnityPosition(e.transform.position);
         }
@@ -345,7 +346,7 @@ public class cAIManagerTQ : cAIManager
     /// The leap itself is an automove plus a projectile with no item data, lasting as long as the
     /// leap, so the leaping body deals damage.
     /// </summary>
-    public bool aiMacro_AttemptLeap(cEntity e, bool asRandomDir = false, float chanceIn = 0.02f)
+    public bool aiMacro_AttemptLeap(cEntity e, bool asRandomDir = false, float chanceIn = cGameSettings.COMBAT_ENEMYLEAP_CHANCE)
     {
         if (e.mEntityData.mLeapingChanceMult <= 0f) { return false; }
 
@@ -369,7 +370,7 @@ public class cAIManagerTQ : cAIManager
                 dir = (e.mAI_CombatTarget.transform.position - e.transform.position).normalized;
             }
 
-            e.automove_Get(true).set(1, dir, cGameSettings.COMBAT_ENEMYLEAP_MOVEMENTSPEEDMULT, cGameSettings.COMBAT_ENEMYLEAP_DURATION);
+            e.automove_Get(true).set(cEntityExtension_Automove.TYPE_LEAP, dir, cGameSettings.COMBAT_ENEMYLEAP_MOVEMENTSPEEDMULT, cGameSettings.COMBAT_ENEMYLEAP_DURATION);
 
             e.animation_SetLeap();
 
@@ -392,11 +393,11 @@ public class cAIManagerTQ : cAIManager
 
         e.animation_SetMeleeAttack();
 
-        cCombatManager.enemy_RequestProjectile(e, null, (targetIn.transform.position - e.transform.position).normalized, 0.7f, 0.12f);
+        cCombatManager.enemy_RequestProjectile(e, null, (targetIn.transform.position - e.transform.position).normalized, 0.7f, cGameSettings.COMBAT_PROJECTILELIFESPAN_MELEE);
 
         // A melee swing costs a cooldown of about 5 seconds (4.5 to 5.5), compared with about 1
         // second for projectiles.
-        e.combat_Cooldown_Reset(5f * cUtil.randomFloat(0.9f, 1.1f));
+        e.combat_Cooldown_Reset(cGameSettings.COMBAT_COOLDOWNMELEEMULT * cUtil.randomFloat(0.9f, 1.1f));
     }
 
     public void aiMacro_FireProjectile(cEntity e, cEntity targetIn)
@@ -409,7 +410,7 @@ public class cAIManagerTQ : cAIManager
 
         e.animation_SetMeleeAttack();
 
-        cCombatManager.enemy_RequestProjectile(e, e.mEntityData.mProjectileItemData, (targetIn.transform.position - e.transform.position).normalized, 1f, 4f);
+        cCombatManager.enemy_RequestProjectile(e, e.mEntityData.mProjectileItemData, (targetIn.transform.position - e.transform.position).normalized, 1f, cGameSettings.COMBAT_PROJECTILELIFESPAN);
 
         e.combat_Cooldown_Reset(cUtil.randomFloat(0.9f, 1.1f));
     }
@@ -445,7 +446,7 @@ public class cAIManagerTQ : cAIManager
             v.x = Mathf.Cos ( pAng );
             v.y = Mathf.Sin(pAng);
 
-            cCombatManager.enemy_RequestProjectile(e, e.mEntityData.mProjectileItemData, (Vector2)v, 1f, 4f);
+            cCombatManager.enemy_RequestProjectile(e, e.mEntityData.mProjectileItemData, (Vector2)v, 1f, cGameSettings.COMBAT_PROJECTILELIFESPAN);
 
             pAng += pAngAdd;
         }

@@ -32,11 +32,11 @@ public class cCombatManager {
         cProjectile projectile = cProjectile.container_SpawnNew();
 
         cItemData itemToSpawn = null;
-        // The item in equip slot 0 decides the projectile; without one the default projectile is
+        // The item in the weapon slot decides the projectile; without one the default projectile is
         // used.
-        if (e.mPlayerData.mEquipSlot[0].mItem != null)
+        if (e.mPlayerData.mEquipSlot[cGameSettings.EQUIP_SLOT_WEAPON].mItem != null)
         {
-            itemToSpawn = e.mPlayerData.mEquipSlot[0].mItem.mItemData;
+            itemToSpawn = e.mPlayerData.mEquipSlot[cGameSettings.EQUIP_SLOT_WEAPON].mItem.mItemData;
         }
         else
         {
@@ -52,7 +52,7 @@ public class cCombatManager {
             sizeMult = 1.25f;
             itemToSpawn = e.mPlayerData.mSpecialPower_ResolvedItemDataToUse;
             speedMult = 1.5f;
-            cGameChanger.modifyMP(e, -75);
+            cGameChanger.modifyMP(e, -cGameSettings.PLAYER_SPECIALPOWER_DEPLETEMULT_WHENFIRE);
         }
 
         projectile.initFromNewData(itemToSpawn,
@@ -62,7 +62,7 @@ public class cCombatManager {
                                    null,
                                    !e.mPlayerData.mSpecialPower_IsActive,
                                    speedMult,
-									4f,
+									cGameSettings.COMBAT_PROJECTILELIFESPAN,
                                    1f,
                                    sizeMult);
 
@@ -83,7 +83,7 @@ public class cCombatManager {
     /// No cooldown check here; callers decide when enemies may fire. The cooldown is still reset
     /// after firing.
     /// </summary>
-    public static bool enemy_RequestProjectile(cEntity e, cItemData projectileItemDataIn, Vector2 directionIn, float speedMultIn = 1f, float lifespanIn = 4f)
+    public static bool enemy_RequestProjectile(cEntity e, cItemData projectileItemDataIn, Vector2 directionIn, float speedMultIn = 1f, float lifespanIn = cGameSettings.COMBAT_PROJECTILELIFESPAN)
     {
         if (e.isOK() == false)
         {
@@ -113,7 +113,7 @@ public class cCombatManager {
     /// A null item falls back to the map-object default projectile. No source entity is set, so
     /// hits are attributed to the map object.
     /// </summary>
-    public static bool mapObject_RequestProjectile(cMapObject mo, cItemData projectileItemDataIn, cMapPosition atPositionIn, Vector2 directionIn, float speedMultIn = 1f, float lifespanIn = 4f, float projectForwardsBy = 0.1f)
+    public static bool mapObject_RequestProjectile(cMapObject mo, cItemData projectileItemDataIn, cMapPosition atPositionIn, Vector2 directionIn, float speedMultIn = 1f, float lifespanIn = cGameSettings.COMBAT_PROJECTILELIFESPAN, float projectForwardsBy = cGameSettings.COMBAT_MAPOBJECT_PROJECTILE_PROJECTFORWARDSDEFAULT)
     {
         if (projectileItemDataIn == null)
         {
@@ -212,11 +212,11 @@ public class cCombatManager {
             {
                 if (p.mSourceItemData != null)
                 {
-                    cGameChanger.skill_GiveExp(p.mSourceEntity_PlayerOnly, p.mSourceItemData.mSkillData, -expToGive * 0.3f);
+                    cGameChanger.skill_GiveExp(p.mSourceEntity_PlayerOnly, p.mSourceItemData.mSkillData, -expToGive * cGameSettings.SKILL_GAINMULT_FROMCOMBAT);
                 }
 
                 // Each player hit restores 6 to 16 MP.
-                cGameChanger.modifyMP(p.mSourceEntity_PlayerOnly, cUtil.randomFloat(3f, 8f) * 2);
+                cGameChanger.modifyMP(p.mSourceEntity_PlayerOnly, cUtil.randomFloat(3f, 8f) * cGameSettings.PLAYER_SPECIALPOWER_GAINMULT);
 
                 //Target Change
                 if (e.mIsDead == false)

@@ -188,7 +188,7 @@ public class cEntity : MonoBehaviour
             return (mPlayerData.mImmortalAfterRespawn > 0f);
         }
         //debug npc
-        else if (mEntityData.mAIType == 301)
+        else if (mEntityData.mAIType == cAIManager.AITYPE_NPC_SHOP)
         {
             return true; 
         }
@@ -266,11 +266,11 @@ public class cEntity : MonoBehaviour
         return (cGameSettings.PLAYER_MOVEMENT_BASESPEED *
             cGameSettings.PLAYER_MOVEMENT_CURRENTOPTIONALMULT *
             (isAttacking_Player() ? cGameSettings.PLAYER_MOVEMENT_SLOWDOWNWHENATTACKINGMULT : 1) *
-            Mathf.Min(mPlayerData.mEquipBuffTotal_MovementSpeed, 1.3f)
+            Mathf.Min(mPlayerData.mEquipBuffTotal_MovementSpeed, cGameSettings.PLAYER_MOVEMENT_MAXMOVEMENTBUFFMULT)
             * extraMultIn);
     }
     public float getMovementSpeed_NonPlayer(float extraMultIn = 1f) {
-        return (1f
+        return (cGameSettings.ENTITY_NONPLAYER_MOVEMENTSPEED_MULT
             * mEntityData.mSpeedMult
             * extraMultIn);
     }
@@ -389,7 +389,7 @@ public class cEntity : MonoBehaviour
     /// Cooldown is counted down in seconds by Time.deltaTime despite the MS suffix; the default is
     /// 0.25.
     /// </summary>
-    public void combat_Cooldown_Reset(float extraMultIn = 1f) { mCombat_CooldownMS = 0.25f * extraMultIn; }
+    public void combat_Cooldown_Reset(float extraMultIn = 1f) { mCombat_CooldownMS = cGameSettings.COMBAT_COOLDOWNBASE * extraMultIn; }
     public void combat_Cooldown_Reset_FromItemData(cItemData itemDataIn, float extraMultIn = 1f) { mCombat_CooldownMS = itemDataIn.mCooldown_DelayMS * extraMultIn; }
 
     //-------------------------------- components -----------------------------
@@ -450,7 +450,7 @@ public class cEntity : MonoBehaviour
         if (!jump_CanJump()) { return; }
         // Sets the vertical velocity component; the base 0.2 is scaled by the entity's jump
         // multiplier.
-        mPhysics_2DSideScroller.y = 0.2f * mEntityData.mJumpVelocityMult;
+        mPhysics_2DSideScroller.y = cGameSettings.ENTITY_JUMP_VELOCITY * mEntityData.mJumpVelocityMult;
     }
 
     //-------------------------------- player -----------------------------
@@ -513,7 +513,7 @@ public class cEntity : MonoBehaviour
         while (true)
         {
             //wait            
-            yield return new WaitForSeconds(0.18f * cUtil.randomFloat(1f, 1.1f));
+            yield return new WaitForSeconds(cGameSettings.ENTITY_SPRITE_VARIATIONCOOLDOWN * cUtil.randomFloat(1f, 1.1f));
 
             //exit conditions
             if (mIsDead || !mIsActive) { continue; }
@@ -634,21 +634,21 @@ public class cEntity : MonoBehaviour
     public void terrain_UpdateCurrent() {
 
         //updatecheck
-        if (mEntityData.mBaseType == 1) { return; }//projectiles dont get along in the world
+        if (mEntityData.mBaseType == DBEntity.BASETYPE_FLYING) { return; }//projectiles dont get along in the world
         // Tile lookup uses the truncated map coordinates; off-map returns null and nothing
         // happens.
         cTile tileDataCurrent = cMapManager.getTileSafe((int)mMapPosition.mX, (int)mMapPosition.mY);
         if (tileDataCurrent == null) { return; }//null check
 
         //falldata (pit)
-        if ((tileDataCurrent.mTerrainData.mBaseType == 4))
+        if ((tileDataCurrent.mTerrainData.mBaseType == DBTerrain.BASETYPE_PIT))
         {
             cGameChanger.fall_RequestFall(this);
         }
         //poison tile
-        else if (tileDataCurrent.mTerrainData.mSubType == 1) {
+        else if (tileDataCurrent.mTerrainData.mSubType == DBTerrain.SUBTYPE_LAVA) {
             // Poison takes 4% of HP per check, and checks run on the 100ms tick.
-            cGameChanger.modifyHP_Percent(this, -0.04f, null, true);
+            cGameChanger.modifyHP_Percent(this, -cGameSettings.ENTITY_LAVA_DEPLETEHPAMOUNT, null, true);
         }
         //other tiles
         else

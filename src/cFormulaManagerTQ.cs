@@ -11,12 +11,12 @@ public class cFormulaManagerTQ : cFormulaManager
     /// </summary>
     public override float calcAttack_Projectile_Player(cEntity sourcePlayerIn, cPlayerData p, float extraMultIn)
     {
-        float f = 9 + (extraMultIn * ((p.mEquipBuffTotal_Attack + 1) * 0.50f));
+        float f = 9 + (extraMultIn * ((p.mEquipBuffTotal_Attack + 1) * cGameSettings.COMBAT_PLAYER_ATTACKMULT_FROMEQUIP));
 
-        f = f * (1 + (p.mLevel + 1) * 0.30f);
-        f = f * (1 + (p.mSkill_CurrentCombatSkill.mLevel + 1) * 0.004f);
+        f = f * (1 + (p.mLevel + 1) * cGameSettings.COMBAT_PLAYER_ATTACKMULT_FROMLEVEL);
+        f = f * (1 + (p.mSkill_CurrentCombatSkill.mLevel + 1) * cGameSettings.COMBAT_PLAYER_ATTACKMULT_FROMSKILL);
 
-        return f * 0.73f + 10.0f;
+        return f * cGameSettings.COMBAT_PLAYER_ATTACKMULT_OVERALL + cGameSettings.COMBAT_PLAYER_ATTACK_BASE;
     }
 
     public override float calcAttack_Projectile_Enemy(cEntity sourceEnemyIn)
@@ -33,17 +33,17 @@ public class cFormulaManagerTQ : cFormulaManager
     {
 
         // Map-object projectiles ignore defence and deal 18% of the victim's max HP.
-        if (p.mSourcedFromMapObject) return hitEntityIn.mStatTHP * 0.18f;
+        if (p.mSourcedFromMapObject) return hitEntityIn.mStatTHP * cGameSettings.MAPOBJECT_COMBAT_PROJECTILEATTACK_THPPERCENT;
 
         float f = p.mPrecalculatedAttack;
 
         if (hitEntityIn.mPlayerData != null)
         {
-            f = f - (hitEntityIn.mPlayerData.mEquipBuffTotal_Defence * 0.4f);
+            f = f - (hitEntityIn.mPlayerData.mEquipBuffTotal_Defence * cGameSettings.COMBAT_PLAYER_DEFENCE_MULT);
         }
         else
         {
-            f = f - (hitEntityIn.mEntityData.mDefence * 0.2f);
+            f = f - (hitEntityIn.mEntityData.mDefence * cGameSettings.COMBAT_ENEMY_DEFENCE_MULT);
         }
 
         // Truncated to a whole number after ±15% variance; damage of 0 or less becomes 0 or 1 at
@@ -64,19 +64,19 @@ public class cFormulaManagerTQ : cFormulaManager
     {
         // Current HP is clamped, so lowering max HP, for example by unequipping, can never leave
         // HP above max.
-        e.mStatTHP = (100.0f + e.mPlayerData.mLevel * e.mPlayerData.mLevel * 3.4f) * e.mPlayerData.mEquipBuffTotal_HPMult;
+        e.mStatTHP = (cGameSettings.PLAYER_HP_THP_BASE + e.mPlayerData.mLevel * e.mPlayerData.mLevel * cGameSettings.PLAYER_HP_THP_MULT) * e.mPlayerData.mEquipBuffTotal_HPMult;
 
         if (e.mStatHP > e.mStatTHP) { e.mStatHP = e.mStatTHP; }
     }
 
     public override int calcTHP_Enemy(cEntityData entityData)
     {
-        float f = 50.0f + entityData.mLevel * entityData.mLevel * 8f;
+        float f = cGameSettings.ENTITY_ENEMY_THP_BASE + entityData.mLevel * entityData.mLevel * cGameSettings.ENTITY_ENEMY_THP_MULT;
 
-        // AI type 200 entities get 8.5 times the HP. At level 10: (50 + 800) * 8.5 = 7225.
-        if (entityData.mAIType == 200)
+        // Bosses get 8.5 times the HP. At level 10: (50 + 800) * 8.5 = 7225.
+        if (entityData.mAIType == cAIManager.AITYPE_ENEMY_BOSS_GENERIC)
         {
-            f = f * 8.5f;
+            f = f * cGameSettings.ENTITY_ENEMY_THP_MULT_BOSS;
         }
 
         return (int)f;
@@ -87,15 +87,15 @@ public class cFormulaManagerTQ : cFormulaManager
     /// </summary>
     public override float calcEXPTNL(cPlayerData pIn)
     {
-        float cEXPTNL = 50.0f + (pIn.mLevel * pIn.mLevel * 50.0f);
-        cEXPTNL = cEXPTNL * 1f;
+        float cEXPTNL = 50.0f + (pIn.mLevel * pIn.mLevel * cGameSettings.PLAYER_LEVEL_EXPTNL_BASE);
+        cEXPTNL = cEXPTNL * cGameSettings.PLAYER_LEVEL_EXPTNL_MULT;
 
         return cEXPTNL;
     }
     public override float calcSkillEXPTNL(cPlayerData pIn, cSkill skillIn)
     {
-        float cEXPTNL = 1f + (skillIn.mLevel * skillIn.mLevel * 50f);
-        cEXPTNL = cEXPTNL * 1f;
+        float cEXPTNL = 1f + (skillIn.mLevel * skillIn.mLevel * cGameSettings.PLAYER_SKILL_EXPTNL_BASE);
+        cEXPTNL = cEXPTNL * cGameSettings.PLAYER_SKILL_EXPTNL_MULT;
 
         return cEXPTNL;
     }
@@ -103,7 +103,7 @@ public class cFormulaManagerTQ : cFormulaManager
 
     public override float calcEntityDayaAttack_Enemy_Projectile(cEntityData entityDataIn)
     {
-        return 25.0f + (entityDataIn.mLevel * entityDataIn.mLevel * 0.055f);
+        return cGameSettings.COMBAT_ENEMY_ATTACKBASE + (entityDataIn.mLevel * entityDataIn.mLevel * cGameSettings.COMBAT_ENEMY_ATTACKMULT_PROJECTILE);
     }
 
     /// <summary>
@@ -111,13 +111,13 @@ public class cFormulaManagerTQ : cFormulaManager
     /// </summary>
     public override float calcEntityDayaAttack_Enemy_Melee_ENSURECALCPROJECTILEFIRST(cEntityData entityDataIn)
     {
-        return entityDataIn.mAttackProjectile * 0.6f;
+        return entityDataIn.mAttackProjectile * cGameSettings.COMBAT_ENEMY_ATTACKMULT_MELEE;
     }
 
     public override int calcEXPFromDeadEntity(cEntity deadEntityIn, cEntity killerEntityIn)
     {
         float f = 0;
-        f = (deadEntityIn.mEntityData.mLevel * 25f) * 1f;
+        f = (deadEntityIn.mEntityData.mLevel * 25f) * cGameSettings.PLAYER_LEVEL_EXP_FROMDEADENEMY_MULT;
 
         return (int)f;
     }

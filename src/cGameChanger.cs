@@ -271,7 +271,7 @@ public class cGameChanger
                 cAudioMusic.playDeathMusic();
                 cAudioSFX.play(deadEntityIn.mEntityData.mAudioCollection.mDeath);
 
-                cFadeManager.request_FadeToBlack(0.23f, new cAction(550, 0), null, false);
+                cFadeManager.request_FadeToBlack(0.23f, new cAction(cActionManager.GAME_PLAYER_RESPAWNALLPLAYERS_FROMDEATHSCREENFADE, 0), null, false);
             }
         }
         else
@@ -280,7 +280,7 @@ public class cGameChanger
 
             if (deadEntityIn.mLinkedPlaceholder != null)
             {
-                deadEntityIn.mLinkedPlaceholder.setState(2);
+                deadEntityIn.mLinkedPlaceholder.setState(cEntityPlaceholder.STATE_DEAD);
             }
 
             cAudioSFX.playFromDistance(deadEntityIn.mEntityData.mAudioCollection.mDeath, deadEntityIn.mMapPosition, 1f);
@@ -306,7 +306,7 @@ public class cGameChanger
         // triggered here by hand.
         if (playDeathAnimIn == false)
         {
-            deadEntityIn.animation_UnityAnimationHelper_FinishedAnimation(1);
+            deadEntityIn.animation_UnityAnimationHelper_FinishedAnimation(cEntity.ANIMATION_UNITYEVENTID_DEATHCOMPLETE);
         }
     }
 
@@ -355,7 +355,7 @@ public class cGameChanger
         e.mPlayerData.mStatMP = 0;
         e.mPlayerData.mStatSP = 0;
         // Grants 3.5 units of respawn immunity, counted down elsewhere.
-        e.mPlayerData.mImmortalAfterRespawn = 3.5f;
+        e.mPlayerData.mImmortalAfterRespawn = cGameSettings.PLAYER_IMMORTAL_AFTER_RESPAWN;
 
         if (e.mControlledByPlayer != null)
         {
@@ -403,9 +403,8 @@ public class cGameChanger
         //was already equipped elsewhere?
         if (itemIn.mEquippedToSlot >= 0)
         {
-            // Clears every slot holding this item so it never sits in two slots at once. Five
-            // slots are assumed here.
-            for (int i = 0; i < 5; i++)
+            // Clears every slot holding this item so it never sits in two slots at once.
+            for (int i = 0; i < cGameSettings.EQUIP_MAXSLOTS; i++)
             {
                 if (entityIn.mPlayerData.mEquipSlot[i].mItem == itemIn)
                 {
@@ -465,8 +464,8 @@ public class cGameChanger
         {
             return false;
         }
-        // Only base type 2 counts as equipment.
-        if (itemIn.mItemData.mBaseType != 2)
+        // Only equipment can be equipped.
+        if (itemIn.mItemData.mBaseType != DBItem.BASETYPE_EQUIPMENT)
         {
             return false;
         }
@@ -532,7 +531,7 @@ public class cGameChanger
         {
             return;
         }
-        if (eIn.mPlayerData.mLevel >= 100)
+        if (eIn.mPlayerData.mLevel >= cGameSettings.PLAYER_MAXLEVEL)
         {
             return;
         }
@@ -548,7 +547,7 @@ public class cGameChanger
             level_HandleLevelUp(eIn.mPlayerData);
             someleveled = true;
 
-            if (eIn.mPlayerData.mLevel >= 100)
+            if (eIn.mPlayerData.mLevel >= cGameSettings.PLAYER_MAXLEVEL)
             {
                 eIn.mPlayerData.mEXP = 0;
                 eIn.mPlayerData.mEXPTNL = 100;
@@ -601,7 +600,7 @@ public class cGameChanger
             // A falling player returns to the last safe position and loses 32% of total HP; any
             // other entity is killed without a legitimate-kill reward.
             teleport_SendEntityTo(e, e.mPlayerData.mLastKnownSafePosition.mX, e.mPlayerData.mLastKnownSafePosition.mY);
-            modifyHP_Percent(e, -0.32f, null, true);
+            modifyHP_Percent(e, cGameSettings.FALL_HPDEPLETEPERCENT_FROMPLAYER, null, true);
         }
         else
         {
@@ -769,9 +768,9 @@ public class cGameChanger
         {
             return false;
         }
-        // Base type 0 items are system actions that need no inventory copy, so they run straight
+        // System buttons are actions that need no inventory copy, so they run straight
         // away with no cooldown check or depletion.
-        if (itemDataIn.mBaseType == 0) //filters for things like switch spell to melee
+        if (itemDataIn.mBaseType == DBItem.BASETYPE_SYSTEMBUTTON) //filters for things like switch spell to melee
         {
             return item_RequestUseItem_Sub(null, itemDataIn, eIn);
         }
@@ -821,12 +820,12 @@ public class cGameChanger
 
     static public bool item_RequestUseItem_Sub(cItem itemIn, cItemData itemDataIn, cEntity eIn)
     {
-        if (itemDataIn.mBaseType == 0)
+        if (itemDataIn.mBaseType == DBItem.BASETYPE_SYSTEMBUTTON)
         {
             cActionManager.processAction(itemDataIn.mOnUseAction, eIn, eIn != null ? eIn.mControlledByPlayer : null);
             return true;
         }
-        else if (itemDataIn.mBaseType == 1)
+        else if (itemDataIn.mBaseType == DBItem.BASETYPE_CONSUMABLE)
         {
             if (itemDataIn.mOnUseAction == null)
             {
@@ -845,7 +844,7 @@ public class cGameChanger
                 return false;
             }
         }
-        else if (itemDataIn.mBaseType == 2)
+        else if (itemDataIn.mBaseType == DBItem.BASETYPE_EQUIPMENT)
         {
             if (equip_RequestEquipItem(itemIn, eIn, -1, true, true))
             {
@@ -918,20 +917,20 @@ public class cGameChanger
     {
         // Weights out of 100: rank 0 48%, rank 1 20%, rank 2 14%, rank 3 10%, rank 4 8%.
         // mItemData_RankedItem needs at least five entries.
-        int num = cUtil.randomInt(0, 100);
-        if (num < 48)
+        int roll = cUtil.randomInt(0, 100);
+        if (roll < 48)
         {
             return 0;
         }
-        if (num < 68)
+        if (roll < 68)
         {
             return 1;
         }
-        if (num < 82)
+        if (roll < 82)
         {
             return 2;
         }
-        if (num < 92)
+        if (roll < 92)
         {
             return 3;
         }
@@ -1149,7 +1148,7 @@ public class cGameChanger
     {
         // Sells for 12% of the buy price, computed in double and truncated, with a minimum of 1.
         // Example: price 10 and quantity 3 gives 30 * 0.12 = 3.6, so 3.
-        long results = (long)(((double)itemPriceIn * (double)quantityIn) * 0.12);
+        long results = (long)(((double)itemPriceIn * quantityIn) * cGameSettings.SHOP_SELLMULTIPLIER);
         return results > 0 ? results : 1;
     }
 
@@ -1177,7 +1176,7 @@ public class cGameChanger
         {
             return;
         }
-        if (skillIn.mLevel >= 100)
+        if (skillIn.mLevel >= cGameSettings.SKILL_MAXLEVEL)
         {
             return;
         }
@@ -1195,7 +1194,7 @@ public class cGameChanger
             skillIn.mEXP -= skillIn.mEXPTNL;
             skill_HandleLevelUp(eIn.mPlayerData, skillIn);
 
-            if (skillIn.mLevel >= 100)
+            if (skillIn.mLevel >= cGameSettings.SKILL_MAXLEVEL)
             {
                 skillIn.mEXP = 0;
                 skillIn.mEXPTNL = 100;
@@ -1238,10 +1237,10 @@ public class cGameChanger
         }
 
         //move player toward bed
-        e.automove_Get(true).set(0, m.mMapPosition.getUnityPosition(), 0.25f, 5.0f);
+        e.automove_Get(true).set(cEntityExtension_Automove.TYPE_WALKTO, m.mMapPosition.getUnityPosition(), 0.25f, cEntityExtension_Automove.TIMEOUT_WALK_5s);
 
         //actual sleep
-        cFadeManager.request_FadeToBlack(1.0f, new cAction(552, 0), null, false);
+        cFadeManager.request_FadeToBlack(1.0f, new cAction(cActionManager.GAME_SLEEP_FULFIL, 0), null, false);
     }
 
     /// <summary>
@@ -1264,7 +1263,7 @@ public class cGameChanger
                     //move player back from bed
                     if (e.mPlayerData.mAutoMovePosition_StoredForBackup != null)
                     {
-                        e.automove_Get(true).set(0, e.mPlayerData.mAutoMovePosition_StoredForBackup.getUnityPosition(), 0.4f, 5.0f);
+                        e.automove_Get(true).set(cEntityExtension_Automove.TYPE_WALKTO, e.mPlayerData.mAutoMovePosition_StoredForBackup.getUnityPosition(), 0.4f, cEntityExtension_Automove.TIMEOUT_WALK_5s);
                     }
                     modifyHP(e, e.mStatTHP, null, false);
                 }
@@ -1312,7 +1311,7 @@ public class cGameChanger
     static public void specialPower_Deplete(cEntity e)
     {
         // Drains 40 MP per second and scales with the frame time.
-        modifyMP(e, -(40f * Time.deltaTime));
+        modifyMP(e, -(cGameSettings.PLAYER_SPECIALPOWER_DEPLETEMULT * Time.deltaTime));
 
         if (e.mPlayerData.mStatMP <= 0)
         {
@@ -1406,7 +1405,7 @@ public class cGameChanger
             {
                 for (int i = 0; i < cMapManager.mCarryOverEntityList_Total; i++)
                 {
-                    cMapManager.mCarryOverEntityList[i].automove_Get(true).set(0, cMapPosition.convertMapPositionToUnityPosition( tileXIn, tileYIn), 0.25f, 5.0f);
+                    cMapManager.mCarryOverEntityList[i].automove_Get(true).set(cEntityExtension_Automove.TYPE_WALKTO, cMapPosition.convertMapPositionToUnityPosition( tileXIn, tileYIn), 0.25f, cEntityExtension_Automove.TIMEOUT_WALK_5s);
                 }
             }
 
@@ -1419,33 +1418,33 @@ public class cGameChanger
 
     static public void trap_ProcessTrap_MapObject(cEntity e, cMapObject mo)
     {
-        if (mo.mMapObjectData.mBaseType == 14)
+        if (mo.mMapObjectData.mBaseType == DBMapObject.BASETYPE_SPIKES)
         {
-            modifyHP_Percent(e, -0.28f);
+            modifyHP_Percent(e, cGameSettings.TRAP_SPIKES_PERCENTAGEDAMAGEDEALT);
         }
-        else    if (mo.mMapObjectData.mBaseType == 15)
+        else    if (mo.mMapObjectData.mBaseType == DBMapObject.BASETYPE_SPIKES_SWITCHABLE)
         {
-            modifyHP_Percent(e, -0.28f);
+            modifyHP_Percent(e, cGameSettings.TRAP_SPIKES_PERCENTAGEDAMAGEDEALT);
         }
-        else if (mo.mMapObjectData.mBaseType == 11)
+        else if (mo.mMapObjectData.mBaseType == DBMapObject.BASETYPE_ROTATINGSPINNERS)
         {
             // Players lose 18% of total HP; other entities lose about 5.4%.
-            modifyHP_Percent(e, e.mPlayerData != null ? -0.18f : -0.054000005f);
+            modifyHP_Percent(e, e.mPlayerData != null ? cGameSettings.TRAP_BLADES_PERCENTAGEDAMAGEDEALT : cGameSettings.TRAP_BLADES_PERCENTAGEDAMAGEDEALT * cGameSettings.TRAP_BLADES_AGAINSTENEMIESMULT);
         }
     }
 
     static public void trap_RequestShoot(cMapObject mo, Vector2 dirIn)
     {
-        if (mo.mMapObjectData.mBaseType == 13)    
+        if (mo.mMapObjectData.mBaseType == DBMapObject.BASETYPE_ROTATINGSHOOT)    
         {
             cMapPosition mapPositionTemp = new cMapPosition(mo.mTransform_MiscSignificantTransform.position);
             cCombatManager.mapObject_RequestProjectile(mo, mo.mMapObjectData.mCombat_ProjectileItemData, mapPositionTemp, dirIn, 1f,
-            4f, 0.1f);
+            cGameSettings.COMBAT_PROJECTILELIFESPAN, cGameSettings.COMBAT_MAPOBJECT_PROJECTILE_PROJECTFORWARDSDEFAULT);
         }
-        else  if (mo.mMapObjectData.mBaseType == 16)     
+        else  if (mo.mMapObjectData.mBaseType == DBMapObject.BASETYPE_SHOOT)     
         {
             cCombatManager.mapObject_RequestProjectile(mo, mo.mMapObjectData.mCombat_ProjectileItemData, mo.mMapPosition, dirIn, 1f,
-            4f, 0.1f);
+            cGameSettings.COMBAT_PROJECTILELIFESPAN, cGameSettings.COMBAT_MAPOBJECT_PROJECTILE_PROJECTFORWARDSDEFAULT);
         }
     }
 

@@ -125,11 +125,11 @@ public class cInteractionManager : MonoBehaviour
     {
         if (!moIn.mMapObjectData.mIsInteractive) { return false; }
 
-        if (moIn.mMapObjectData.mBaseType == 3) //switch
+        if (moIn.mMapObjectData.mBaseType == DBMapObject.BASETYPE_SWITCH) //switch
         {
             return (!DBSwitch.hasBeenActivated_ANDISPERMANENT(moIn.mLinkedPlaceholder.mFlagInt));//DBswitch
         }
-        if (moIn.mMapObjectData.mBaseType == 6) //treasure box
+        if (moIn.mMapObjectData.mBaseType == DBMapObject.BASETYPE_CHEST) //treasure box
         {
             return (!DBTreasure.hasBeenClaimedSafe(moIn.mLinkedPlaceholder.mFlagInt));//DBTreasure
         }
@@ -142,47 +142,47 @@ public class cInteractionManager : MonoBehaviour
     void interaction_Process(cMapObject moIn)
     {
         
-        if (moIn.mMapObjectData.mBaseType == 4) //ladder up
+        if (moIn.mMapObjectData.mBaseType == DBMapObject.BASETYPE_LADDER_U) //ladder up
         {
             cAudioSFX.play(moIn.mMapObjectData.mAudioCollection.mUse);
             cGameChanger.ladder_GoUp(moIn.mMapPosition);
             this.reset();
             return;
         }
-        if(moIn.mMapObjectData.mBaseType == 5) //ladder down
+        if(moIn.mMapObjectData.mBaseType == DBMapObject.BASETYPE_LADDER_D) //ladder down
         {
             cAudioSFX.play(moIn.mMapObjectData.mAudioCollection.mUse);
             cGameChanger.ladder_GoDown(moIn.mMapPosition);
             this.reset();
             return;
         }
-        if(moIn.mMapObjectData.mBaseType == 18) //shop
+        if(moIn.mMapObjectData.mBaseType == DBMapObject.BASETYPE_SHOP) //shop
         {
             cGameChanger.shop_Request(this.mBelongToEntity, moIn.mLinkedPlaceholder.mFlagInt);
             return;
         }
-        if (moIn.mMapObjectData.mBaseType == 3) //switch
+        if (moIn.mMapObjectData.mBaseType == DBMapObject.BASETYPE_SWITCH) //switch
         {
             cAudioSFX.play(moIn.mMapObjectData.mAudioCollection.mUse);
             cGameChanger.switch_Process_AsToggle(moIn.mLinkedPlaceholder.mFlagInt);
             this.reset();
             return;
         }
-        if (moIn.mMapObjectData.mBaseType == 7) //spawn
+        if (moIn.mMapObjectData.mBaseType == DBMapObject.BASETYPE_SPAWN) //spawn
         {
             //toggle spawn on
             cGameChanger.spawn_RequestSetAtMapObject(this.mBelongToEntity, moIn, true);
             this.reset();
             return;
         }
-        if (moIn.mMapObjectData.mBaseType == 6) //treasure box
+        if (moIn.mMapObjectData.mBaseType == DBMapObject.BASETYPE_CHEST) //treasure box
         {
             cAudioSFX.play(moIn.mMapObjectData.mAudioCollection.mUse);
             cGameChanger.treasure_RequestClaimFromMapObject(this.mBelongToEntity, moIn);
             this.reset();
             return;
         }
-        if (moIn.mMapObjectData.mBaseType == 19) //sleeping
+        if (moIn.mMapObjectData.mBaseType == DBMapObject.BASETYPE_BED) //sleeping
         {
             cGameChanger.sleep_RequestSleep(this.mBelongToEntity, moIn, true); //forced - they must try to sleep!
             this.reset();

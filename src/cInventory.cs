@@ -285,7 +285,7 @@ public class cInventory
         }
         
         //if we exceed max map items allowed, just spit the oldest one out
-        if (mTotal >= 200)
+        if (mTotal >= cGameSettings.ITEM_MAP_MAXITEMSONMAP)
         {
             cGameChanger.itemMap_RemoveItem(oldestItem);
             return oldestItem;
@@ -491,7 +491,7 @@ public class cInventory
                 if (mItem[i].mLinkedMapItem == null)
                 {
                     mItem[i].mMapTimeSinceCreated += secondsElapsedSinceLastTime;
-                    if (mItem[i].mMapTimeSinceCreated >= 96f)
+                    if (mItem[i].mMapTimeSinceCreated >= cGameSettings.ITEM_MAP_TIMETILLEXPIRE_80PERCENT)
                     {
                         cGameChanger.itemMap_RemoveItem(mItem[i]);
                     }
@@ -499,7 +499,7 @@ public class cInventory
                 else //has linked map object
                 {
                     //map items that are visible, must not despawn
-                    if(mItem[i].mMapTimeSinceCreated < 96f)
+                    if(mItem[i].mMapTimeSinceCreated < cGameSettings.ITEM_MAP_TIMETILLEXPIRE_80PERCENT)
                     {
                         mItem[i].mMapTimeSinceCreated += 0.1f * secondsElapsedSinceLastTime; //wind back by reducing speed of age update!
                     }

@@ -8,14 +8,14 @@ using UnityEngine;
 public class cLOSManager
 {
     /// <summary>
-    /// Fixed 1000x1000 loop: the tile grid must be at least this large and every cell non-null.
+    /// Loops over the whole MAPPING_TILESINMAP square: every cell of the tile grid must be non-null.
     /// </summary>
     public static void bake_VisibleBlockMap()
     {
         cTile t = null;
-        for (int tx = 0; tx < 1000; tx++)
+        for (int tx = 0; tx < cGameSettings.MAPPING_TILESINMAP; tx++)
         {
-            for (int ty = 0; ty < 1000; ty++)
+            for (int ty = 0; ty < cGameSettings.MAPPING_TILESINMAP; ty++)
             {
                 t = cMapManager.mTileData[tx, ty];
 
@@ -41,18 +41,18 @@ public class cLOSManager
 
         
 
-        // Block type 1 blocks sight only while its placeholder is alive, 2 only once it is no
-        // longer alive, and 3 never does. Any other value leaves the tile's current flag
-        // unchanged.
-        if (mo.mMapObjectData.mVisibleBlockType == 1)
+        // The first switch-based type blocks sight only while its placeholder is alive, the second
+        // only once it is no longer alive, and a window never does. Any other value leaves the tile's
+        // current flag unchanged.
+        if (mo.mMapObjectData.mVisibleBlockType == DBMapObject.VISIBLEBLOCKTYPE_SWITCHBASED_BLOCKWHEN_STATE_0)
         {
             t.mIsVisibilityBlock = mo.mLinkedPlaceholder.mCurrentState == cMapObjectPlaceholder.STATE_ALIVE?true:false;
         }
-        else if (mo.mMapObjectData.mVisibleBlockType == 2)
+        else if (mo.mMapObjectData.mVisibleBlockType == DBMapObject.VISIBLEBLOCKTYPE_SWITCHBASED_BLOCKWHEN_STATE_1)
         {
             t.mIsVisibilityBlock = mo.mLinkedPlaceholder.mCurrentState == cMapObjectPlaceholder.STATE_ALIVE ? false : true;
         }
-        else if (mo.mMapObjectData.mVisibleBlockType == 3)
+        else if (mo.mMapObjectData.mVisibleBlockType == DBMapObject.VISIBLEBLOCKTYPE_WINDOW)
         {
             t.mIsVisibilityBlock = false;
         }

@@ -77,8 +77,8 @@ public class cLevelManager : MonoBehaviour
         // The target is kept until the fade finishes; loadLevel_RequestWithFade_Fulfil reads it
         // and then resets it to -1.
         mChangingMapWithFade_TargetLevelIndex = levelIndexIn;
-        cFadeManager.request_FadeToBlack(1,new cAction(501,0), null, false);
-        cAudioMusic.fade_RequestFadeToSilent(1.3f); 
+        cFadeManager.request_FadeToBlack(1,new cAction(cActionManager.GAME_2DPLATFORMER_CHANGEMAPREQUESTFULFIL,0), null, false);
+        cAudioMusic.fade_RequestFadeToSilent(cGameSettings.AUDIO_MUSIC_FADESPEED_MULTWHENFADINGOUTDURINGCHANGINGMAP); 
     }
     public static void loadLevel_RequestWithFade_Fulfil()
     {

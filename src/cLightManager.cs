@@ -35,7 +35,7 @@ public class cLightManager
             // creates the changer at that value.
             if (mPercChanger_AlphaTransition == null)
             {
-                mPercChanger_AlphaTransition = new cPercChanger(valIn, 1, 0);
+                mPercChanger_AlphaTransition = new cPercChanger(valIn, cGameSettings.LIGHTING_SOFTTRANSITIONSPEED, 0);
 
 
                 LightingManager2D.instance.darknessColor.a = valIn;
@@ -51,7 +51,7 @@ public class cLightManager
 
         if (mPercChanger_AlphaTransition == null)
         {
-            mPercChanger_AlphaTransition = new cPercChanger(valIn, 1, 0);
+            mPercChanger_AlphaTransition = new cPercChanger(valIn, cGameSettings.LIGHTING_SOFTTRANSITIONSPEED, 0);
         }
         // A hard set must also move the changer, or updateManual would keep easing toward an old
         // target.

@@ -66,7 +66,7 @@ public class cMapItem : MonoBehaviour //linked to cMapPresenter.mParentNode_MapI
         mLinkedItem = null;
         // Map graphics are shifted down half a tile and have their collider off, so they never
         // trigger a pickup.
-        transform.position = mapPositionIn.getUnityPosition(0 , -0.5f);//shift down by half a tile, because we want to spawn from the middle
+        transform.position = mapPositionIn.getUnityPosition(cGameSettings.ITEM_MAP_MAPGRAPHIC_TILEOFFSETX, cGameSettings.ITEM_MAP_MAPGRAPHIC_TILEOFFSETY);//shift down by half a tile, because we want to spawn from the middle
         //trigger sorting order also...
         this.setSortingOrder_AsMapGraphic(mapPositionIn);
         mSpriteRenderer.sprite = itemDataIn.mSprite;

@@ -31,18 +31,18 @@ public class cMapManager : MonoBehaviour
     {
         // This must match both dimensions of mTileData below, because the safe getters bound their
         // checks by it.
-        mTilesInMapCopy = 1000;
+        mTilesInMapCopy = cGameSettings.MAPPING_TILESINMAP;
 
-        mTileData = new cTile[1000, 1000];
-        for (int i = 0; i < 1000; i++)
+        mTileData = new cTile[cGameSettings.MAPPING_TILESINMAP, cGameSettings.MAPPING_TILESINMAP];
+        for (int i = 0; i < cGameSettings.MAPPING_TILESINMAP; i++)
         {
-            for (int r = 0; r < 1000; r++)
+            for (int r = 0; r < cGameSettings.MAPPING_TILESINMAP; r++)
             {
                 mTileData[i, r] = new cTile();
             }
         }
 
-        mMapInventory = new cInventory[5];
+        mMapInventory = new cInventory[cGameSettings.MAPPING_MAXMAPS];
         for (int i = 0; i < mMapInventory.Length; i++)
         {
             mMapInventory[i] = new cInventory(null, null);
@@ -72,7 +72,7 @@ public class cMapManager : MonoBehaviour
                 // Terrain base type 4 is treated as a pit here. A tile with no terrain data, or a
                 // position off the grid, also counts, so callers can treat "true" as "cannot stand
                 // here".
-                return mWorkingTile_Ref.mTerrainData.mBaseType == 4;
+                return mWorkingTile_Ref.mTerrainData.mBaseType == DBTerrain.BASETYPE_PIT;
             }
         }
         return true;
@@ -149,8 +149,8 @@ public class cMapManager : MonoBehaviour
 
         // The map is changed later by loadMap_RequestWithFade_Fulfil, not here. Only the target
         // position is stored now.
-        cFadeManager.request_FadeToBlack(1.0f, new cAction(500, 0), null, false);
-        cAudioMusic.fade_RequestFadeToSilent(1.3f);
+        cFadeManager.request_FadeToBlack(1.0f, new cAction(cActionManager.GAME_RPG_CHANGEMAPREQUESTFULFIL, 0), null, false);
+        cAudioMusic.fade_RequestFadeToSilent(cGameSettings.AUDIO_MUSIC_FADESPEED_MULTWHENFADINGOUTDURINGCHANGINGMAP);
     }
     public static void loadMap_RequestWithFade_Fulfil()
     {
@@ -186,7 +186,7 @@ public class cMapManager : MonoBehaviour
         mCurrentMapData = DBMap.getSafe(mapIndexIn);
 
         //Loading the data from the existing map files.
-        if (cFile.openFile_Read_FromResourceFolder("Maps/TQ/" + mapIndexIn + string.Empty))
+        if (cFile.openFile_Read_FromResourceFolder(cGameSettings.PATH_MAP + mapIndexIn + string.Empty))
         {
             //TQ is the name I'll give to tile based maps - that use an old or otherwise scrapped tile architecture.
             //The current architecture involves rotations and other features.  This is because of the fighting game and it's need to support

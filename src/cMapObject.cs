@@ -467,8 +467,8 @@ public class cMapObject : MonoBehaviour
 		// Pass-through types
 		//
 		if (mMapObjectData.mBaseType == DBMapObject.BASETYPE_ADVENTUREBOARD ||
-			mMapObjectData.mBaseType == 4 ||
-			mMapObjectData.mBaseType == 7)
+			mMapObjectData.mBaseType == DBMapObject.BASETYPE_LADDER_U ||
+			mMapObjectData.mBaseType == DBMapObject.BASETYPE_SPAWN)
 		{
 			// don't do stuff
 			return false;

@@ -67,13 +67,13 @@ public class cMapPresenter : MonoBehaviour
         cGameSettings.UNITY_TILEHHALF = cGameSettings.UNITY_TILEH;
 
         // One tile is taken as 12 pixels in each direction.
-        cGameSettings.UNITY_PIXELW = cGameSettings.UNITY_TILEW / 12.0f;
-        cGameSettings.UNITY_PIXELH = cGameSettings.UNITY_TILEH / 12.0f;
+        cGameSettings.UNITY_PIXELW = cGameSettings.UNITY_TILEW / cGameSettings.MAPPING_TILEDESIGNEDW;
+        cGameSettings.UNITY_PIXELH = cGameSettings.UNITY_TILEH / cGameSettings.MAPPING_TILEDESIGNEDH;
 
         mTilesOnShowY = 14;
         // Width follows the screen aspect; for example a 16:9 screen gives (int)(11 * 1.777) + 5 =
         // 24, which the odd rule below raises to 25.
-        mTilesOnShowX = (int)(11.0f * (cUtil.mUnityW / cUtil.mUnityH)) + 5;
+        mTilesOnShowX = (int)(cGameSettings.MAPPING_TARGETTILESH * (cUtil.mUnityW / cUtil.mUnityH)) + 5;
 
 
         //our camera scope (anything off the screen) must also update to be effective
@@ -107,8 +107,8 @@ public class cMapPresenter : MonoBehaviour
 
         // Sounds can be heard across about half the visible width; ambience reaches 60% of half
         // the visible height.
-        cGameSettings.AUDIO_MAXHEARINGDISTANCE_UNITYUNITS = (cGameSettings.UNITY_TILEW * mTilesOnShowMidpointX) * 1.0f;
-        cGameSettings.AUDIO_MAXHEARINGDISTANCE_UNITYUNITS_AMBIENCE = (cGameSettings.UNITY_TILEW * mTilesOnShowMidpointY) * 0.6f;
+        cGameSettings.AUDIO_MAXHEARINGDISTANCE_UNITYUNITS = (cGameSettings.UNITY_TILEW * mTilesOnShowMidpointX) * cGameSettings.AUDIO_MAXHEARINGDISTANCE_UNITYUNITS_CALCMULT;
+        cGameSettings.AUDIO_MAXHEARINGDISTANCE_UNITYUNITS_AMBIENCE = (cGameSettings.UNITY_TILEW * mTilesOnShowMidpointY) * cGameSettings.AUDIO_MAXHEARINGDISTANCE_UNITYUNITS_AMBIENCE_CALCMULT;
 
         // Shadow pool starts at 200 slots; losShadow_SetAt grows it as needed.
         mLOSShadowContainer = new GameObject[200];
@@ -487,17 +487,17 @@ public class cMapPresenter : MonoBehaviour
                 {
                     aCurrentMapTile.mCurrentLinkedTerrainData = aSearchTile.mTerrainData;
 
-                    // Terrain base types 2 and 3 animate on the shared 250ms counter instead of
+                    // Water and water-transition terrain animate on the shared 250ms counter instead of
                     // the per-tile variation.
-                    if (aSearchTile.mTerrainData.mBaseType == 2 || aSearchTile.mTerrainData.mBaseType == 3)
+                    if (aSearchTile.mTerrainData.mBaseType == DBTerrain.BASETYPE_WATER || aSearchTile.mTerrainData.mBaseType == DBTerrain.BASETYPE_WATER_TRANSITION)
                     {
                         aCurrentMapTile.mSpriteRenderer.sprite = aSearchTile.mTerrainData.resolveSprite(cUtil.mUniversalTimeLeft_Counter_250ms);
-                        aCurrentMapTile.setBehaviourType(1);
+                        aCurrentMapTile.setBehaviourType(cMapPresenterTile.BEHAVIOURTYPE_2D_WATERANIMATION);
                     }
                     else
                     {
                         aCurrentMapTile.mSpriteRenderer.sprite = aSearchTile.mTerrainData.resolveSprite(aSearchTile.mVariation);
-                        aCurrentMapTile.setBehaviourType(0);
+                        aCurrentMapTile.setBehaviourType(cMapPresenterTile.BEHAVIOURTYPE_NULL);
 
                     }
 
@@ -505,7 +505,7 @@ public class cMapPresenter : MonoBehaviour
 
                     // Each wall tile also gets a pooled wall shadow, which
                     // sync_Reset_PrepareForSync clears on every sync.
-                    if (aSearchTile.mTerrainData.mBaseType == 1)
+                    if (aSearchTile.mTerrainData.mBaseType == DBTerrain.BASETYPE_WALL)
                     {
                         //wall
                         if (!cGameSettings.MAPPING_TERRAINRENDERORDER_USEPREDEFINEDGROUPS)
@@ -517,7 +517,7 @@ public class cMapPresenter : MonoBehaviour
                         cMapPresenterWallShadow aNewWallShadow = cMapPresenterWallShadow.container_SpawnNew();
                         aNewWallShadow.transform.position = aCurrentMapTile.transform.position;
                     }
-                    else if (aSearchTile.mTerrainData.mBaseType == 2)
+                    else if (aSearchTile.mTerrainData.mBaseType == DBTerrain.BASETYPE_WATER)
                     {
                         //water
                         if (!cGameSettings.MAPPING_TERRAINRENDERORDER_USEPREDEFINEDGROUPS)
@@ -551,7 +551,7 @@ public class cMapPresenter : MonoBehaviour
                 else
                 {
                     aCurrentMapTile.mCurrentLinkedTerrainData = null;
-                    aCurrentMapTile.setBehaviourType(0);
+                    aCurrentMapTile.setBehaviourType(cMapPresenterTile.BEHAVIOURTYPE_NULL);
                 }
             }
         }

@@ -35,12 +35,12 @@ public class cMapText : MonoBehaviour
 
     public bool initFromNewData(ref string stringIn, cColor colIn, cMapPosition mapPositionIn)
     {
-        transform.position = mapPositionIn.getUnityPosition(0, -0.50f);
+        transform.position = mapPositionIn.getUnityPosition(cGameSettings.MAPTEXT_TILEOFFSETX, cGameSettings.MAPTEXT_TILEOFFSETY);
         mPosition = transform.position;
         setSortingOrder(mapPositionIn);
 
         mColor = ((colIn == null) ? (cColor.mColor_White.mColor) : colIn.mColor);
-        mTimeLeft = 0.800f;
+        mTimeLeft = cGameSettings.MAPTEXT_DURATION;
 
         if (mTextMeshPro)
         {
@@ -148,9 +148,9 @@ public class cMapText : MonoBehaviour
             setActive(false);
             return;
         }
-        else if (mTimeLeft <= 0.3f)
+        else if (mTimeLeft <= cGameSettings.MAPTEXT_STARTTOFADEOUTTIME)
         {
-            mColor.a = mTimeLeft / 0.3f;
+            mColor.a = mTimeLeft / cGameSettings.MAPTEXT_STARTTOFADEOUTTIME;
             if (mTextMeshPro)
             {
                 mTextMeshPro.color = mColor;
@@ -163,7 +163,7 @@ public class cMapText : MonoBehaviour
         }
 
         // The text rises 0.25 units per second.
-        mPosition.y += Time.deltaTime * 0.25f;
+        mPosition.y += Time.deltaTime * cGameSettings.MAPTEXT_MOVESPEED_Y;
         transform.position = mPosition;
     }
 }

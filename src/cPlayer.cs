@@ -7,7 +7,7 @@ using UnityEngine;
 public class cPlayer
 {
     //Array for Static Container
-    public static cPlayer[] mStaticContainer_Array = new cPlayer[4];
+    public static cPlayer[] mStaticContainer_Array = new cPlayer[cGameSettings.PLAYER_MAXPLAYERS];
     /// <summary>
     /// Count of filled slots in mStaticContainer_Array. The static loops below walk only indices
     /// below this value.
@@ -377,7 +377,7 @@ public class cPlayer
     private bool movement_Update_As2DSideScroller(Vector3 currentPositionIn)
     {
         mCurrentlyControllingEntity.mPhysics_2DSideScroller.x = mInputManager_Mem.mMovementVector.x;
-        mCurrentlyControllingEntity.mPhysics_2DSideScroller.y += 1.0f * Time.deltaTime;
+        mCurrentlyControllingEntity.mPhysics_2DSideScroller.y += cGameSettings.PHYSICS_GRAVITY * Time.deltaTime;
         mCurrentlyControllingEntity.mIsOnGround = false;
 
         mPhysics_MovementVelocity = Vector3.SmoothDamp(mPhysics_MovementVelocity, mCurrentlyControllingEntity.mPhysics_2DSideScroller, ref mPhysics_MovementVelocitySmoothing, mPhysics_MovementVelocitySmoothDampSpeed);
@@ -396,7 +396,6 @@ public class cPlayer
         }
         else if (movementDestination.y < 0.0f)
         {
-            float collisionSelectionOffset = mCurrentlyControllingEntity.mCollider.bounds.extents.x;
             // A box cast the collider's half-width wide, so standing on a ledge edge still counts
             // as ground, where a single centre ray would miss it.
             RaycastHit2D hit = Physics2D.BoxCast(currentPositionIn, new Vector2(mCurrentlyControllingEntity.mCollider.bounds.extents.x, 0.01f), 0.0f, mPhysics_RaycastDirection_D, mPhysics_RaycastDistanceY, mPhysics_BitShiftedLayerMaskForCollision);

@@ -7,10 +7,10 @@ using UnityEngine;
 public class cPlayerData
 {
     public cEntity mLinkedEntity;
-    public float mStatMP = 1000;
-    public float mStatTMP = 1000;
-    public float mStatSP = 1000;
-    public float mStatTSP = 1000;
+    public float mStatMP = cGameSettings.PLAYER_MP_BASETMP;
+    public float mStatTMP = cGameSettings.PLAYER_MP_BASETMP;
+    public float mStatSP = cGameSettings.PLAYER_SP_BASETSP;
+    public float mStatTSP = cGameSettings.PLAYER_SP_BASETSP;
     public cMapPosition mSpawnPosition = new cMapPosition(0, 0);
     public cMapPosition mLastKnownSafePosition = new cMapPosition(0, 0);
     public cMapPosition mAutoMovePosition_StoredForBackup;
@@ -60,7 +60,7 @@ public class cPlayerData
 
 
         // The entity must have a child named "Interaction" carrying a cInteractionManager.
-        mInteractionManager = (cInteractionManager)eIn.transform.Find("Interaction").GetComponent<cInteractionManager>();
+        mInteractionManager = eIn.transform.Find("Interaction").GetComponent<cInteractionManager>();
         mInteractionManager.mBelongToEntity = eIn;
     }
     #endregion
@@ -85,9 +85,9 @@ public class cPlayerData
     #region RECALCS
     public void recalcAsPlayer()
     {
-        // Equip slot 0 decides the combat skill; with it empty the database default combat skill
+        // The weapon slot decides the combat skill; with it empty the database default combat skill
         // is used.
-        if (mEquipSlot[0].mItem != null) { mSkill_CurrentCombatSkill = mSkill[mEquipSlot[0].mItem.mItemData.mSkillData.mIndexInDatabase]; }
+        if (mEquipSlot[cGameSettings.EQUIP_SLOT_WEAPON].mItem != null) { mSkill_CurrentCombatSkill = mSkill[mEquipSlot[cGameSettings.EQUIP_SLOT_WEAPON].mItem.mItemData.mSkillData.mIndexInDatabase]; }
         else { mSkill_CurrentCombatSkill = mSkill[DBSkill.mDefaultCombatSkill.mIndexInDatabase]; }
         mLinkedEntity.mEntityData = cGameSpecificFunctions.weaponChangesClass_ResolveEntityDataFromCurrentCombatSkill(mSkill_CurrentCombatSkill);
         mSpecialPower_ResolvedItemDataToUse = cGameSpecificFunctions.skillDeterminesSpecialWeapon_ResolveSpecialWeaponItemDataFromCurrentCombatSkill(mSkill_CurrentCombatSkill);

@@ -49,7 +49,7 @@ public class cProjectile : MonoBehaviour
     //Known as the "Use" function or action. Reinitializes the default starting values for an object from the common pooled list
     //Note: This function does not actually fire the projectile, just primes it for action. Movement controlled in MonoBehaviour movement function.
     public bool initFromNewData(cItemData itemDataIn, cMapPosition mapPositionIn, Vector2 directionIn, cEntity sourceEntity = null, cMapObject sourceMapObject = null, bool destoryOnEntityHitIn = true,
-                                  float speedMultIn = 1.0f, float lifespanIn = 4.0f, float attackMultIn = 1.0f, float scaleIn = 1.0f, float projectForwardsBy = 0.0f)
+                                  float speedMultIn = 1.0f, float lifespanIn = cGameSettings.COMBAT_PROJECTILELIFESPAN, float attackMultIn = 1.0f, float scaleIn = 1.0f, float projectForwardsBy = 0.0f)
     {
         mSpriteRenderer.sprite = (itemDataIn != null ? itemDataIn.mSprite : null);
         
@@ -62,9 +62,7 @@ public class cProjectile : MonoBehaviour
         mSourcedFromMapObject = (sourceMapObject != null);
         mAngle_Radians = Mathf.Atan2(directionIn.y, directionIn.x);//Rotation math validated.
 
-        // The -45 offset turns to the sprite's resting angle. 57.29578 converts radians to
-        // degrees.
-        this.transform.rotation = Quaternion.AngleAxis(-45 + (mAngle_Radians * 57.29578f), Vector3.forward);
+        this.transform.rotation = Quaternion.AngleAxis(cGameSettings.COMBAT_PROJECTILERENDERANGLEOFFSET_DEGREES + (mAngle_Radians * Mathf.Rad2Deg), Vector3.forward);
 
         mMapPosition.set(mapPositionIn);
         this.transform.position = mapPositionIn.getUnityPosition();
@@ -254,12 +252,12 @@ public class cProjectile : MonoBehaviour
 
         if (mSourceItemData != null)
         {
-            // Fly types 1 and 2 spin by a fixed step each physics tick (type 1 at 0.35 rad, type 2
-            // at 0.20 rad). This changes only rotation, not direction.
-            if (mSourceItemData.mProjectile_FlyType == 1 || mSourceItemData.mProjectile_FlyType == 2)
+            // The rotating fly types spin by a fixed step each physics tick. This changes only
+            // rotation, not direction.
+            if (mSourceItemData.mProjectile_FlyType == DBItem.PROJECTILE_FLYTYPE_ROTATE || mSourceItemData.mProjectile_FlyType == DBItem.PROJECTILE_FLYTYPE_ROTATE_SLOW)
             {
-                mAngle_Radians += mSourceItemData.mProjectile_FlyType == 1 ? 0.350f : 0.20f;
-                this.transform.rotation = Quaternion.AngleAxis(-45 + (mAngle_Radians * 57.29578f), Vector3.forward);
+                mAngle_Radians += mSourceItemData.mProjectile_FlyType == DBItem.PROJECTILE_FLYTYPE_ROTATE ? cGameSettings.ITEM_PROJECTILE_ROTATION : cGameSettings.ITEM_PROJECTILE_ROTATION_SLOW;
+                this.transform.rotation = Quaternion.AngleAxis(cGameSettings.COMBAT_PROJECTILERENDERANGLEOFFSET_DEGREES + (mAngle_Radians * Mathf.Rad2Deg), Vector3.forward);
             }
         }
 
