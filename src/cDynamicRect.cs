@@ -55,27 +55,27 @@ public class cDynamicRect
     public void setToRect(cRect rectIn, float screenWFloatIn, float screenHFloatIn, ref float sizeComparedToOriginalIn, int xOffsetIn = 0, int yOffsetIn = 0, bool addExtraPixelIfEdgeOfScreen = false)
     {
         //GET SIZE        
-        float f = 0;
-        float e = 0;
+        float w = 0;
+        float h = 0;
 
-        // Example: width 1920, size 0.25 and aspect 0.5 give f=480, e=240; with original size 480
+        // Example: width 1920, size 0.25 and aspect 0.5 give w=480, h=240; with original size 480
         // the scale is 1.
         if (mIsSizeCalculatedFromWidth == true)
         {
-            f = screenWFloatIn * mSizeComparedToScreen;
-            e = f * mSizeAspectRatio;
-            sizeComparedToOriginalIn = f / mOriginalWindowSize;
+            w = screenWFloatIn * mSizeComparedToScreen;
+            h = w * mSizeAspectRatio;
+            sizeComparedToOriginalIn = w / mOriginalWindowSize;
         }
         else
         {
-            e = screenHFloatIn * mSizeComparedToScreen;
-            f = e * mSizeAspectRatio;
-            sizeComparedToOriginalIn = e / mOriginalWindowSize;
+            h = screenHFloatIn * mSizeComparedToScreen;
+            w = h * mSizeAspectRatio;
+            sizeComparedToOriginalIn = h / mOriginalWindowSize;
         }
 
         //GET X Y and set
-        float x = mPositionOnScreenX * screenWFloatIn - (mPositionAnchorX * f);
-        float y = mPositionOnScreenY * screenHFloatIn - (mPositionAnchorY * e);
+        float x = mPositionOnScreenX * screenWFloatIn - (mPositionAnchorX * w);
+        float y = mPositionOnScreenY * screenHFloatIn - (mPositionAnchorY * h);
         // The int truncation below can leave a one-pixel gap at the far screen edge; adding one
         // pixel closes it.
         if (addExtraPixelIfEdgeOfScreen == true)
@@ -86,7 +86,7 @@ public class cDynamicRect
                 y += 1;
         }
 
-        rectIn.set((int)(x) + xOffsetIn, (int)(y) + yOffsetIn, (int)(f), (int)(e)); //THIS rect's Y is INVERTED ON SET, remembed size doesnt need the offset
+        rectIn.set((int)(x) + xOffsetIn, (int)(y) + yOffsetIn, (int)(w), (int)(h)); //THIS rect's Y is INVERTED ON SET, remembed size doesnt need the offset
     }
 
 }

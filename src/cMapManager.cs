@@ -263,26 +263,26 @@ public class cMapManager : MonoBehaviour
                 cFile.read_GetLineAsCurrent();
                 int TOTAL_MAP_OBJECTS = cFile.parseInt();
                 cMapObjectPlaceholder.container_EnsureSize(TOTAL_MAP_OBJECTS);
-                cMapObjectPlaceholder tempMap = null;
+                cMapObjectPlaceholder tempMapObjectPH = null;
                 for (int j = 0; j < TOTAL_MAP_OBJECTS; j++)
                 {
                     cFile.read_GetLineAsCurrent();
-                    tempMap = cMapObjectPlaceholder.container_SpawnNew();
-                    tempMap.mMapObjectData = DBMapObject.get(cFile.parseInt());
-                    tempMap.mMapPosition.mMapIndex = mCurrentMapIndex;
+                    tempMapObjectPH = cMapObjectPlaceholder.container_SpawnNew();
+                    tempMapObjectPH.mMapObjectData = DBMapObject.get(cFile.parseInt());
+                    tempMapObjectPH.mMapPosition.mMapIndex = mCurrentMapIndex;
                     // Objects and entities are stored at the centre of their tile: a file cell of
                     // 1,33 becomes the position 1.5,33.5.
-                    tempMap.mMapPosition.mX = cFile.parseInt() + 0.50f;
-                    tempMap.mMapPosition.mY = cFile.parseInt() + 0.50f;
+                    tempMapObjectPH.mMapPosition.mX = cFile.parseInt() + 0.50f;
+                    tempMapObjectPH.mMapPosition.mY = cFile.parseInt() + 0.50f;
 
-                    if (tempMap.mMapObjectData.mContainsFlagInfo == true)
+                    if (tempMapObjectPH.mMapObjectData.mContainsFlagInfo == true)
                     {
                         // The flag value is read only when text is left on the line after x and y,
                         // so a flag-bearing object written without one keeps whatever mFlagInt it
                         // already has.
                         if (cFile.mWorkingString.Length > 1)
                         {
-                            tempMap.mFlagInt = cFile.parseInt();
+                            tempMapObjectPH.mFlagInt = cFile.parseInt();
                         }
                     }
                 }
