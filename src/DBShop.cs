@@ -57,7 +57,7 @@ public class DBShop
     /// Item data array sizes depend on how many items are in this shop.
     /// Define this here instead of from map script.
     /// </summary>
-    public cShopData cr(int arraySizeIn = 5)
+    public cShopData cr(int arraySizeIn = cGameSettings.SHOP_DEFAULTMAXITEMS)
     {
         DBShop.mData[DBShop.mTotal] = new cShopData(arraySizeIn);
         DBShop.mTotal += 1;
