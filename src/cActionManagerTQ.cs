@@ -39,7 +39,7 @@ public class cActionManagerTQ : cActionManager
             if (entityIn.mStatHP >= entityIn.mStatTHP) { return false; }
 
             // Heal = (15% of max HP + 100) * 1.3. With 1000 max HP: (150 + 100) * 1.3 = 325.
-            cGameChanger.modifyHP(entityIn, (entityIn.mStatTHP * 0.15f + 100.0f) * 1.3f);
+            cGameChanger.modifyHP(entityIn, (entityIn.mStatTHP * 0.15f + 100.0f) * cGameSettings.ITEM_USAGE_POTION_RECOVER_MULT);
 
             return true;
         }
@@ -49,7 +49,7 @@ public class cActionManagerTQ : cActionManager
 
             if (entityIn.mStatHP >= entityIn.mStatTHP) { return false; }
 
-            cGameChanger.modifyHP(entityIn, (entityIn.mStatTHP * 0.2f + 600.0f) * 1.3f);
+            cGameChanger.modifyHP(entityIn, (entityIn.mStatTHP * 0.2f + 600.0f) * cGameSettings.ITEM_USAGE_POTION_RECOVER_MULT);
 
             return true;
         }
@@ -60,7 +60,7 @@ public class cActionManagerTQ : cActionManager
             if (entityIn.mStatHP >= entityIn.mStatTHP) { return false; }
 
             // With 1000 max HP: (400 + 1500) * 1.3 = 2470, so this fully heals most players.
-            cGameChanger.modifyHP(entityIn, (entityIn.mStatTHP * 0.4f + 1500.0f) * 1.3f);
+            cGameChanger.modifyHP(entityIn, (entityIn.mStatTHP * 0.4f + 1500.0f) * cGameSettings.ITEM_USAGE_POTION_RECOVER_MULT);
 
             return true;
         }
@@ -86,7 +86,7 @@ public class cActionManagerTQ : cActionManager
             if (entityIn.mStatHP >= entityIn.mStatTHP) { return false; }
 
             // Foods scale weakly with max HP. With 1000 max HP: (20 + 15) * 1.3 = 45.5.
-            cGameChanger.modifyHP(entityIn, (entityIn.mStatTHP * 0.02f + 15.0f) * 1.3f);
+            cGameChanger.modifyHP(entityIn, (entityIn.mStatTHP * 0.02f + 15.0f) * cGameSettings.ITEM_USAGE_FOOD_RECOVER_MULT);
 
             return true;
         }
@@ -97,7 +97,7 @@ public class cActionManagerTQ : cActionManager
 
             if (entityIn.mStatHP >= entityIn.mStatTHP) { return false; }
 
-            cGameChanger.modifyHP(entityIn, (entityIn.mStatTHP * 0.02f + 35.0f) * 1.3f);
+            cGameChanger.modifyHP(entityIn, (entityIn.mStatTHP * 0.02f + 35.0f) * cGameSettings.ITEM_USAGE_FOOD_RECOVER_MULT);
 
             return true;
         }
@@ -107,7 +107,7 @@ public class cActionManagerTQ : cActionManager
 
             if (entityIn.mStatHP >= entityIn.mStatTHP) { return false; }
 
-            cGameChanger.modifyHP(entityIn, (entityIn.mStatTHP * 0.01f + 45.0f) * 1.3f);
+            cGameChanger.modifyHP(entityIn, (entityIn.mStatTHP * 0.01f + 45.0f) * cGameSettings.ITEM_USAGE_FOOD_RECOVER_MULT);
 
             return true;
         }
@@ -117,7 +117,7 @@ public class cActionManagerTQ : cActionManager
 
             if (entityIn.mStatHP >= entityIn.mStatTHP) { return false; }
 
-            cGameChanger.modifyHP(entityIn, (entityIn.mStatTHP * 0.04f + 35.0f) * 1.3f);
+            cGameChanger.modifyHP(entityIn, (entityIn.mStatTHP * 0.04f + 35.0f) * cGameSettings.ITEM_USAGE_FOOD_RECOVER_MULT);
 
             return true;
         }
@@ -127,7 +127,7 @@ public class cActionManagerTQ : cActionManager
 
             if (entityIn.mStatHP >= entityIn.mStatTHP) { return false; }
 
-            cGameChanger.modifyHP(entityIn, (entityIn.mStatTHP * 0.008f + 25.0f) * 1.3f);
+            cGameChanger.modifyHP(entityIn, (entityIn.mStatTHP * 0.008f + 25.0f) * cGameSettings.ITEM_USAGE_FOOD_RECOVER_MULT);
 
             return true;
         }
@@ -137,7 +137,7 @@ public class cActionManagerTQ : cActionManager
 
             if (entityIn.mStatHP >= entityIn.mStatTHP) { return false; }
 
-            cGameChanger.modifyHP(entityIn, (entityIn.mStatTHP * 0.04f + 30.0f) * 1.3f);
+            cGameChanger.modifyHP(entityIn, (entityIn.mStatTHP * 0.04f + 30.0f) * cGameSettings.ITEM_USAGE_FOOD_RECOVER_MULT);
 
             return true;
         }

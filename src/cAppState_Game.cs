@@ -9,7 +9,7 @@ public class cAppState_Game : cAppState
         // dropped.
         if (cAppState.mHasSplashBeenInit == false)
         {
-            cUtil.scene_Load("sceneAppState_Splash");
+            cUtil.scene_Load(cGameSettings.SPLASH_SCENENAME);
             GameObject.Destroy(this);
             return;
         }

@@ -76,7 +76,7 @@ public class cAppState_GameTQ : cAppState_Game {
     public void sceneChange_ReturnToSplash() {//bad
         cCore.appState_SetCurrent(null);
         this.enabled = false;
-        cUtil.scene_Load("sceneAppState_Splash");
+        cUtil.scene_Load(cGameSettings.SPLASH_SCENENAME);
     }
     #region Update
     public override void updateManual() {

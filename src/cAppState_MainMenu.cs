@@ -8,7 +8,7 @@ public class cAppState_MainMenu : cAppState
         // Same splash redirect as the game state, so the splash always runs first.
         if (cAppState.mHasSplashBeenInit == false)
         {
-            cUtil.scene_Load("sceneAppState_Splash");
+            cUtil.scene_Load(cGameSettings.SPLASH_SCENENAME);
             GameObject.Destroy(this);
             return;
         }

@@ -25,7 +25,7 @@ public class cAppState_MainMenuTQ : cAppState_MainMenu {//STATE//
 
         mWindowGameSaveSlots = cWindow_MainMenu_GameSaveSlots.mSpecificClassInstance;
 
-        mWindowGameSaveSlots.state_Set(1);
+        mWindowGameSaveSlots.state_Set(cWindow_MainMenu_GameSaveSlots.STATE_PRESS_START);
     }
     
     #region Notifications
@@ -49,7 +49,7 @@ public class cAppState_MainMenuTQ : cAppState_MainMenu {//STATE//
     /// </summary>
     public override void notify_DeleteGame() {
         cGameSaveManager.deleteCurrentGame();
-        mWindowGameSaveSlots.state_Set(2);
+        mWindowGameSaveSlots.state_Set(cWindow_MainMenu_GameSaveSlots.STATE_CHOOSE_GAME_SAVE);
     }
     #endregion
     #region SceneChange
@@ -66,7 +66,7 @@ public class cAppState_MainMenuTQ : cAppState_MainMenu {//STATE//
     public void sceneChange_ReturnToSplash() {
         cCore.appState_SetCurrent(null);
         this.enabled = false;
-        cUtil.scene_Load("sceneAppState_Splash");
+        cUtil.scene_Load(cGameSettings.SPLASH_SCENENAME);
     }
     #endregion
     #region Update

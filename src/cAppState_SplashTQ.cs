@@ -57,15 +57,15 @@ public class cAppState_SplashTQ : cAppState_Splash {//STATE//
         if (mCurrentState == STATE_WAINTINGFORCAMERA) {
             //Do Nothing
         } else if (mCurrentState == STATE_FADEFROMBLACK) {
-            cFadeManager.request_FadeFromBlack_AsssumedAlreadyBlack(2.5f, new cAction(10, 0));
+            cFadeManager.request_FadeFromBlack_AsssumedAlreadyBlack(cGameSettings.SPLASH_FADESPEEDMULT, new cAction(cActionManager.ACTION_GAMESTATE_SPLASH_LOADRESOURCES, 0));
         } else if (mCurrentState == STATE_FINISHEDLOADINGRESOURCES_WAITFORDISPLAYDELAY) {
-            mWaitingTimeout = 0.7f;
+            mWaitingTimeout = cGameSettings.SPLASH_DELAYTIME;
             // The display hold is skipped in the editor.
             if (cUtil.isEditor()) {
                 mSkipRequested = true;
             }
         } else if (mCurrentState == STATE_FADETOBLACK) {
-            cFadeManager.request_FadeToBlack(2.5f, new cAction(11, 0), null, true);
+            cFadeManager.request_FadeToBlack(cGameSettings.SPLASH_FADESPEEDMULT, new cAction(cActionManager.ACTION_GAMESTATE_SPLASH_COMPLETE, 0), null, true);
         }
     }
     #endregion

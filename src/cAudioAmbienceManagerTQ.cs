@@ -49,8 +49,8 @@ public class cAudioAmbienceManagerTQ : cAudioAmbienceManager
         if (cCore.mAppState_QuickBool_IsInGame && cMapManager.mCurrentMapData != null)
         {
 
-            // Base type 1 marks a dungeon map; other map types get no random ambience.
-            if (cMapManager.mCurrentMapData.mBaseType == 1)
+            // Only dungeon maps get random ambience.
+            if (cMapManager.mCurrentMapData.mBaseType == DBMap.BASETYPE_DUNGEON)
             {
                 cAudioSFX.play(cAudioSFXTQ.sAmbience_DungeonSounds, cUtil.randomFloat(0.1f, 1.0f));
             }

@@ -97,7 +97,7 @@ public class cAudioClipGroup
 
     public void music_Add(string fileNameIn, float volumeMultIn = 1f)
     {
-        this.mClip[this.mTotal] = new cAudioClip(this, "Audio/Music/" + fileNameIn, volumeMultIn);
+        this.mClip[this.mTotal] = new cAudioClip(this, cGameSettings.PATH_AUDIO_MUSIC + fileNameIn, volumeMultIn);
         this.mTotal = this.mTotal + 1;
     }
 
@@ -111,7 +111,7 @@ public class cAudioClipGroup
         this.mAudioSource_SFXOnly.transform.SetParent(cAudioSFX.mInstance.transform);
         if (sizeIn == 1)
         {
-            this.mClip[this.mTotal] = new cAudioClip(this, "Audio/SFX/" + fileNameIn, volumeMultIn);
+            this.mClip[this.mTotal] = new cAudioClip(this, cGameSettings.PATH_AUDIO_SFX + fileNameIn, volumeMultIn);
             this.mTotal = this.mTotal + 1;
         }
         else
@@ -120,7 +120,7 @@ public class cAudioClipGroup
             {
                 // Variations get numbered names, zero-padded below 10; e.g. "hit" with size 3
                 // gives hit00, hit01 and hit02, and index 10 gives hit10.
-                this.mClip[this.mTotal] = new cAudioClip(this, "Audio/SFX/" + fileNameIn + (i<10? "0"+i : string.Empty + i), volumeMultIn);
+                this.mClip[this.mTotal] = new cAudioClip(this, cGameSettings.PATH_AUDIO_SFX + fileNameIn + (i<10? "0"+i : string.Empty + i), volumeMultIn);
                 this.mTotal = this.mTotal + 1;
             }
         }
@@ -132,7 +132,7 @@ public class cAudioClipGroup
         {
             // Numbering restarts at 00, so a name already used in sfx_Set would give duplicate
             // paths.
-            this.mClip[this.mTotal] = new cAudioClip(this, "Audio/SFX/" + fileNameIn + (i<10 ? "0"+i : string.Empty + i), volumeMultIn);
+            this.mClip[this.mTotal] = new cAudioClip(this, cGameSettings.PATH_AUDIO_SFX + fileNameIn + (i<10 ? "0"+i : string.Empty + i), volumeMultIn);
             this.mTotal = this.mTotal + 1;
         }
     }

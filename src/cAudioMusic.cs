@@ -52,13 +52,13 @@ public class cAudioMusic : MonoBehaviour
     public static void fade_RequestFadeToSilent(float fadeSpeedMultIn = 1f)
     {
         cAudioMusic.mPercChanger_Fade.setTarget(0f);
-        cAudioMusic.mPercChanger_Fade.mSpeed = 1f * fadeSpeedMultIn;
+        cAudioMusic.mPercChanger_Fade.mSpeed = cGameSettings.AUDIO_MUSIC_FADESPEEDBASE * fadeSpeedMultIn;
     }
 
     public static void fade_RequestFadeToMax(float fadeSpeedMultIn = 1f)
     {
         cAudioMusic.mPercChanger_Fade.setTarget(1f);
-        cAudioMusic.mPercChanger_Fade.mSpeed = 1f * fadeSpeedMultIn;
+        cAudioMusic.mPercChanger_Fade.mSpeed = cGameSettings.AUDIO_MUSIC_FADESPEEDBASE * fadeSpeedMultIn;
     }
 
     public static void fade_Clear_SetTo(float volIn)

@@ -92,7 +92,7 @@ public class cAudioSFX : MonoBehaviour
 		{
 			return;
 		}
-        clipGroupIn.mAudioSource_SFXOnly.PlayOneShot(clip.getUnityAudioClip_Store(), volumeMultIn * clip.mVolumeMult * cGameSettings.AUDIO_VOLUMEMULT_SFX * 0.8f);
+        clipGroupIn.mAudioSource_SFXOnly.PlayOneShot(clip.getUnityAudioClip_Store(), volumeMultIn * clip.mVolumeMult * cGameSettings.AUDIO_VOLUMEMULT_SFX * cGameSettings.AUDIO_VOLUMEMULT_SFX_EXTRA);
 	}
 
     /// <summary>

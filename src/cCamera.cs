@@ -23,8 +23,8 @@ public class cCamera : MonoBehaviour
 	/// <summary>
 	/// Both follow axes use the same 0.14 damping so movement stays diagonal-consistent.
 	/// </summary>
-	private static cPercChanger mPercChanger_FollowX = new cPercChanger(0f,0f,0.14f);
-	private static cPercChanger mPercChanger_FollowY = new cPercChanger(0f,0f,0.14f);
+	private static cPercChanger mPercChanger_FollowX = new cPercChanger(0f,0f,cGameSettings.CAMERA_LERPSPEED);
+	private static cPercChanger mPercChanger_FollowY = new cPercChanger(0f,0f,cGameSettings.CAMERA_LERPSPEED);
     private static float mPixelPerfect_FramesSinceAwake = 0f;
     private static float mPixelPerfect_OriginalCamH = 0f;
 
@@ -200,7 +200,6 @@ public class cCamera : MonoBehaviour
 
                 cUtil.setUnityCameraWH(unityW, unityH);
                 
-                float ratio = unityW / unityH;
 				if(cGUIManager.mTransform_CurrentSubScaleObject)
                 {
 					cGUIManager.mTransform_CurrentSubScaleObject.gameObject.SetActive(true);

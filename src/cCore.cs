@@ -120,7 +120,7 @@ public class cCore : MonoBehaviour
         }
 
         // Four player slots are always created, and only the first is active.
-        for (int i = 0; i < 4; i++)
+        for (int i = 0; i < cGameSettings.PLAYER_MAXPLAYERS; i++)
         {
             cPlayer newPlayerObj = cPlayer.staticContainer_CreateNewPlayer();
             if (i == 0)

@@ -31,7 +31,7 @@ public class cGameSaveDataTQ : cGameSaveData
 	}
 	public override string getPath ()
 	{
-		return Application.persistentDataPath + "/SaveData/";
+		return Application.persistentDataPath + "/" + cGameSettings.PATH_GAMESAVE;
 	}
 	public override void delete_RenameFileForDeletion ()
 	{

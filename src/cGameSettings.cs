@@ -201,8 +201,7 @@ public class cGameSettings {
 	//----------------------------------------------
 	public const int EQUIP_MAXSLOTS = 5;
 	/// <summary>
-	/// Slot indices must stay below EQUIP_MAXSLOTS and match the hard-coded indices in
-	/// cGameChangerTQ.
+	/// Slot indices must stay below EQUIP_MAXSLOTS.
 	/// </summary>
 	public const int EQUIP_SLOT_WEAPON = 0;
 	public const int EQUIP_SLOT_ACCESSORY_1 = 1;
@@ -243,7 +242,7 @@ public class cGameSettings {
 	public static float GUI_FADEMANAGER_CRITICALWINDOW_SPEED = 3f;
 	public static float GUI_FADEMANAGER_CRITICALWINDOW_ALPHA = 0.8f;
 	/// <summary>
-	/// Design height of the GUI; init() uses the same 1000 when it computes GUI_SCREENSIZESCALE.
+	/// Design height of the GUI; init() computes GUI_SCREENSIZESCALE from it.
 	/// </summary>
 	public const float GUI_TARGETGUI_H = 1000f;
 	
@@ -289,10 +288,9 @@ public class cGameSettings {
 	//----------------------------------------------
 	public const int ITEM_MAP_TIMETILLEXPIRE = 2 * 60; //120 = two minutes
 	/// <summary>
-	/// 80 percent of 120 seconds is 96; the 120 is written directly and does not follow
-	/// ITEM_MAP_TIMETILLEXPIRE.
+	/// 80 percent of ITEM_MAP_TIMETILLEXPIRE, 96 seconds.
 	/// </summary>
-	public const int ITEM_MAP_TIMETILLEXPIRE_80PERCENT = 80 * 120/100;
+	public const int ITEM_MAP_TIMETILLEXPIRE_80PERCENT = 80 * ITEM_MAP_TIMETILLEXPIRE/100;
 	public const int ITEM_MAP_MAXITEMSONMAP = 200;
 	public const float ITEM_MAP_MAPGRAPHIC_TILEOFFSETX = +0f;
 	public const float ITEM_MAP_MAPGRAPHIC_TILEOFFSETY = -0.5f;
@@ -506,9 +504,9 @@ public class cGameSettings {
 	
 	public static void init() {
 		INPUT_TOUCH_USETOUCHINSTEADOFMOUSE = cUtil.useTouchInsteadOfMouse_SLOW();
-		// Scales the GUI to a 1000-unit-tall design height, matching GUI_TARGETGUI_H; on a
-		// 1080-pixel screen this gives 1000/1080, about 0.926.
-		GUI_SCREENSIZESCALE = 1000f / Screen.height;
+		// Scales the GUI to the GUI_TARGETGUI_H design height; on a 1080-pixel screen this gives
+		// 1000/1080, about 0.926.
+		GUI_SCREENSIZESCALE = GUI_TARGETGUI_H / Screen.height;
 		// The inverse is stored so callers can multiply instead of divide; on a 1080-pixel screen
 		// it is 1.08.
 		GUI_SCREENSIZESCALE_1OVER = 1f / GUI_SCREENSIZESCALE;

@@ -22,7 +22,7 @@ public class cGameSpecificFunctionsTQ : cGameSpecificFunctions
 		// so the check stops firing once they arrive.
 		if (e.mMapPosition.mX > 104f) {
 			cMapPresenter.mapText_Spawn (e.mMapPosition, "FREE DEMO", cColor.mColor_Text_Blue);
-			e.automove_Get (true).set (0, cMapPosition.convertMapPositionToUnityPosition (103.5f, e.mMapPosition.mY), 0.3f, 5f);
+			e.automove_Get (true).set (cEntityExtension_Automove.TYPE_WALKTO, cMapPosition.convertMapPositionToUnityPosition (103.5f, e.mMapPosition.mY), 0.3f, cEntityExtension_Automove.TIMEOUT_WALK_5s);
 		}
 	}
 
@@ -35,16 +35,16 @@ public class cGameSpecificFunctionsTQ : cGameSpecificFunctions
 	{
 		// Coins scale with enemy level: level 50 gives 50 * 0.8 * 0.6..1.3, so 24 to 52 coins;
 		// level 0 always gives zero.
-		cGameChanger.itemMap_SpawnOntoGround (e.mMapPosition, DBItemTQ.rCoin, (long)(int)(e.mEntityData.mLevel * 0.8f * cUtil.randomFloat (0.6f, 1.3f)));
+		cGameChanger.itemMap_SpawnOntoGround (e.mMapPosition, DBItemTQ.rCoin, (int)(e.mEntityData.mLevel * 0.8f * cUtil.randomFloat (0.6f, 1.3f)));
 
 		// Assuming randomInt's upper bound is exclusive, below level 20 this drops 0-2 small meat,
 		// below 40 it drops 0-3, and from 40 up 0-2 large meat.
 		if (e.mEntityData.mLevel < 20) {
-			cGameChanger.itemMap_SpawnOntoGround (e.mMapPosition, DBItemTQ.rFood_Meat_S, (long) cUtil.randomInt (0, 3));
+			cGameChanger.itemMap_SpawnOntoGround (e.mMapPosition, DBItemTQ.rFood_Meat_S, cUtil.randomInt (0, 3));
 		} else if (e.mEntityData.mLevel < 40) {
-			cGameChanger.itemMap_SpawnOntoGround (e.mMapPosition, DBItemTQ.rFood_Meat_S, (long)cUtil.randomInt (0, 4));
+			cGameChanger.itemMap_SpawnOntoGround (e.mMapPosition, DBItemTQ.rFood_Meat_S, cUtil.randomInt (0, 4));
 		} else {
-			cGameChanger.itemMap_SpawnOntoGround (e.mMapPosition, DBItemTQ.rFood_Meat_L, (long)cUtil.randomInt (0, 3));
+			cGameChanger.itemMap_SpawnOntoGround (e.mMapPosition, DBItemTQ.rFood_Meat_L, cUtil.randomInt (0, 3));
 		}
 	}
 
@@ -57,7 +57,7 @@ public class cGameSpecificFunctionsTQ : cGameSpecificFunctions
 	{
 		// Always exactly four local slots; the import below also assumes slots 0-3 exist in
 		// mGameSaveData.
-		cGameSaveDataTQ[] saves = new cGameSaveDataTQ[4];
+		cGameSaveDataTQ[] saves = new cGameSaveDataTQ[cGameSettings.GAMESAVE_MAXSAVESLOTS];
 
 		for (int i = 0; i < saves.Length; i++) {
 			saves [i] = new cGameSaveDataTQ (i);
@@ -147,7 +147,7 @@ public class cGameSpecificFunctionsTQ : cGameSpecificFunctions
 		for (int i = 0; i < 4; i++) {
 			cFile.read_GetLineFromDisk_AsCurrent ();
 
-			cGameSaveDataTQ s = i < 4 ? (cGameSaveDataTQ)cGameSaveManager.mGameSaveData [i] : null;//if i >= 4 then it is cloud save data i don't care about
+			cGameSaveDataTQ s = i < cGameSettings.GAMESAVE_MAXSAVESLOTS ? (cGameSaveDataTQ)cGameSaveManager.mGameSaveData [i] : null;//if i >= 4 then it is cloud save data i don't care about
 			if (s != null) {
 				int saveVersion = cFile.parseInt ();
 
@@ -189,7 +189,7 @@ public class cGameSpecificFunctionsTQ : cGameSpecificFunctions
 
 		//parse each individual save...		
 		for (int i = 0; i < 4; i++) {
-			cGameSaveDataTQ s = i < 4 ? (cGameSaveDataTQ)cGameSaveManager.mGameSaveData [i] : null;//if i >= 4 then it is cloud save data i don't care about
+			cGameSaveDataTQ s = i < cGameSettings.GAMESAVE_MAXSAVESLOTS ? (cGameSaveDataTQ)cGameSaveManager.mGameSaveData [i] : null;//if i >= 4 then it is cloud save data i don't care about
 			if (s != null) {
 				// The header fields are reread with their repurposed meaning, then zeroed, before
 				// the full save file overwrites them.
@@ -377,7 +377,7 @@ public class cGameSpecificFunctionsTQ : cGameSpecificFunctions
 			} else {//find equipment by name...
 				p.mEquipSlot [i].mItem = e.mInventory.findFirstItemWithItemData (hotbarSlotToItemData_itemsGetRenamed [i]);
 				if (p.mEquipSlot [i].mItem != null) {
-					if (p.mEquipSlot [i].mItem.mItemData.mBaseType != 2) {
+					if (p.mEquipSlot [i].mItem.mItemData.mBaseType != DBItem.BASETYPE_EQUIPMENT) {
 						p.mEquipSlot [i].mItem = null;
 					} else {
 						p.mEquipSlot [i].mItem.mEquippedToSlot = i;
@@ -437,8 +437,8 @@ public class cGameSpecificFunctionsTQ : cGameSpecificFunctions
 	{
 		// As the look: level 0-19 maps to weapon 0, and 20 steps per weapon. Level 80 and above
 		// all clamp to weapon 4.
-		int levelIndex = (int)((skillIn.mLevel / 100f) * 5f);
-		levelIndex = Mathf.Min (levelIndex, 4);
+		int levelIndex = (int)((skillIn.mLevel / (float)cGameSettings.SKILL_MAXLEVEL) * cGameSettings.SKILL_MAXSPECIALTIERS);
+		levelIndex = Mathf.Min (levelIndex, cGameSettings.SKILL_MAXSPECIALTIERS - 1);
 
 		if (skillIn.mSkillData == DBSkillTQ.rWarrior) {
 			return DBItemTQ.rEquip_Weapon_WARRIOR_Special [levelIndex];
