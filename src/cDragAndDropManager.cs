@@ -333,7 +333,6 @@ public class cDragAndDropManager  {
             else if (mWindow is cWindow_Equipment)
             {
 
-                cWindow_Equipment mWindowAsEquipment = (cWindow_Equipment)mWindow;
                 // Equipping from the drag is only possible when the item came from the inventory
                 // of the entity the player controls.
                 if (mSource_Inventory == mLinkedPlayer.mCurrentlyControllingEntity.mInventory)
@@ -387,7 +386,6 @@ public class cDragAndDropManager  {
             //interesting! lets find out where first
             if (mWindow is cWindow_Inventory)
             {
-                cWindow_Inventory mWindowAsInventory = (cWindow_Inventory)mWindow;
                 cGameChanger.equip_RequestUnequipItem(mSource_Item, mLinkedPlayer.mCurrentlyControllingEntity);
 
             }
@@ -446,7 +444,6 @@ public class cDragAndDropManager  {
             //interesting! lets find out where first
             if (mWindow is cWindow_Inventory)
             {
-                cWindow_Inventory mWindowAsInventory = (cWindow_Inventory)mWindow;
                 cGUIButton_InvSlot mAsInvSlot = mButton as cGUIButton_InvSlot;
                 // -1 is passed as the slot when the drop is on the window but not on an inventory
                 // slot.
@@ -469,7 +466,6 @@ public class cDragAndDropManager  {
                 cWindow_Hotbar mWindowAsHotbar = (cWindow_Hotbar)mWindow;
                 if (mButton is cGUIButton_InvSlot && (mLinkedPlayer == mWindowAsHotbar.mLinkedPlayer))
                 {
-                    cGUIButton_InvSlot mSlot = (cGUIButton_InvSlot)mButton;
 
                     //same hotbar
                     if (mWindow == mSource_HotbarWindow)
@@ -483,7 +479,7 @@ public class cDragAndDropManager  {
                         else
                         {
                             //a short touch released on the same slot started out as a tap, so process the slot
-                            if (mSourceClickInfo.mTouch != null && mTimeSinceActivated < 0.4f)
+                            if (mSourceClickInfo.mTouch != null && mTimeSinceActivated < cGameSettings.INPUT_TOUCH_DRAGANDDROP_TIMETHATCOUNTSASASINGLECLICK)
                             {
                                 cGameChanger.hotbar_RequestProcess(mLinkedPlayer.mCurrentlyControllingEntity, mSource_HotbarButton.mIndexInContainer);
                             }
@@ -519,7 +515,7 @@ public class cDragAndDropManager  {
                 if (mButton != null)
                 {
                     mHovering_TimeHoveringOverCurrent += Time.deltaTime;
-                    if (mHovering_TimeHoveringOverCurrent >= (0.4f))
+                    if (mHovering_TimeHoveringOverCurrent >= (cGameSettings.GUI_DRAGANDDROP_HOVERPROCESSDELAY))
                     {
                         //send off
                         hover_ProcessSuccess(mWindow, mButton);
@@ -604,7 +600,7 @@ public class cDragAndDropManager  {
         
             // For touch, the image is drawn 5% of the screen height above the finger, so the
             // finger does not cover it.
-            mGUIImageDragging.transform.position = new Vector2(mCurrentDragPosition.x, mCurrentDragPosition.y + cUtil.screen_GetH()*0.05f);
+            mGUIImageDragging.transform.position = new Vector2(mCurrentDragPosition.x, mCurrentDragPosition.y + cUtil.screen_GetH()*cGameSettings.INPUT_TOUCH_DRAGANDDROP_GRAPHICOFFSET_PERCENTH_Y);
             if(!mSourceClickInfo.mTouch.mIsActive)
             {
 				processDrop ();
@@ -616,7 +612,7 @@ public class cDragAndDropManager  {
             mCurrentDragPosition.x = mSourceClickInfo.mJoypad.mGUINav_GameObject.transform.position.x;
             mCurrentDragPosition.y = mSourceClickInfo.mJoypad.mGUINav_GameObject.transform.position.y;
 
-            mGUIImageDragging.transform.position = new Vector2(mCurrentDragPosition.x, mCurrentDragPosition.y + cUtil.screen_GetH()*0.02f);
+            mGUIImageDragging.transform.position = new Vector2(mCurrentDragPosition.x, mCurrentDragPosition.y + cUtil.screen_GetH()*cGameSettings.INPUT_JOYPAD_DRAGANDDROP_GRAPHICOFFSET_PERCENTH_Y);
             if(!mSourceClickInfo.mJoypad.mButton_Square.mIsHeldDown)
             {
                 // On a joypad release the drop uses the navigation's current position, not the GUI
@@ -624,7 +620,7 @@ public class cDragAndDropManager  {
                 mCurrentDragPosition.x = mSourceClickInfo.mJoypad.mGUINav_CurrentPosition.x;
                 mCurrentDragPosition.y = mSourceClickInfo.mJoypad.mGUINav_CurrentPosition.y;
 
-                mGUIImageDragging.transform.position = new Vector2(mCurrentDragPosition.x, mCurrentDragPosition.y + cUtil.screen_GetH()*0.02f);
+                mGUIImageDragging.transform.position = new Vector2(mCurrentDragPosition.x, mCurrentDragPosition.y + cUtil.screen_GetH()*cGameSettings.INPUT_JOYPAD_DRAGANDDROP_GRAPHICOFFSET_PERCENTH_Y);
 				processDrop ();
 				return;
             }

@@ -94,7 +94,7 @@ public class cGUIButton_Thumbpad : cGUIButton
 		// thirds of the radius.
 		mAxisVector /= cGameSettings.GUI_SUBSCALE * cGameSettings.GUI_SCREENSIZESCALE_1OVER;
 		
-		mAxisVector *= 1.5f;
+		mAxisVector *= cGameSettings.INPUT_TOUCH_THUMBPADAXISMULT;
 		// Result has length at most 1; e.g. radius 40 and scaled offset 20 gives 0.5.
 		if(mAxisVector.magnitude >= mRadius)
 		{

@@ -41,7 +41,7 @@ public class cInputManager
   /// <summary>
   /// Only two fingers are tracked; any further touches are ignored in updateTouch.
   /// </summary>
-  public cTouch[] mTouch = new cTouch[2];
+  public cTouch[] mTouch = new cTouch[cGameSettings.INPUT_TOUCH_MAXSUPPORTED];
 
   public cInputManager(cPlayer pIn)
   {
@@ -437,7 +437,7 @@ public class cInputManager
     {
       for (int i = 0; i < cGUIManager.mWindowContainer_Total; i++)
       {
-        if (cGUIManager.mWindowContainer[i].mWindowType != 2)
+        if (cGUIManager.mWindowContainer[i].mWindowType != cWindow.WINDOWTYPE_CRITICAL)
         {
           continue;
         }
@@ -497,7 +497,7 @@ public class cInputManager
       for (int i = 0; i < cGUIManager.mWindowContainer_Total; i++)
       {
         if (cGUIManager.mWindowContainer[i] == exludeWindowIn) { continue; }
-        if (cGUIManager.mWindowContainer[i].mWindowType != 2)
+        if (cGUIManager.mWindowContainer[i].mWindowType != cWindow.WINDOWTYPE_CRITICAL)
         {
           continue;
         }

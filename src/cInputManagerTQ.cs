@@ -22,9 +22,9 @@ public class cInputManagerTQ : cInputManager
 
 	public override void processButtons_InGame ()
 	{
-		// Logs presses of the 19 key codes from 350 up; other input is unaffected.
+		// Logs presses of the first joypad's buttons 0 to 18; other input is unaffected.
 		for (int i = 0; i < 19; i++) {
-			if (Input.GetKeyDown ((KeyCode)(350 + i))) {
+			if (Input.GetKeyDown (KeyCode.Joystick1Button0 + i)) {
 				cUtil.log ("Keycode down! index=" + i);
 			}
 		}

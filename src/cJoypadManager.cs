@@ -61,29 +61,28 @@ public class cJoypadManager
         mAxisName_CombatX = "Joypad_" + mJoypadIndex + "_CombatX";
         mAxisName_CombatY = "Joypad_" + mJoypadIndex + "_CombatY";
 
-        // The D-pad is an axis, so up/down share one axis name and left/right another; the last
-        // number tells each button which side of the axis it reads.
-        mButton_DPad_U = new cInputManagerButton("Joypad_" + mJoypadIndex + "_DPadY", mButtonContainer, 3);
-        mButton_DPad_D = new cInputManagerButton("Joypad_" + mJoypadIndex + "_DPadY", mButtonContainer, 2);
-        mButton_DPad_L = new cInputManagerButton("Joypad_" + mJoypadIndex + "_DPadX", mButtonContainer, 3);
-        mButton_DPad_R = new cInputManagerButton("Joypad_" + mJoypadIndex + "_DPadX", mButtonContainer, 2);
-        mButton_Start = new cInputManagerButton("Joypad_" + mJoypadIndex + "_Start", mButtonContainer, 0);
-        mButton_Select = new cInputManagerButton("Joypad_" + mJoypadIndex + "_Select" , mButtonContainer, 0);
+        // The D-pad is an axis, so up/down share one axis name and left/right another; the update
+        // type tells each button which side of the axis it reads.
+        mButton_DPad_U = new cInputManagerButton("Joypad_" + mJoypadIndex + "_DPadY", mButtonContainer, cInputManagerButton.UPDATETYPE_AXIS_NEGATIVE_IS_TRUE);
+        mButton_DPad_D = new cInputManagerButton("Joypad_" + mJoypadIndex + "_DPadY", mButtonContainer, cInputManagerButton.UPDATETYPE_AXIS_POSITIVE_IS_TRUE);
+        mButton_DPad_L = new cInputManagerButton("Joypad_" + mJoypadIndex + "_DPadX", mButtonContainer, cInputManagerButton.UPDATETYPE_AXIS_NEGATIVE_IS_TRUE);
+        mButton_DPad_R = new cInputManagerButton("Joypad_" + mJoypadIndex + "_DPadX", mButtonContainer, cInputManagerButton.UPDATETYPE_AXIS_POSITIVE_IS_TRUE);
+        mButton_Start = new cInputManagerButton("Joypad_" + mJoypadIndex + "_Start", mButtonContainer, cInputManagerButton.UPDATETYPE_NORMAL);
+        mButton_Select = new cInputManagerButton("Joypad_" + mJoypadIndex + "_Select" , mButtonContainer, cInputManagerButton.UPDATETYPE_NORMAL);
 
-        mButton_Cross   = new cInputManagerButton("Joypad_" + mJoypadIndex + "_Cross"   , mButtonContainer, 0);
-        mButton_Circle  = new cInputManagerButton("Joypad_" + mJoypadIndex + "_Circle"  , mButtonContainer, 0);
-        mButton_Square  = new cInputManagerButton("Joypad_" + mJoypadIndex + "_Square"  , mButtonContainer, 0);
-        mButton_Triangle= new cInputManagerButton("Joypad_" + mJoypadIndex + "_Triangle", mButtonContainer, 0);
+        mButton_Cross   = new cInputManagerButton("Joypad_" + mJoypadIndex + "_Cross"   , mButtonContainer, cInputManagerButton.UPDATETYPE_NORMAL);
+        mButton_Circle  = new cInputManagerButton("Joypad_" + mJoypadIndex + "_Circle"  , mButtonContainer, cInputManagerButton.UPDATETYPE_NORMAL);
+        mButton_Square  = new cInputManagerButton("Joypad_" + mJoypadIndex + "_Square"  , mButtonContainer, cInputManagerButton.UPDATETYPE_NORMAL);
+        mButton_Triangle= new cInputManagerButton("Joypad_" + mJoypadIndex + "_Triangle", mButtonContainer, cInputManagerButton.UPDATETYPE_NORMAL);
 
-        mButton_L1      = new cInputManagerButton("Joypad_" + mJoypadIndex + "_L1", mButtonContainer, 0);
-        // The triggers use mode 1, unlike the face buttons' 0, as they are read through a
-        // different input kind.
-        mButton_L2      = new cInputManagerButton("Joypad_" + mJoypadIndex + "_L2", mButtonContainer, 1);
-        mButton_L3      = new cInputManagerButton("Joypad_" + mJoypadIndex + "_L3", mButtonContainer, 0);
+        mButton_L1      = new cInputManagerButton("Joypad_" + mJoypadIndex + "_L1", mButtonContainer, cInputManagerButton.UPDATETYPE_NORMAL);
+        // The triggers are read as axes, unlike the face buttons.
+        mButton_L2      = new cInputManagerButton("Joypad_" + mJoypadIndex + "_L2", mButtonContainer, cInputManagerButton.UPDATETYPE_AXIS);
+        mButton_L3      = new cInputManagerButton("Joypad_" + mJoypadIndex + "_L3", mButtonContainer, cInputManagerButton.UPDATETYPE_NORMAL);
 
-        mButton_R1      = new cInputManagerButton("Joypad_" + mJoypadIndex + "_R1", mButtonContainer, 0);
-        mButton_R2      = new cInputManagerButton("Joypad_" + mJoypadIndex + "_R2", mButtonContainer, 1);
-        mButton_R3      = new cInputManagerButton("Joypad_" + mJoypadIndex + "_R3", mButtonContainer, 0);
+        mButton_R1      = new cInputManagerButton("Joypad_" + mJoypadIndex + "_R1", mButtonContainer, cInputManagerButton.UPDATETYPE_NORMAL);
+        mButton_R2      = new cInputManagerButton("Joypad_" + mJoypadIndex + "_R2", mButtonContainer, cInputManagerButton.UPDATETYPE_AXIS);
+        mButton_R3      = new cInputManagerButton("Joypad_" + mJoypadIndex + "_R3", mButtonContainer, cInputManagerButton.UPDATETYPE_NORMAL);
 
         mLinkedInputManager = inputManagerIn;
 
@@ -206,7 +205,7 @@ public class cJoypadManager
         
         // Smoothing time in seconds; the cursor reaches its target in about this long instead of
         // jumping.
-        float time = 0.08f;
+        float time = cGameSettings.INPUT_JOYPAD_MOVEMENTSPEED;
 
         // The velocities are kept between frames as SmoothDamp requires; resetting them would make
         // the glide jerk.

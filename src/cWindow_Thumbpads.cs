@@ -18,7 +18,7 @@ public class cWindow_Thumbpads : cWindow
 		mSpecificClassInstance = this;
 		gameObject.SetActive(false);
 
-		mWindowType = 0;
+		mWindowType = WINDOWTYPE_PASSIVE;
 	}
 		
 	public override void fullyInit()
@@ -55,9 +55,9 @@ public class cWindow_Thumbpads : cWindow
 		}
 		else
 		{
-			mThumbpad_Movement.mGameObject.transform.position = new Vector2(0.25f * cUtil.screen_GetH(), 0.25f * cUtil.screen_GetH());
+			mThumbpad_Movement.mGameObject.transform.position = new Vector2(cGameSettings.INPUT_TOUCH_TOUCHPADSCREENOFFSET_PERCENTH_X * cUtil.screen_GetH(), cGameSettings.INPUT_TOUCH_TOUCHPADSCREENOFFSET_PERCENTH_Y * cUtil.screen_GetH());
 
-			mThumbpad_Combat.mGameObject.transform.position = new Vector2(cUtil.screen_GetW() - 0.25f * cUtil.screen_GetH(), 0.25f * cUtil.screen_GetH());
+			mThumbpad_Combat.mGameObject.transform.position = new Vector2(cUtil.screen_GetW() - cGameSettings.INPUT_TOUCH_TOUCHPADSCREENOFFSET_PERCENTH_X * cUtil.screen_GetH(), cGameSettings.INPUT_TOUCH_TOUCHPADSCREENOFFSET_PERCENTH_Y * cUtil.screen_GetH());
 
 			mThumbpad_Movement.mGameObject.SetActive(cCore.isInGame());
 			mThumbpad_Combat.mGameObject.SetActive(cCore.isInGame());
