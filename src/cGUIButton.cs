@@ -71,7 +71,7 @@ public class cGUIButton : cData
 		mPercChanger_AlphaChanger.setTarget(targetIn);
 		
 		// At speed 2.4 per second a full 0-to-1 fade takes about 0.42 s.
-		mPercChanger_AlphaChanger.mSpeed = 2.4f*speedMultIn;
+		mPercChanger_AlphaChanger.mSpeed = cGameSettings.GUI_DEFAULTBUTTONSPEED_FADE*speedMultIn;
 		
 		alphaChanger_SetAFinal_CallFromButtonOnly(mPercChanger_AlphaChanger.mCurrent);
 		// A button fading toward zero alpha stops taking clicks at once, before the fade ends.
@@ -87,7 +87,7 @@ public class cGUIButton : cData
 
 		mPercChanger_AlphaChanger.setCurrentAndTarget(currentIn,targetIn);
 
-		mPercChanger_AlphaChanger.mSpeed = 2.4f*speedMultIn;
+		mPercChanger_AlphaChanger.mSpeed = cGameSettings.GUI_DEFAULTBUTTONSPEED_FADE*speedMultIn;
 
 		alphaChanger_SetAFinal_CallFromButtonOnly(mPercChanger_AlphaChanger.mCurrent);
 		mClickEnabled = targetIn > 0;
@@ -115,7 +115,7 @@ public class cGUIButton : cData
 	}
 
 	//Joypad 
-	public cJoypadExtension_Button joypad_CreateExtension(float anchorX = 0.8f,float anchorY = 0.6f)
+	public cJoypadExtension_Button joypad_CreateExtension(float anchorX = cGameSettings.INPUT_JOYPAD_DEFAULTANCHORX,float anchorY = cGameSettings.INPUT_JOYPAD_DEFAULTANCHORY)
 	{
 		if(mExtension_Joypad == null)
 		{
@@ -155,7 +155,7 @@ public class cGUIButton : cData
 		mExtension_Move.mTargetPosition.y = unityYIn;
 		
 		// Smooth time shrinks as the multiplier grows; e.g. 2 gives 0.065 s.
-		mExtension_Move.mResolvedSmoothDampSpeed = 0.13f/speedMultIn;
+		mExtension_Move.mResolvedSmoothDampSpeed = cGameSettings.GUI_DEFAULTBUTTONSPEED_MOVE/speedMultIn;
 		
 		mExtension_Move.mIsActive = true;
 	}

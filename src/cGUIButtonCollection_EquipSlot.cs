@@ -15,10 +15,10 @@ public class cGUIButtonCollection_EquipSlot
 	public cGUIButtonCollection_EquipSlot(GameObject gameObjectIn,cWindow parentWindowIn,int slotIndexIn=-1)
 	{
 		mGameObject=gameObjectIn;
-		mBuff_Image=new Image[2];
-		mBuff_Text=new Text[2];
+		mBuff_Image=new Image[cGameSettings.GUI_EQUIP_NUMBEROFBUFFSDISPLAYEDFORITEM];
+		mBuff_Text=new Text[cGameSettings.GUI_EQUIP_NUMBEROFBUFFSDISPLAYEDFORITEM];
 		Transform aTransform=null;
-		for(int i=0;i<2;i++)
+		for(int i=0;i<cGameSettings.GUI_EQUIP_NUMBEROFBUFFSDISPLAYEDFORITEM;i++)
 		{
 			aTransform=gameObjectIn.transform.Find("buff"+i);
 			mBuff_Image[i]=aTransform.GetComponent<Image>();
@@ -93,11 +93,11 @@ public class cGUIButtonCollection_EquipSlot
 			mBuff_Image[buffIndexIn].enabled=true;
 			mBuff_Text[buffIndexIn].enabled=true;
 			mBuff_Image[buffIndexIn].sprite=cBuff.getItemBuffSpriteSafe(buffIn.mType);
-			if(buffIn.mType==1){mBuff_Text[buffIndexIn].text=""+(int)(buffIn.mAmount);}
-			else if(buffIn.mType==2){mBuff_Text[buffIndexIn].text=""+(int)(buffIn.mAmount);}
-			else if(buffIn.mType==3){mBuff_Text[buffIndexIn].text="+"+(int)(100f*buffIn.mAmount)+"%";}
-			else if(buffIn.mType==4){mBuff_Text[buffIndexIn].text="+"+(int)(100f*buffIn.mAmount)+"%";}
-			else if(buffIn.mType==5){mBuff_Text[buffIndexIn].text=""+buffIn.mAmount;}
+			if(buffIn.mType==cBuff.TYPE_ATTACK){mBuff_Text[buffIndexIn].text=""+(int)(buffIn.mAmount);}
+			else if(buffIn.mType==cBuff.TYPE_DEFENCE){mBuff_Text[buffIndexIn].text=""+(int)(buffIn.mAmount);}
+			else if(buffIn.mType==cBuff.TYPE_MOVEMENT){mBuff_Text[buffIndexIn].text="+"+(int)(100f*buffIn.mAmount)+"%";}
+			else if(buffIn.mType==cBuff.TYPE_HPMULT){mBuff_Text[buffIndexIn].text="+"+(int)(100f*buffIn.mAmount)+"%";}
+			else if(buffIn.mType==cBuff.TYPE_COMBATSPEED_DISPLAYPURPOSESONLY){mBuff_Text[buffIndexIn].text=""+buffIn.mAmount;}
 		}
 	}
 }

@@ -144,8 +144,8 @@ public class cGUIButton_InvSlot : cGUIButton
 				setCooldown(0,1);
 			}
 
-			// Base type 2 shows a rank instead of a count.
-			if(itemDataIn.mBaseType == 2) //Skill gem
+			// Equipment shows a rank instead of a count.
+			if(itemDataIn.mBaseType == DBItem.BASETYPE_EQUIPMENT) //Skill gem
 			{
 				setQuantity_AsRank(itemDataIn.mRank);
 			}
@@ -182,7 +182,7 @@ public class cGUIButton_InvSlot : cGUIButton
 			//Rank/Quantity
 			if(i.mInventory_Linked != null)
 			{
-				if(i.mItemData.mBaseType == 2) //Skill gem
+				if(i.mItemData.mBaseType == DBItem.BASETYPE_EQUIPMENT) //Skill gem
 				{
 					setQuantity_AsRank(i.mItemData.mRank);
 				}
@@ -191,7 +191,7 @@ public class cGUIButton_InvSlot : cGUIButton
 					setQuantity(i.mQuantity);
 				}
 			}
-			else if(i.mItemData.mBaseType == 2) //Skill gem
+			else if(i.mItemData.mBaseType == DBItem.BASETYPE_EQUIPMENT) //Skill gem
 			{
 				setQuantity_AsRank(i.mItemData.mRank);
 			}

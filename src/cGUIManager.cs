@@ -27,7 +27,7 @@ public class cGUIManager : MonoBehaviour
 			mGameObjectContainer_DragAndDrop=null;
 			return;
 		}
-		float aAspectRatio=(float)cUtil.screen_GetW()/(float)cUtil.screen_GetH();
+		float aAspectRatio=(float)cUtil.screen_GetW()/cUtil.screen_GetH();
 		// Screens narrower than the minimum ratio shrink in proportion to the gap; e.g. a gap of
 		// 0.2 with a multiplier of 1 scales to 0.8.
 		float aMinAspectRatioDiff=cGameSettings.GUI_SUBSCALE_MINSUPORTED_ASPECTRATIO-aAspectRatio;
@@ -66,12 +66,11 @@ public class cGUIManager : MonoBehaviour
 			}
 			window_PushToTop(windowIn,mWindowContainer_Total);
 			mWindowContainer_Total++;
-			// Type 1 counts as non-critical and type 2 as critical; other types change neither
-			// flag.
-			if(windowIn.mWindowType==1)
+			// Passive windows change neither flag.
+			if(windowIn.mWindowType==cWindow.WINDOWTYPE_NONCRITICAL)
 			{
 				mWindowContainer_AreAnyNonCriticalWindowsOpen=true;
-			}else if(windowIn.mWindowType==2)
+			}else if(windowIn.mWindowType==cWindow.WINDOWTYPE_CRITICAL)
 			{
 				mWindowContainer_AreAnyCriticalWindowsOpen=true;
 				cFadeManager.notify_CriticalWindow_Open();
@@ -121,10 +120,10 @@ public class cGUIManager : MonoBehaviour
 			if(mWindowContainer[i]==windowIn)
 			{
 				foundIndex=i;
-			}else if(mWindowContainer[i].mWindowType==1)
+			}else if(mWindowContainer[i].mWindowType==cWindow.WINDOWTYPE_NONCRITICAL)
 			{
 				mWindowContainer_AreAnyNonCriticalWindowsOpen=true;
-			}else if(mWindowContainer[i].mWindowType==2)
+			}else if(mWindowContainer[i].mWindowType==cWindow.WINDOWTYPE_CRITICAL)
 			{
 				mWindowContainer_AreAnyCriticalWindowsOpen=true;
 			}

@@ -296,7 +296,6 @@ public class cWindow : MonoBehaviour
         // windows stay inside notches and rounded corners.
         if (cGameSettings.GUI_SCALEWINDOWSTOSAFEAREA_MOBILE==true && cUtil.isMobile())
         {
-            Rect r = Screen.safeArea;
             cUtil.log("WINDOW SAFEAREA=" + cUtil.screen_GetHalfW_SafeArea() + ", norm=" + cUtil.screen_GetHalfW());
             transform.localPosition = new Vector2(cUtil.screen_GetHalfW_SafeArea() * xNew, cUtil.screen_GetHalfH_SafeArea() * (1 - yNew)) * cGameSettings.GUI_SCREENSIZESCALE/cGameSettings.GUI_SUBSCALE;
         }

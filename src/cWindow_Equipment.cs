@@ -29,7 +29,7 @@ public class cWindow_Equipment : cWindow
 		// Hidden at startup. The window only shows once it is activated, and its children are
 		// looked up lazily in fullyInit.
 		gameObject.SetActive(false);
-		mWindowType = 1;
+		mWindowType = WINDOWTYPE_NONCRITICAL;
 	}
 	override public void fullyInit()
 	{
@@ -139,7 +139,7 @@ public class cWindow_Equipment : cWindow
 		joypad_CreateExtension();
 		for (int i = 0; i < mButton_EquipSlot.Length; i++)
 		{
-			mButton_EquipSlot[i].mInvSlotButton.joypad_CreateExtension(0.8f, 0.6f)
+			mButton_EquipSlot[i].mInvSlotButton.joypad_CreateExtension()
 				.setU(((i - 1) >= 0) ? mButton_EquipSlot[(i - 1)].mInvSlotButton : mButton_Close)
 				.setD(((i + 1) < mButton_EquipSlot.Length) ? mButton_EquipSlot[(i + 1)].mInvSlotButton : mButton_Close)
 				.setL(mLinkedPlayer.mWindow_Inventory)
@@ -147,7 +147,7 @@ public class cWindow_Equipment : cWindow
 				;
 		}
 
-		mButton_Close.joypad_CreateExtension(0.8f, 0.6f)
+		mButton_Close.joypad_CreateExtension()
 			.setU(mButton_EquipSlot[(mButton_EquipSlot.Length - 1)].mInvSlotButton)
 			.setD(mButton_EquipSlot[0].mInvSlotButton)
 			.setL(mLinkedPlayer.mWindow_Inventory)

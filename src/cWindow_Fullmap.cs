@@ -31,7 +31,7 @@ public class cWindow_Fullmap : cWindow
 		mSpecificClassInstance = this;
 
 		gameObject.SetActive(false);
-		mWindowType = 2;
+		mWindowType = WINDOWTYPE_CRITICAL;
 	}
 	override public void fullyInit()
 	{
@@ -61,7 +61,7 @@ public class cWindow_Fullmap : cWindow
 
 		Transform			aTransform_Cursor		= transform.Find("cursorMe");
 		mCursor_Me			= new cGUIButton_MapCursor(this, aTransform_Cursor.gameObject);
-		mCursor_Me.setSprite(DBPOI.mBaseTypeCursorSprite[0]);
+		mCursor_Me.setSprite(DBPOI.mBaseTypeCursorSprite[DBPOI.BASETYPE_MYLOCATION]);
 
 		// Pool starts with the template at index 0. Further cursors are cloned from it on demand,
 		// and the array grows by 25 when full.
@@ -89,7 +89,7 @@ public class cWindow_Fullmap : cWindow
 	private void joypad_SetupMapping()
 	{
 		joypad_CreateExtension();
-		mButton_Close.joypad_CreateExtension(0.8f, 0.6f);
+		mButton_Close.joypad_CreateExtension();
 	}
 
 	public void sync()
@@ -102,7 +102,7 @@ public class cWindow_Fullmap : cWindow
 		cursor_HideAll();
 
 		cursor_SetPosition(mCursor_Me, cCamera.mMapPosition);
-		mCursor_Me.setAnimation(ref DBPOI.mBaseTypeAnimationName[0]);
+		mCursor_Me.setAnimation(ref DBPOI.mBaseTypeAnimationName[DBPOI.BASETYPE_MYLOCATION]);
 
 		cPOIData		aPOI;
 		cGUIButton_MapCursor	aCursor;

@@ -27,7 +27,7 @@ public class cWindow_Hotbar : cWindow
 		mSpecificClassInstance = this;
 
 		gameObject.SetActive(false);
-		mWindowType = 0;
+		mWindowType = WINDOWTYPE_PASSIVE;
 	}
 	override public void fullyInit()
 	{

@@ -28,18 +28,18 @@ public class cWindow_Inventory : cWindow
 	public bool						mCloseRelevantWindowsOnClose			= true;
 
 
-	private int 	mSlots_X				= 5;
-	private int 	mSlots_Y				= 5;
+	private int 	mSlots_X				= cGameSettings.GUI_INV_SLOTS_X;
+	private int 	mSlots_Y				= cGameSettings.GUI_INV_SLOTS_Y;
 
-	private float	mInventorySlotSpacingOffsetX		= -1.0f;
-	private float	mInventorySlotSpacingOffsetY		= -1.0f;
+	private float	mInventorySlotSpacingOffsetX		= cGameSettings.GUI_INV_SLOTSPACINGOFFSET_X;
+	private float	mInventorySlotSpacingOffsetY		= cGameSettings.GUI_INV_SLOTSPACINGOFFSET_Y;
 
 	private void Awake()
 	{
 		mSpecificClassInstance = this;
 
 		gameObject.SetActive(false);
-		mWindowType = 1;
+		mWindowType = WINDOWTYPE_NONCRITICAL;
 	}
 	override public void fullyInit()
 	{
@@ -152,7 +152,7 @@ public class cWindow_Inventory : cWindow
 		for (int y = 0; y < mSlots_Y; y++)
 		{
 			aButton		= getInvButtonFromXY(x, y);
-			aButton.joypad_CreateExtension(0.8f, 0.6f);
+			aButton.joypad_CreateExtension();
 			if (y == 0)
 			{
 				// top line; U is the close button
@@ -201,19 +201,19 @@ public class cWindow_Inventory : cWindow
 
 		// The page buttons go up to the bottom row's inner cells, which are columns 1 and
 		// mSlots_X-2.
-		mButton_PagePrev.joypad_CreateExtension(0.8f, 0.6f)
+		mButton_PagePrev.joypad_CreateExtension()
 			.setU(getInvButtonFromXY(1, mSlots_Y - 1))
 			.setD(mButton_Close)
 			.setR(mButton_PageNext)
 			.setL(mLinkedPlayer.mWindow_Equipment, mLinkedPlayer.mWindow_Shop, mButton_PageNext);
 
-		mButton_PageNext.joypad_CreateExtension(0.8f, 0.6f)
+		mButton_PageNext.joypad_CreateExtension()
 			.setU(getInvButtonFromXY(mSlots_X - 2, mSlots_Y - 1))
 			.setD(mButton_Close)
 			.setR(mButton_PagePrev)
 			.setL(mButton_PagePrev);
 			
-		mButton_Close.joypad_CreateExtension(0.8f, 0.6f)
+		mButton_Close.joypad_CreateExtension()
 			.setU(mButton_PageNext)
 			.setD(getInvButtonFromXY(0, 0))
 			.setR(mLinkedPlayer.mWindow_Equipment, mLinkedPlayer.mWindow_Shop)

@@ -53,7 +53,7 @@ public class cWindow_MainMenu_GameSaveSlots : cWindow
         // state.
         gameObject.SetActive(false);
 
-        mWindowType             = 0;
+        mWindowType             = WINDOWTYPE_PASSIVE;
     }
 
     //----------------------------------------------------------------------------------------------------------------
@@ -72,7 +72,7 @@ public class cWindow_MainMenu_GameSaveSlots : cWindow
         
         // The menu has exactly four slots. joypad_SetupMapping indexes slots 0 to 3 directly, so
         // changing this count means rewriting that mapping.
-        mButton_GaveSaveSlot    = new cGUIButton_GameSaveSlot[4];
+        mButton_GaveSaveSlot    = new cGUIButton_GameSaveSlot[cGameSettings.GAMESAVE_MAXSAVESLOTS];
         for(int i0=0; i0<mButton_GaveSaveSlot.Length; i0++)
         {
             mButton_GaveSaveSlot[i0]    = button_CreateFromUIImageTransform_AsGameSaveSlot(transform.Find("buttonSlot" + i0), null);
@@ -91,7 +91,7 @@ public class cWindow_MainMenu_GameSaveSlots : cWindow
         if(iText) { mText_AppVersion = iText.GetComponent<Text>(); }
         if(mText_AppVersion)
         {
-            mText_AppVersion.text                   = "v1.65";
+            mText_AppVersion.text                   = cGameSettings.APP_VERSION;
             mText_AppVersion.transform.position     = new Vector2(cUtil.screen_GetW() - BACKBUTTON_OFFSETX, 12);
         }
 
@@ -182,43 +182,43 @@ public class cWindow_MainMenu_GameSaveSlots : cWindow
         // Each setX call appears to list candidate targets in order, with later ones as fallbacks.
         // The slots form a 2x2 grid: 0 and 1 on top, 2 and 3 below. Up and down wrap within a
         // column, and left and right swap within a row.
-        p0.joypad_CreateExtension(0.8f, 0.6f)
+        p0.joypad_CreateExtension()
         .setU(  p2,             mButton_EnterGame       )
         .setD(  p2,             mButton_EnterGame       )
         .setL(  p1,             mButton_Back,           mButton_DeleteSave  )
         .setR(  p1,             mButton_DeleteSave  );
 
-        p1.joypad_CreateExtension(0.8f, 0.6f)
+        p1.joypad_CreateExtension()
         .setU(  p3,             mButton_EnterGame       )
         .setD(  p3,             mButton_EnterGame       )
         .setL(  p0,             mButton_Back,           mButton_DeleteSave  )
         .setR(  p0,             mButton_DeleteSave  );
 
-        p2.joypad_CreateExtension(0.8f, 0.6f)
+        p2.joypad_CreateExtension()
         .setU(  p0,             mButton_EnterGame       )
         .setD(  mButton_EnterGame,      mButton_ExitGame,       mButton_Back    )
         .setL(  p3,             mButton_Back,           mButton_DeleteSave  )
         .setR(  p3,             mButton_DeleteSave  );
 
-        p3.joypad_CreateExtension(0.8f, 0.6f)
+        p3.joypad_CreateExtension()
         .setU(  p1,             mButton_EnterGame       )
         .setD(  mButton_EnterGame,      mButton_ExitGame,       mButton_Back    )
         .setL(  p2,             mButton_Back,           mButton_DeleteSave  )
         .setR(  p2,             mButton_DeleteSave  );
 
-        mButton_EnterGame.joypad_CreateExtension(0.8f, 0.6f)
+        mButton_EnterGame.joypad_CreateExtension()
         .setU(  p0,             p1,                     p2,             p3          )
         .setD(  p0,             p1,                     p2,             p3          )
         .setL(  mButton_Back    )
         .setR(  mButton_Back    );
 
-        mButton_Back.joypad_CreateExtension(0.8f, 0.6f)
+        mButton_Back.joypad_CreateExtension()
         .setU(  p0,             p1,                     p2,             p3          )
         .setD(  p0,             p1,                     p2,             p3          )
         .setL(  new cGUIButton[] { mButton_EnterGame,      mButton_ExitGame,       p2,             p3,             p0,     p1 }  )
         .setR(  new cGUIButton[] { mButton_EnterGame,      mButton_ExitGame,       p2,             p3,             p0,     p1 }  );
 
-        mButton_ExitGame.joypad_CreateExtension(0.8f, 0.6f)
+        mButton_ExitGame.joypad_CreateExtension()
         .setU(  p2,             p3,                     p0,             p1          )
         .setD(  p0,             p1,                     p2,             p3          )
         .setL(  new cGUIButton[] { mButton_Back,           p2,                     p3,             p0,         p1 }  )
@@ -245,7 +245,6 @@ public class cWindow_MainMenu_GameSaveSlots : cWindow
         // state_Set can run before onActivated, so init is forced here before any button is used.
         fullyInit();
 
-        int lastStateMem        = mCurrentState;
         mCurrentState          = stateIn;
 
         if(STATE_PRESS_START == mCurrentState)
@@ -308,13 +307,11 @@ public class cWindow_MainMenu_GameSaveSlots : cWindow
         {
             // Assumes a current save was set before this state. When entered from
             // handleButton_GameSaveSlot, one always was.
-            cGUIButton_GameSaveSlot selectedCanvasButton  = null;
 	
             for(int i0=0; i0<mButton_GaveSaveSlot.Length; i0++)
             {
 	            if(i0 == cGameSaveManager.mCurrentGameSave.mIndexInContainer)
                 {
-		            selectedCanvasButton = mButton_GaveSaveSlot[i0];
 
                     mButton_GaveSaveSlot[i0].alphaChanger_Set(1);
 
@@ -347,7 +344,7 @@ public class cWindow_MainMenu_GameSaveSlots : cWindow
             cAudioMusic.fade_RequestFadeToSilent(1);
             // Action 20 is handled by cActionManager once the fade to black ends. The menu stays
             // in this state and ignores all clicks meanwhile.
-            cFadeManager.request_FadeToBlack(1, new cAction(20, 0));
+            cFadeManager.request_FadeToBlack(1, new cAction(cActionManager.ACTION_GAMESTATE_MAINMENU_ENTERGAME, 0));
 
         }
     }
@@ -418,7 +415,7 @@ public class cWindow_MainMenu_GameSaveSlots : cWindow
         {
             // Deleting only works after a slot is chosen. Confirming runs action 21, and
             // cancelling runs nothing.
-            cWindow_Message.mSpecificClassInstance.request_YESNO(clickInfoIn.mSourcePlayer, cGameSettings.LANGUAGE_GUI_MESSAGE_DELETEGAME, bIn.mImage.sprite, new cAction(21, 0));
+            cWindow_Message.mSpecificClassInstance.request_YESNO(clickInfoIn.mSourcePlayer, cGameSettings.LANGUAGE_GUI_MESSAGE_DELETEGAME, bIn.mImage.sprite, new cAction(cActionManager.ACTION_GAMESTATE_MAINMENU_DELETECURRENTGAME, 0));
             return;
         }
     }
@@ -428,7 +425,7 @@ public class cWindow_MainMenu_GameSaveSlots : cWindow
     {
         sfx_PlayGenericBack();
 
-        cWindow_Message.mSpecificClassInstance.request_YESNO(clickInfoIn.mSourcePlayer, cGameSettings.LANGUAGE_GUI_MESSAGE_LEAVEGAME, bIn.mImage.sprite, new cAction(104, 0));
+        cWindow_Message.mSpecificClassInstance.request_YESNO(clickInfoIn.mSourcePlayer, cGameSettings.LANGUAGE_GUI_MESSAGE_LEAVEGAME, bIn.mImage.sprite, new cAction(cActionManager.ACTION_SYSTEMBUTTON_EXITGAME, 0));
     }
 
     //----------------------------------------------------------------------------------------------------------------

@@ -32,7 +32,7 @@ public class cWindow_Message : cWindow
 
         gameObject.SetActive(false);
 
-        mWindowType             = 2;
+        mWindowType             = WINDOWTYPE_CRITICAL;
     }
 
     //----------------------------------------------------------------------------------------------------------------
@@ -207,21 +207,21 @@ public class cWindow_Message : cWindow
         // hidden.
         if(mButton_Yes != null)
         {
-            mButton_Yes.joypad_CreateExtension(0.8f, 0.6f)
+            mButton_Yes.joypad_CreateExtension()
             .setL(  mButton_No  )
             .setR(  mButton_No  );
         }
 
         if(mButton_No != null)
         {
-            mButton_No.joypad_CreateExtension(0.8f, 0.6f)
+            mButton_No.joypad_CreateExtension()
             .setL(  mButton_Yes, mButton_OK  )
             .setR(  mButton_Yes, mButton_OK  );
         }
 
         if(mButton_OK != null) 
         {
-            mButton_OK.joypad_CreateExtension(0.8f, 0.6f);
+            mButton_OK.joypad_CreateExtension();
         }
     }
     

@@ -33,7 +33,7 @@ public class cWindow_Minimap : cWindow
         
         gameObject.SetActive(false);
         
-        mWindowType             = 0;
+        mWindowType             = WINDOWTYPE_PASSIVE;
     }
 
     //----------------------------------------------------------------------------------------------------------------
@@ -67,12 +67,12 @@ public class cWindow_Minimap : cWindow
         // The map index is zero-padded to two digits, so index 7 loads "graphics_maps/07_terrain".
         mRawImage_Map.texture   = cUtil.texture_LoadFromResources("graphics_maps/" + ((mapDataIn.mIndexInDatabase < 10) ? "0" + mapDataIn.mIndexInDatabase : mapDataIn.mIndexInDatabase.ToString() ) + "_terrain");
 
-        if(mapDataIn.mBaseType == 0)
+        if(mapDataIn.mBaseType == DBMap.BASETYPE_OVERWORLD)
         {
 
-            mRawImage_Map.color     = new Color(1, 1, 1, 0.8f);
+            mRawImage_Map.color     = new Color(1, 1, 1, cGameSettings.GUI_MINIMAP_ALPHA);
 
-            mUV_W                   = 0.10f;
+            mUV_W                   = cGameSettings.GUI_MINIMAP_TARGET_UV_FOROVERWORLD;
             // The view keeps the raw image's aspect ratio. For example, a 200x100 rect with a
             // width of 0.10 gives a height of 0.05.
             mUV_H                   = (mRawImage_Map.rectTransform.rect.height / mRawImage_Map.rectTransform.rect.width) * mUV_W;
@@ -84,16 +84,16 @@ public class cWindow_Minimap : cWindow
         else
         {
             
-            mRawImage_Map.color     = new Color(1, 1, 1, 0.8f);
+            mRawImage_Map.color     = new Color(1, 1, 1, cGameSettings.GUI_MINIMAP_ALPHA);
 
             // Other map types show half the width, making the map twice as zoomed in. The red dot
             // is doubled to match.
-            mUV_W                   = 0.05f;
+            mUV_W                   = cGameSettings.GUI_MINIMAP_TARGET_UV_FOROVERWORLD * cGameSettings.GUI_MINIMAP_UV_MULT_FORDUNGEON;
             mUV_H                   = (mRawImage_Map.rectTransform.rect.height / mRawImage_Map.rectTransform.rect.width) * mUV_W;
             mUV_WHalf               = mUV_W * 0.5f;
             mUV_HHalf               = mUV_H * 0.5f;
 
-            mImage_RedDot.rectTransform.localScale      = new Vector2(1, 1) / 0.5f;
+            mImage_RedDot.rectTransform.localScale      = new Vector2(1, 1) / cGameSettings.GUI_MINIMAP_UV_MULT_FORDUNGEON;
         }
 
         sync();

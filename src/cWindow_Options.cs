@@ -95,24 +95,24 @@ public class cWindow_Options : cWindow
 
         // Save is the default joypad button, so navigation is a loop: Save, the toggles, the
         // sliders, Submit, then back to Save.
-        mButton_Save.joypad_CreateExtension(0.8f, 0.6f).setU(mButton_Submit).setD(mButton_Toggle_CameraShake).setL(mButton_DeathSpawn).setR(mButton_DeathSpawn);
+        mButton_Save.joypad_CreateExtension().setU(mButton_Submit).setD(mButton_Toggle_CameraShake).setL(mButton_DeathSpawn).setR(mButton_DeathSpawn);
 
-        mButton_Toggle_CameraShake.joypad_CreateExtension(0.8f, 0.6f).setU(mButton_Save).setD(mButton_Toggle_InverseCombat);
-        mButton_Toggle_InverseCombat.joypad_CreateExtension(0.8f, 0.6f).setU(mButton_Toggle_CameraShake).setD(mButton_Toggle_MovementSpeed);
+        mButton_Toggle_CameraShake.joypad_CreateExtension().setU(mButton_Save).setD(mButton_Toggle_InverseCombat);
+        mButton_Toggle_InverseCombat.joypad_CreateExtension().setU(mButton_Toggle_CameraShake).setD(mButton_Toggle_MovementSpeed);
 
         // Where setD or setU get two targets, the second appears to be the fallback when the first
         // is hidden, for example when floating sticks or battery saver are inactive off mobile.
-        mButton_Toggle_MovementSpeed.joypad_CreateExtension(0.8f, 0.6f).setU(mButton_Toggle_InverseCombat).setD(mButton_Toggle_FloatingSticks, mButton_Slider_SFX);
-        mButton_Toggle_FloatingSticks.joypad_CreateExtension(0.8f, 0.6f).setU(mButton_Toggle_MovementSpeed).setD(mButton_Toggle_BatterySaver);
-        mButton_Toggle_BatterySaver.joypad_CreateExtension(0.8f, 0.6f).setU(mButton_Toggle_FloatingSticks).setD(mButton_Slider_SFX);
+        mButton_Toggle_MovementSpeed.joypad_CreateExtension().setU(mButton_Toggle_InverseCombat).setD(mButton_Toggle_FloatingSticks, mButton_Slider_SFX);
+        mButton_Toggle_FloatingSticks.joypad_CreateExtension().setU(mButton_Toggle_MovementSpeed).setD(mButton_Toggle_BatterySaver);
+        mButton_Toggle_BatterySaver.joypad_CreateExtension().setU(mButton_Toggle_FloatingSticks).setD(mButton_Slider_SFX);
 
-        mButton_DeathSpawn.joypad_CreateExtension(0.8f, 0.6f).setU(mButton_Save).setD(mButton_Toggle_CameraShake).setL(mButton_Save).setR(mButton_Save);
+        mButton_DeathSpawn.joypad_CreateExtension().setU(mButton_Save).setD(mButton_Toggle_CameraShake).setL(mButton_Save).setR(mButton_Save);
 
-        mButton_Slider_Music.joypad_CreateExtension(0.8f, 0.6f).setU(mButton_Toggle_BatterySaver, mButton_Toggle_MovementSpeed).setD(mButton_Submit).setL(mButton_Slider_SFX).setR(mButton_Slider_SFX);
-        mButton_Slider_SFX  .joypad_CreateExtension(0.8f, 0.6f).setU(mButton_Toggle_BatterySaver, mButton_Toggle_MovementSpeed).setD(mButton_Submit).setL(mButton_Slider_Music).setR(mButton_Slider_Music);
+        mButton_Slider_Music.joypad_CreateExtension().setU(mButton_Toggle_BatterySaver, mButton_Toggle_MovementSpeed).setD(mButton_Submit).setL(mButton_Slider_SFX).setR(mButton_Slider_SFX);
+        mButton_Slider_SFX  .joypad_CreateExtension().setU(mButton_Toggle_BatterySaver, mButton_Toggle_MovementSpeed).setD(mButton_Submit).setL(mButton_Slider_Music).setR(mButton_Slider_Music);
 
-        mButton_Submit.joypad_CreateExtension(0.8f, 0.6f).setU(mButton_Slider_SFX).setD(mButton_Save).setL(mButton_ExitGame);
-        mButton_ExitGame.joypad_CreateExtension(0.8f, 0.6f).setU(mButton_Slider_Music).setD(mButton_Save).setL(mButton_Submit).setR(mButton_Submit);
+        mButton_Submit.joypad_CreateExtension().setU(mButton_Slider_SFX).setD(mButton_Save).setL(mButton_ExitGame);
+        mButton_ExitGame.joypad_CreateExtension().setU(mButton_Slider_Music).setD(mButton_Save).setL(mButton_Submit).setR(mButton_Submit);
     }
 
     /// <summary>
@@ -126,9 +126,9 @@ public class cWindow_Options : cWindow
 
         mButton_Toggle_CameraShake.set_RightIsTrue(cGameSettings.CAMERA_SHAKE_ENABLED);
         mButton_Toggle_InverseCombat.set_RightIsTrue(cGameSettings.COMBAT_INVERTAIM);
-        // The speed toggle shows "left" for any multiplier below 1, matching the 1 and 0.8 values
-        // the click handler switches between.
-        mButton_Toggle_MovementSpeed.set_LeftIsTrue(cGameSettings.PLAYER_MOVEMENT_CURRENTOPTIONALMULT < 1f);
+        // The speed toggle shows "left" for any multiplier below the maximum, matching the two
+        // values the click handler switches between.
+        mButton_Toggle_MovementSpeed.set_LeftIsTrue(cGameSettings.PLAYER_MOVEMENT_CURRENTOPTIONALMULT < cGameSettings.PLAYER_MOVEMENT_CURRENTOPTIONALMULT_MAX);
         mButton_Toggle_FloatingSticks.set_RightIsTrue(cGameSettings.INPUT_TOUCH_FLOATINGTHUMBSTICKS);
 
         mButton_Toggle_BatterySaver.set_RightIsTrue(cGameSettings.RULE_BATTERYSAVER_ENABLED_MOBILEONLY);
@@ -209,8 +209,9 @@ public class cWindow_Options : cWindow
         {
             sfx_PlayGenericClick();
 
-            // Two-state switch: anything below 1 becomes 1, otherwise it becomes 0.8.
-            cGameSettings.PLAYER_MOVEMENT_CURRENTOPTIONALMULT = cGameSettings.PLAYER_MOVEMENT_CURRENTOPTIONALMULT < 1f ? 1f : 0.8f;
+            // Two-state switch: anything below the maximum becomes the maximum, otherwise it becomes
+            // the minimum.
+            cGameSettings.PLAYER_MOVEMENT_CURRENTOPTIONALMULT = cGameSettings.PLAYER_MOVEMENT_CURRENTOPTIONALMULT < cGameSettings.PLAYER_MOVEMENT_CURRENTOPTIONALMULT_MAX ? cGameSettings.PLAYER_MOVEMENT_CURRENTOPTIONALMULT_MAX : cGameSettings.PLAYER_MOVEMENT_CURRENTOPTIONALMULT_MIN;
 
             sync();
             return true;

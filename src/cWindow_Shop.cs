@@ -16,7 +16,7 @@ public class cWindow_Shop : cWindow
 
     public static cWindow_Shop mSpecificClassInstance = null;
 
-    private int mSlotsPerShop = 5;
+    private int mSlotsPerShop = cGameSettings.GUI_SHOP_SLOTSPERSHOP;
 
     void Awake()
     {
@@ -103,12 +103,12 @@ public class cWindow_Shop : cWindow
         for (int lIndex = 0; lIndex < mButton_ShopSlot.Length; lIndex ++)
         {
             lWindow = mLinkedPlayer.mWindow_Inventory;
-            mButton_ShopSlot[lIndex].mBuyButton.joypad_CreateExtension(0.8f, 0.6f).setU(lIndex-1 >= 0 ? mButton_ShopSlot[lIndex-1].mBuyButton : mButton_Close).setD(lIndex+1 < mButton_ShopSlot.Length ? mButton_ShopSlot[lIndex+1].mBuyButton : mButton_Close).setL(lWindow).setR(lWindow);
+            mButton_ShopSlot[lIndex].mBuyButton.joypad_CreateExtension().setU(lIndex-1 >= 0 ? mButton_ShopSlot[lIndex-1].mBuyButton : mButton_Close).setD(lIndex+1 < mButton_ShopSlot.Length ? mButton_ShopSlot[lIndex+1].mBuyButton : mButton_Close).setL(lWindow).setR(lWindow);
         }
 
         lWindow = mLinkedPlayer.mWindow_Inventory;
         // Close wraps up to the last slot and down to the first. This needs at least one slot.
-        mButton_Close.joypad_CreateExtension(0.8f, 0.6f).setU(mButton_ShopSlot[mButton_ShopSlot.Length-1].mBuyButton).setD(mButton_ShopSlot[0].mBuyButton).setL(lWindow).setR(lWindow);
+        mButton_Close.joypad_CreateExtension().setU(mButton_ShopSlot[mButton_ShopSlot.Length-1].mBuyButton).setD(mButton_ShopSlot[0].mBuyButton).setL(lWindow).setR(lWindow);
     }
 
     public void syncToShop()

@@ -28,7 +28,7 @@ public class cWindow_ShopConfirm : cWindow
 	private Text mText_Price;
 	private Text mText_Quantity;
 
-	public int mConfirmType = 0;
+	public int mConfirmType = CONFIRMTYPE_NULL;
 	public cItem mRequestedItem = null;
 	public cShopData mRequestedShopData = null;
 	public long mRequestedQuantity = 0;
@@ -58,7 +58,7 @@ public class cWindow_ShopConfirm : cWindow
 		mSpecificClassInstance = this;
 		gameObject.SetActive(false);
 
-		mWindowType = 2;
+		mWindowType = WINDOWTYPE_CRITICAL;
 	}
 		
 	public override void fullyInit()

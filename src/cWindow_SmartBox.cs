@@ -31,7 +31,7 @@ public class cWindow_SmartBox : cWindow
 		mSpecificClassInstance = this;
 		gameObject.SetActive(false);
 
-		mWindowType = 0;
+		mWindowType = WINDOWTYPE_PASSIVE;
 	}
 		
 	public override void fullyInit()
@@ -162,9 +162,9 @@ public class cWindow_SmartBox : cWindow
 			return;
 		}
 
-		// Base type 2 shows the equip icon; otherwise any on-use action shows the consume icon;
+		// Equipment shows the equip icon; otherwise any on-use action shows the consume icon;
 		// both still require ownership.
-		if (itemDataIn.mBaseType == 2 && belongsToEntity == true)
+		if (itemDataIn.mBaseType == DBItem.BASETYPE_EQUIPMENT && belongsToEntity == true)
 		{
 			mButtonUse.mImage.color = cColor.mUnityColor_GUI_White;
 			mButtonUse_ContextImage_Arrow.gameObject.SetActive(true);
