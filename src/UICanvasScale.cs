@@ -22,7 +22,7 @@ public class UICanvasScale : MonoBehaviour
             Rect workingRect = rect;
             // Height grows with the aspect ratio; e.g. at 1920x1080 (about 1.78), a 20-tall rect
             // becomes about 35.6.
-            workingRect.height *= (float)(Screen.width / (float)Screen.height);
+            workingRect.height *= Screen.width / (float)Screen.height;
             workingRect.y -= workingRect.height / 4;
             // rect is in percent of the parent, and anchors run 0 to 1, so 50 becomes 0.5.
             rectTransform.anchorMin = workingRect.min / 100f;

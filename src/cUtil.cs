@@ -657,17 +657,17 @@ public class cUtil {
         return Screen.height;
     }
     public static int screen_GetHalfW() {
-        return (int)((float)Screen.width * 0.5f);
+        return (int)(Screen.width * 0.5f);
     }
     public static int screen_GetHalfH() {
-        return (int)((float)Screen.height * 0.5f);
+        return (int)(Screen.height * 0.5f);
     }
     //safe areas
     public static int screen_GetHalfW_SafeArea() {
-        return (int)((float)Screen.safeArea.width * 0.5f);
+        return (int)(Screen.safeArea.width * 0.5f);
     }
     public static int screen_GetHalfH_SafeArea() {
-        return (int)((float)Screen.safeArea.height * 0.5f);
+        return (int)(Screen.safeArea.height * 0.5f);
     }
 
     /// <summary>
