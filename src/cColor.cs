@@ -130,8 +130,7 @@ public class cColor
     //MANUAL-UPDATABLE HELPER COLORS
     static public cColor mFlickerColor_Fast = new cColor();
     /// <summary>
-    /// The second argument is presumably the rate per second, so Fast moves 4 times as quickly as
-    /// Slow.
+    /// The second argument is the rate per second, so Fast moves 4 times as quickly as Slow.
     /// </summary>
     static cPercChanger mFlickerColor_Fast_PercChanger = new cPercChanger(1, 4.0f); //s.
     static public cColor mFlickerColor_Med = new cColor();

@@ -37,7 +37,7 @@ public class cGameSpecificFunctionsTQ : cGameSpecificFunctions
 		// level 0 always gives zero.
 		cGameChanger.itemMap_SpawnOntoGround (e.mMapPosition, DBItemTQ.rCoin, (int)(e.mEntityData.mLevel * 0.8f * cUtil.randomFloat (0.6f, 1.3f)));
 
-		// Assuming randomInt's upper bound is exclusive, below level 20 this drops 0-2 small meat,
+		// randomInt's upper bound is exclusive, so below level 20 this drops 0-2 small meat,
 		// below 40 it drops 0-3, and from 40 up 0-2 large meat.
 		if (e.mEntityData.mLevel < 20) {
 			cGameChanger.itemMap_SpawnOntoGround (e.mMapPosition, DBItemTQ.rFood_Meat_S, cUtil.randomInt (0, 3));

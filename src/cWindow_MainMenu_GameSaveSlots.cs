@@ -179,7 +179,7 @@ public class cWindow_MainMenu_GameSaveSlots : cWindow
         // The window extension is created before the per-button extensions.
         joypad_CreateExtension();
 
-        // Each setX call appears to list candidate targets in order, with later ones as fallbacks.
+        // Each setX call lists candidate targets in order, with later ones as fallbacks.
         // The slots form a 2x2 grid: 0 and 1 on top, 2 and 3 below. Up and down wrap within a
         // column, and left and right swap within a row.
         p0.joypad_CreateExtension()

@@ -100,8 +100,8 @@ public class cWindow_Options : cWindow
         mButton_Toggle_CameraShake.joypad_CreateExtension().setU(mButton_Save).setD(mButton_Toggle_InverseCombat);
         mButton_Toggle_InverseCombat.joypad_CreateExtension().setU(mButton_Toggle_CameraShake).setD(mButton_Toggle_MovementSpeed);
 
-        // Where setD or setU get two targets, the second appears to be the fallback when the first
-        // is hidden, for example when floating sticks or battery saver are inactive off mobile.
+        // Where setD or setU get two targets, the second is the fallback when the first is
+        // hidden, for example when floating sticks or battery saver are inactive off mobile.
         mButton_Toggle_MovementSpeed.joypad_CreateExtension().setU(mButton_Toggle_InverseCombat).setD(mButton_Toggle_FloatingSticks, mButton_Slider_SFX);
         mButton_Toggle_FloatingSticks.joypad_CreateExtension().setU(mButton_Toggle_MovementSpeed).setD(mButton_Toggle_BatterySaver);
         mButton_Toggle_BatterySaver.joypad_CreateExtension().setU(mButton_Toggle_FloatingSticks).setD(mButton_Slider_SFX);
