@@ -80,8 +80,8 @@ public class cGUIButtonCollection_EquipSlot
 		}
 	}
 	/// <summary>
-	/// Types 3 and 4 hold fractions shown as percentages, e.g. 0.25 becomes "+25%"; types 1 and 2
-	/// are truncated to whole numbers.
+	/// Movement and HP buffs hold fractions shown as percentages, e.g. 0.25 becomes "+25%"; attack
+	/// and defence are truncated to whole numbers.
 	/// </summary>
 	private void syncToItem_Sub(int buffIndexIn,cBuff buffIn)
 	{

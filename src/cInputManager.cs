@@ -427,7 +427,7 @@ public class cInputManager
     }
   }
   /// <summary>
-  /// When a critical window is open, only windows of type 2 are tested. Other windows and the
+  /// When a critical window is open, only critical windows are tested. Other windows and the
   /// thumbsticks get no click then.
   /// </summary>
   void updateGUIClicks_Sub(cClickInfo clickInfoIn)

@@ -69,7 +69,7 @@ public class cMapManager : MonoBehaviour
             mWorkingTile_Ref = mTileData[x, y];
             if (mWorkingTile_Ref.mTerrainData != null)
             {
-                // Terrain base type 4 is treated as a pit here. A tile with no terrain data, or a
+                // Pit terrain is treated as a pit here. A tile with no terrain data, or a
                 // position off the grid, also counts, so callers can treat "true" as "cannot stand
                 // here".
                 return mWorkingTile_Ref.mTerrainData.mBaseType == DBTerrain.BASETYPE_PIT;

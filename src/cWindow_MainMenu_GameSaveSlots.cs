@@ -413,7 +413,7 @@ public class cWindow_MainMenu_GameSaveSlots : cWindow
 
         if(STATE_WAITING_TO_ENTER_GAME == mCurrentState)
         {
-            // Deleting only works after a slot is chosen. Confirming runs action 21, and
+            // Deleting only works after a slot is chosen. Confirming deletes the current game, and
             // cancelling runs nothing.
             cWindow_Message.mSpecificClassInstance.request_YESNO(clickInfoIn.mSourcePlayer, cGameSettings.LANGUAGE_GUI_MESSAGE_DELETEGAME, bIn.mImage.sprite, new cAction(cActionManager.ACTION_GAMESTATE_MAINMENU_DELETECURRENTGAME, 0));
             return;
